@@ -1,0 +1,16 @@
+using Android.Content;
+using Xamarin.Forms.Platform.Android;
+using WelveTia.Droid;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.productsPageRz), typeof(ProductsRenderer))]
+namespace WelveTia.Droid
+{
+    /// <summary>
+    /// Constructor only; all behaviour is inherited from BasePageRenderer.
+    /// </summary>
+    public class ProductsRenderer : BasePageRenderer
+    {
+        public ProductsRenderer(Context context) : base(context)
+        { }
+    }
+}
