@@ -139,29 +139,33 @@ namespace Customer
                 });
         }
         /// <summary>
-        /// Invoke composable function RegistrationConfirm
+        /// Invoke bound action RegistrationConfirm
         /// </summary>
-        /// <param name="_source">Function call source</param>
-        /// <remarks>This is a composable function that returns an instance of Albelio.Web.Models.Customer.RegisterModel as single</remarks>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.RegisterModel</param>
+        /// <remarks>This is an action that returns an instance of Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser as single</remarks>
         [Microsoft.OData.Client.OriginalNameAttribute("RegistrationConfirm")]
-        public static Microsoft.OData.Client.DataServiceQuerySingle<global::Albelio.Web.Models.Customer.RegisterModel> RegistrationConfirm(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source)
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser> RegistrationConfirm(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.RegisterModel model)
         {
             if (!_source.IsComposable)
                 throw new System.NotSupportedException("The previous function is not composable.");
-            return _source.CreateFunctionQuerySingle<global::Albelio.Web.Models.Customer.RegisterModel>("Customer.RegistrationConfirm", false, new Microsoft.OData.Client.UriOperationParameter[] {
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser>(_source.Context, _source.AppendRequestUri("Customer.RegistrationConfirm"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
                 });
         }
         /// <summary>
-        /// Invoke composable function RegistrationConfirmNew
+        /// Invoke bound action RegistrationConfirmNew
         /// </summary>
-        /// <param name="_source">Function call source</param>
-        /// <remarks>This is a composable function that returns an instance of Albelio.Web.Models.Customer.RegisterModel as single</remarks>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.RegisterModel</param>
+        /// <remarks>This is an action that returns an instance of Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser as single</remarks>
         [Microsoft.OData.Client.OriginalNameAttribute("RegistrationConfirmNew")]
-        public static Microsoft.OData.Client.DataServiceQuerySingle<global::Albelio.Web.Models.Customer.RegisterModel> RegistrationConfirmNew(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source)
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser> RegistrationConfirmNew(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.RegisterModel model)
         {
             if (!_source.IsComposable)
                 throw new System.NotSupportedException("The previous function is not composable.");
-            return _source.CreateFunctionQuerySingle<global::Albelio.Web.Models.Customer.RegisterModel>("Customer.RegistrationConfirmNew", false, new Microsoft.OData.Client.UriOperationParameter[] {
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser>(_source.Context, _source.AppendRequestUri("Customer.RegistrationConfirmNew"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
                 });
         }
         /// <summary>
@@ -283,6 +287,19 @@ namespace Customer
             // The whole address list comes back as one model object rather than a collection
             // query, so it cannot be paged or filtered through OData options.
             return _source.CreateFunctionQuerySingle<global::Albelio.Web.Models.Customer.CustomerAddressListModel>("Customer.Addresses", false, new Microsoft.OData.Client.UriOperationParameter[] {
+                });
+        }
+        /// <summary>
+        /// Invoke composable function Orders
+        /// </summary>
+        /// <param name="_source">Function call source</param>
+        /// <remarks>This is a composable function that returns an instance of Albelio.Web.Models.Order.CustomerOrderListModel as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("Orders")]
+        public static Microsoft.OData.Client.DataServiceQuerySingle<global::Albelio.Web.Models.Order.CustomerOrderListModel> Orders(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return _source.CreateFunctionQuerySingle<global::Albelio.Web.Models.Order.CustomerOrderListModel>("Customer.Orders", false, new Microsoft.OData.Client.UriOperationParameter[] {
                 });
         }
         /// <summary>
@@ -518,6 +535,130 @@ namespace Customer
                 throw new System.NotSupportedException("The previous function is not composable.");
             return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.PasswordRecoveryConfirmPOST"), new Microsoft.OData.Client.BodyOperationParameter[] {
                     new Microsoft.OData.Client.BodyOperationParameter("confirm", confirm)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action RegisterMobile
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.RegisterModel</param>
+        /// <remarks>This is an action that returns an instance of Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("RegisterMobile")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser> RegisterMobile(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.RegisterModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser>(_source.Context, _source.AppendRequestUri("Customer.RegisterMobile"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action RegisterMobileNew
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.RegisterModel</param>
+        /// <remarks>This is an action that returns an instance of Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("RegisterMobileNew")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser> RegisterMobileNew(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.RegisterModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.RegisterMobileUser>(_source.Context, _source.AppendRequestUri("Customer.RegisterMobileNew"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action ExternalLoginMobile
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="parameters">Parameter parameters of Albelio.Services.Authentication.External.ExternalAuthenticationParameters</param>
+        /// <remarks>This is an action that returns an instance of Grand.Plugin.Misc.Mobile.Models.MobileUser as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("ExternalLoginMobile")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.MobileUser> ExternalLoginMobile(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Services.Authentication.External.ExternalAuthenticationParameters parameters)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<Grand.Plugin.Misc.Mobile.Models.MobileUser>(_source.Context, _source.AppendRequestUri("Customer.ExternalLoginMobile"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("parameters", parameters)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action AddressAdd
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.CustomerAddressEditModel</param>
+        /// <remarks>This is an action that returns an instance of Edm.String as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("AddressAdd")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<string> AddressAdd(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.CustomerAddressEditModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            // The client takes any class with an Id property for an entity and leaves an entity
+            // nested in an action body out, so the address itself is the parameter.
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.AddressAdd"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("address", model.Address)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action AddressEdit
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.CustomerAddressEditModel</param>
+        /// <remarks>This is an action that returns an instance of Edm.String as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("AddressEdit")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<string> AddressEdit(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.CustomerAddressEditModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            // The client takes any class with an Id property for an entity and leaves an entity
+            // nested in an action body out, so the address itself is the parameter.
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.AddressEdit"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("address", model.Address)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action AddressDelete
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="addressId">Parameter addressId of Edm.String</param>
+        /// <remarks>This is an action that returns an instance of Edm.String as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("AddressDelete")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<string> AddressDelete(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, string addressId)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.AddressDelete"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("addressId", addressId)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action ChangePassword
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.ChangePasswordModel</param>
+        /// <remarks>This is an action that returns an instance of Edm.String as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("ChangePassword")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<string> ChangePassword(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.ChangePasswordModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.ChangePassword"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
+                });
+        }
+        /// <summary>
+        /// Invoke bound action InfoEdit
+        /// </summary>
+        /// <param name="_source">Action call source</param>
+        /// <param name="model">Parameter model of Albelio.Web.Models.Customer.CustomerInfoModel</param>
+        /// <remarks>This is an action that returns an instance of Edm.String as single</remarks>
+        [Microsoft.OData.Client.OriginalNameAttribute("InfoEdit")]
+        public static Microsoft.OData.Client.DataServiceActionQuerySingle<string> InfoEdit(this Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _source, global::Albelio.Web.Models.Customer.CustomerInfoModel model)
+        {
+            if (!_source.IsComposable)
+                throw new System.NotSupportedException("The previous function is not composable.");
+            return new Microsoft.OData.Client.DataServiceActionQuerySingle<string>(_source.Context, _source.AppendRequestUri("Customer.InfoEdit"), new Microsoft.OData.Client.BodyOperationParameter[] {
+                    new Microsoft.OData.Client.BodyOperationParameter("model", model)
                 });
         }
         #endregion

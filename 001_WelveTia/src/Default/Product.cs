@@ -504,31 +504,31 @@ namespace Default {
         /// object must be added through the set the service expects it in.
         /// </summary>
         [Microsoft.OData.Client.OriginalNameAttribute("CustomerMobile")]
-        public virtual Microsoft.OData.Client.DataServiceQuery<Default.Customer.Customer> CustomerMobile
+        public virtual Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> CustomerMobile
         {
             get
             {
                 if ((this._CustomerMobile == null))
                 {
-                    this._CustomerMobile = base.CreateQuery<Default.Customer.Customer>("CustomerMobile");
+                    this._CustomerMobile = base.CreateQuery<global::Customer.Customer>("CustomerMobile");
                 }
                 return this._CustomerMobile;
             }
         }
-        private Microsoft.OData.Client.DataServiceQuery<Default.Customer.Customer> _CustomerMobile;
+        private Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _CustomerMobile;
         [Microsoft.OData.Client.OriginalNameAttribute("Customer")]
-        public virtual Microsoft.OData.Client.DataServiceQuery<Default.Customer.Customer> Customer
+        public virtual Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> Customer
         {
             get
             {
                 if ((this._Customer == null))
                 {
-                    this._Customer = base.CreateQuery<Default.Customer.Customer>("Customer");
+                    this._Customer = base.CreateQuery<global::Customer.Customer>("Customer");
                 }
                 return this._Customer;
             }
         }
-        private Microsoft.OData.Client.DataServiceQuery<Default.Customer.Customer> _Customer;
+        private Microsoft.OData.Client.DataServiceQuery<global::Customer.Customer> _Customer;
         [Microsoft.OData.Client.OriginalNameAttribute("ShoppingCartMobile")]
         public virtual Microsoft.OData.Client.DataServiceQuery<Default.ShoppingCartMobileModel> ShoppingCartMobile
         {
@@ -570,11 +570,11 @@ namespace Default {
         {
             base.AddObject("CommonMobile", commonModel);
         }
-        public virtual void AddToCustomerMobile(Default.Customer.Customer customer)
+        public virtual void AddToCustomerMobile(global::Customer.Customer customer)
         {
             base.AddObject("CustomerMobile", customer);
         }
-        public virtual void AddToCustomer(Default.Customer.Customer customer)
+        public virtual void AddToCustomer(global::Customer.Customer customer)
         {
             base.AddObject("Customer", customer);
         }

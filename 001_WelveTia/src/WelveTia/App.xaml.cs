@@ -4,17 +4,13 @@ using Xamarin.Forms;
 using WelveTia.Views;
 using Xamarin.Essentials;
 using WelveTia.Helper;
-using WelveTia.Helpers;
 using System.Globalization;
 using Grand.Plugin.Misc.Mobile.Models;
-using Grand.Plugin.Misc.Mobile.Data;
 using Plugin.FirebasePushNotification;
 using System.Threading.Tasks;
 using Plugin.FirebasePushNotification.Abstractions;
 using Rg.Plugins.Popup.Services;
-using Grand.Plugin.Misc.Mobile.Models.Common;
 using WelveTia.ViewModels;
-using Grand.Plugin.Misc.Mobile.Models.Catalog;
 
 namespace WelveTia
 {
@@ -40,6 +36,7 @@ namespace WelveTia
             Application.Current.UserAppTheme = OSAppTheme.Light;
             #endregion
             #region check language
+            WebApiServices.LanguageId = Convert.ToInt32(SecureStorage.GetAsync("LanguageId").Result ?? "0");
             // Only LanguageId 1 selects en-US. Every other value, including zero, selects ar-EG.
             if (WebApiServices.LanguageId == 1)
             {
@@ -62,6 +59,19 @@ namespace WelveTia
             var IsLoggedInSet = SecureStorage.GetAsync("LoggedIn").Result;
             WebApiServices.loggedIn = IsLoggedInSet == null ? false : Convert.ToBoolean(IsLoggedInSet);
             #endregion
+            // Every server call waits for InitApiTask: the client is set up, a first-time guest
+            // gets its guid and keys, then the request credentials are built from them.
+            WebApiServices.initContainer();
+            InitApiTask = Task.Run(async () =>
+            {
+                await WebApiServices.createUser(WebApiServices.Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
+                WebApiServices.initAuthInfo();
+            });
+            InitApiAllProductsTask = Task.Run(async () =>
+            {
+                await InitApiTask;
+                IniProperties.ListProducts = WebApiServices.GetAllProducts();
+            });
             var oneSecond = TimeSpan.FromSeconds(1);
             var connection = Connectivity.NetworkAccess;
             CrossFirebasePushNotification.Current.Subscribe("all");

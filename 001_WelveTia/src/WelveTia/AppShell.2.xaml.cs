@@ -6,6 +6,8 @@ namespace WelveTia
 {
     public partial class AppShell : Shell
     {
+        private MenuItem btnLogin;
+
         /// <summary>
         /// Shell starts hidden with its flyout disabled.
         /// </summary>

@@ -30,7 +30,7 @@ namespace WelveTia
                 {
                     HeightRequest = 15d,
                     WidthRequest = 15d,
-                    Source = (ImageSource)((IMarkupExtension)new TranslateExtension { Text = "arrowrightblack" }).ProvideValue(null),
+                    Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "arrowrightblack" }).ProvideValue(null),
                     VerticalOptions = LayoutOptions.CenterAndExpand,
                     HorizontalOptions = LayoutOptions.EndAndExpand
                 };
@@ -69,33 +69,6 @@ namespace WelveTia
 
                 return container;
             });
-        }
-
-        private void HomeClicked(object sender, EventArgs e)
-        {
-            try
-            {
-                // The first shell item is selected before navigating, so the shell's selection
-                // matches the page opened below.
-                CurrentItem = Items[0];
-                var m = Items[0] as ShellItem;
-       
-                {
-                    var a = m.Items[0] as ShellSection;
-                    {
-                        // Only the first content of the first section of the first item is used.
-                        // Its page type is passed to the app's own navigation.
-                        var b = a.Items[0] as ShellContent;
-                        ((App)App.Current).NavigateToPage(b.Content.GetType());
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                // Every exception is logged and swallowed, including one from an empty Items
-                // collection, so a failed tap leaves the menu usable.
-                DependencyService.Get<WelveTia.Services.ILogManager>().Report(ex);
-            }
         }
     }
 }

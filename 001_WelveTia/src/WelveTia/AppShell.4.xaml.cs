@@ -6,14 +6,8 @@ using WelveTia.Views;
 
 namespace WelveTia
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AppShell : Shell
     {
-        public AppShell()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Each access builds a new DataTemplate, and each instantiation calls CreateMenuRow again,
         /// so every row gets its own tap recognizer and views.

@@ -7,14 +7,6 @@ using WelveTia.Models;
 
 public partial class AppShell : Shell
 {
-	public AppShell()
-	{
-		InitializeComponent();
-		// Runs after InitializeComponent, so the saved user is loaded before any menu template or
-		// page reads Global.User.
-		Global.User = App.Database.GetUser();
-	}
-
 	# region myAccountMethods
 	/// <summary>
 	/// Each read builds a new DataTemplate, and each view it creates gets its own tap handler.
@@ -42,7 +34,7 @@ public partial class AppShell : Shell
 		{
 			HeightRequest = 15d,
 			WidthRequest = 15d,
-			Source = (ImageSource)new TranslateExtension { Text = "arrowrightblack" }.ProvideValue(null),
+			Source = (ImageSource)(string)new TranslateExtension { Text = "arrowrightblack" }.ProvideValue(null),
 			VerticalOptions = LayoutOptions.CenterAndExpand,
 			HorizontalOptions = LayoutOptions.EndAndExpand
 		};
@@ -80,12 +72,6 @@ public partial class AppShell : Shell
 		return container;
 	}
 
-	private void MyAccountClicked(object sender, EventArgs e)
-    {
-        // The "//" prefix is an absolute Shell route, so this replaces the navigation stack
-        // instead of pushing onto the current page.
-        Shell.Current.GoToAsync("//userProfile");
-    }
 	# endregion
 
 	

@@ -1,18 +1,9 @@
 using WelveTia.Helper;
 using WelveTia.Views;
-using WelveTia.Views.Auth;
-using WelveTia.Views.TabPage;
 
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using WelveTia.Services;
-using WelveTia.Controller;
-using WelveTia.Resx;
-
-using static WelveTia.Web.ApiRequest;
-using WelveTia.Views.Popup;
-using WelveTia.Views.More;
-using WelveTia.Model;
 
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;
@@ -23,8 +14,11 @@ namespace WelveTia
 {
     public partial class AppShell
     {
-        private sealed partial class LanguageItemTemplate
+        private sealed partial class MenuItemTemplate5
         {
+            internal AppShell root;
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds the language row for the side menu: a tappable caption with an arrow, above a
             /// thin grey divider.
@@ -51,14 +45,13 @@ namespace WelveTia
                 };
 
                 // The arrow image name is resolved through the same translation lookup as the
-                // text, and the result is cast to ImageSource, so the lookup must yield an image
-                // source for this key.
+                // text; the file name it yields converts to an ImageSource.
                 IMarkupExtension arrowSource = new TranslateExtension { Text = "arrowrightblack" };
                 var arrow = new Image()
                 {
                     HeightRequest = 15,
                     WidthRequest = 15,
-                    Source = (ImageSource)arrowSource.ProvideValue(null),
+                    Source = (ImageSource)(string)arrowSource.ProvideValue(null),
                     VerticalOptions = LayoutOptions.CenterAndExpand,
                     HorizontalOptions = LayoutOptions.EndAndExpand
                 };
@@ -102,9 +95,10 @@ namespace WelveTia
         /// Builds the help section heading: a smaller grey caption on a light grey band, with no
         /// tap handling.
         /// </summary>
-        private sealed class HelpItemTemplate
+        private sealed class MenuItemTemplate6
         {
             internal AppShell root;
+            internal object[] parentValues;
 
             internal object LoadDataTemplate()
             {
@@ -150,9 +144,10 @@ namespace WelveTia
             }
         }
 
-        private sealed partial class FlyoutItemTemplate
+        private sealed partial class MenuItemTemplate10
         {
             internal AppShell root;
+            internal object[] parentValues;
         }
     }
 }

@@ -9,11 +9,6 @@ namespace WelveTia
 {
     public partial class AppShell : Xamarin.Forms.Shell
     {
-        public AppShell()
-        {
-            InitializeComponent();
-        }
-
         // Menu row for the FAQ entry.
         private object LoadFaqItemTemplate()
         {
@@ -26,12 +21,6 @@ namespace WelveTia
         private object LoadContactItemTemplate()
         {
             return CreateMenuItemView("ContactUS", ContactClicked);
-        }
-
-        private static object Translate(string key)
-        {
-            // Passing null as the service provider works only while TranslateExtension ignores it.
-            return ((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
         }
 
         /// <summary>
@@ -62,7 +51,7 @@ namespace WelveTia
             {
                 HeightRequest = 15d,
                 WidthRequest = 15d,
-                Source = (ImageSource)Translate("arrowrightblack"),
+                Source = (ImageSource)(string)Translate("arrowrightblack"),
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.EndAndExpand
             };

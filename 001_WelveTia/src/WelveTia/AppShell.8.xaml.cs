@@ -4,12 +4,10 @@ using WelveTia.Helper;
 
 namespace WelveTia
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AppShell : Shell
     {
-        public AppShell()
+        private void BuildFlyoutFooter()
         {
-            InitializeComponent();
             #region FlyoutFooter
             // Only single taps trigger the handler; the recognizer sits on the whole row, so
             // tapping the label, the arrow or the gap between them all count.
@@ -44,7 +42,7 @@ namespace WelveTia
                     {
                         HeightRequest=15,
                         WidthRequest=15,
-                        Source=(ImageSource)((IMarkupExtension)new TranslateExtension { Text = "arrowrightblack" }).ProvideValue(null),
+                        Source=(ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "arrowrightblack" }).ProvideValue(null),
                         VerticalOptions =LayoutOptions.CenterAndExpand,
                         HorizontalOptions =LayoutOptions.EndAndExpand
                     }

@@ -4,24 +4,11 @@ using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.ViewModels;
 using WelveTia.Views;
-using static WelveTia.AppConstants;
 
 namespace WelveTia
 {
     public partial class AppShell : Xamarin.Forms.Shell
     {
-        public AppShell()
-        {
-            InitializeComponent();
-            // Set after InitializeComponent, so this value replaces any flyout background given in
-            // the XAML.
-            this.FlyoutBackgroundColor = Color.White;          
-        }
-        private void MenuItem_chat(object sender, EventArgs e)
-        {
-            Navigation.PushAsync(new AdminChatPage());
-        }
-
         private DataTemplate CreateSupportItemTemplate()
         {
             // The factory runs once for each item the template creates, so every row gets its own
@@ -66,7 +53,7 @@ namespace WelveTia
                 {
                     HeightRequest = 15,
                     WidthRequest = 15,
-                    Source = (ImageSource)new TranslateExtension { Text = "arrowrightblack" }.ProvideValue(null),
+                    Source = (ImageSource)(string)new TranslateExtension { Text = "arrowrightblack" }.ProvideValue(null),
                     VerticalOptions = LayoutOptions.CenterAndExpand,
                     HorizontalOptions = LayoutOptions.EndAndExpand
                 };

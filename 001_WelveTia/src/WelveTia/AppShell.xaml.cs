@@ -9,10 +9,8 @@ using WelveTia.Models;
 using WelveTia.Services;
 using WelveTia.Helper;
 using Acr.UserDialogs;
-using WelveTia.Apis;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
-using RefitInternalGenerated;
 using System.Globalization;
 
 namespace WelveTia
@@ -116,7 +114,9 @@ namespace WelveTia
             {
                 btnLogin.Text = strings.get("Login");                
             }
-      
+
+            BuildFlyoutFooter();
+            this.FlyoutBackgroundColor = Color.White;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace WelveTia
                     WelveTia.Helper.WebApiServices.loggedIn = false;
                     // After logout the client is set up again with the app's own API keys, so
                     // later requests keep working as a guest.
-                    WelveTia.Helper.WebApiServices.createUser(WelveTia.Helper.WebApiServices.Signature(WelveTia.Helper.IniProperties.Api_PublicKey, WelveTia.Helper.IniProperties.Api_SecretKey));
+                    await WelveTia.Helper.WebApiServices.createUser(WelveTia.Helper.WebApiServices.Signature(WelveTia.Helper.IniProperties.Api_PublicKey, WelveTia.Helper.IniProperties.Api_SecretKey));
                     WelveTia.Helper.WebApiServices.initAuthInfo();
                     // Reapplies the current language to the freshly initialised client so guest
                     // requests keep the chosen language.

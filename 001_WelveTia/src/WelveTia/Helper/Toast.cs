@@ -1,5 +1,4 @@
 using Acr.UserDialogs;
-using Acr.UserDialogs.Infrastructure;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

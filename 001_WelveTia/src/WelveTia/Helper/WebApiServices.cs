@@ -104,11 +104,9 @@ namespace WelveTia.Helper
         }
 
         /// <summary>
-        /// This method returns void, so callers cannot wait for the stored guid and keys to be
-        /// replaced. Code that reads SecureStorage right after calling it may still see the old
-        /// values.
+        /// Callers await it before initAuthInfo, so the stored guid and keys are replaced first.
         /// </summary>
-        public async static void createUser(string signature)
+        public async static Task createUser(string signature)
         {
             var customerGuid = await SecureStorage.GetAsync("CustomerGuid");
             var guid = customerGuid == null ? "" : customerGuid.ToString();
@@ -225,7 +223,7 @@ namespace WelveTia.Helper
 
             /* to avoid exception in parsing , skip null value */
             container.Configurations.RequestPipeline.OnEntryStarting(arg =>
-                arg.Entry.Properties = arg.Entry.Properties.Where(prop => prop.Value != null));
+                arg.Entry.Properties = arg.Entry.Properties.OfType<Microsoft.OData.ODataProperty>().Where(prop => prop.Value != null));
 
 
         }
@@ -441,11 +439,11 @@ namespace WelveTia.Helper
         /// <summary>
         /// Builds the form the server reads for add-to-cart. Each attribute tuple holds the
         /// controls with their option values, the control type and the attribute id.
-        /// myProductAttributes must not be null. Returns (message, 0) on success and (server error
-        /// text, -1) on failure.
+        /// Without myProductAttributes no attribute is sent. Returns (message, 0) on success and
+        /// (server error text, -1) on failure.
         /// </summary>
         public static Tuple<string, int> addToCart(int cartType, ProductDetailsMobileModel product, string quantity,
-            List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>> myProductAttributes,
+            List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>> myProductAttributes = null,
             string recipientsName = "", string recipientsEmail = "", string sendersName = "", string sendersEmail = "",
             string message = "", DateTime? startDate = null, DateTime? endDate = null)
         {
@@ -456,7 +454,7 @@ namespace WelveTia.Helper
             // with the value "2".
             ap.Form.Add(new DictionaryForm()
                 {Key = "addtocart_" + product.Id.ToString() + ".EnteredQuantity", Value = quantity});
-            if (myProductAttributes.Count > 0)
+            if (myProductAttributes?.Count > 0)
             {
                 foreach (var attr in myProductAttributes)
                 {
@@ -674,7 +672,7 @@ namespace WelveTia.Helper
             return container.ShoppingCartMobile.OrderTotals().GetValueAsync().Result;
         }
 
-        public async static Task<OrderTotalsModel> getAsyncOrderTotals(bool UseRewardPoints, bool UseWalletSelected,
+        public async static Task<OrderTotalsModel> getAsyncOrderTotals(bool UseRewardPoints = false, bool UseWalletSelected = false,
             string paymentmethod = null, string shippingMethod = null)
         {
             return await Task.FromResult(
@@ -1135,9 +1133,7 @@ namespace WelveTia.Helper
                 // The stored flag and loggedIn are both cleared before a new account is requested.
                 SecureStorage.SetAsync("LoggedIn", "false").Wait();
                 loggedIn = false;
-                // createUser is not awaited. The initAuthInfo call below therefore builds
-                // credentials from whatever keys are stored at that moment.
-                createUser(Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
+                await createUser(Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
                 initAuthInfo();
                 setLanguage(WebApiServices.LanguageId.ToString());
             }
@@ -1182,7 +1178,7 @@ namespace WelveTia.Helper
             {
                 SecureStorage.SetAsync("LoggedIn", "false").Wait();
                 loggedIn = false;
-                createUser(Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
+                await createUser(Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
                 initAuthInfo();
                 setLanguage(WebApiServices.LanguageId.ToString());
             }

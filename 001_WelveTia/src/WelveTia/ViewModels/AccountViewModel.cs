@@ -9,7 +9,6 @@ using Albelio.Web.Models.Customer;
 using Albelio.Web.Models.Directory;
 using WelveTia.Helper;
 using WelveTia.Models;
-using WelveTia.themes.briretec.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Permissions = Xamarin.Essentials.Permissions;
@@ -283,7 +282,7 @@ namespace WelveTia.ViewModels
                             // Order kept: create the user from the API key signature, then init
                             // auth info, then resend the current LanguageId. This way the new
                             // session keeps the language chosen before deletion.
-                            WebApiServices.createUser(WebApiServices.Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
+                            await WebApiServices.createUser(WebApiServices.Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
                             WebApiServices.initAuthInfo();
                             WebApiServices.setLanguage(WebApiServices.LanguageId.ToString());
 

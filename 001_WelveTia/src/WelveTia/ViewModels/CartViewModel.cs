@@ -13,7 +13,6 @@ using Xamarin.Forms;
 using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.Views;
-using static WelveTia.Helper.Utilities;
 
 namespace WelveTia.ViewModels
 {

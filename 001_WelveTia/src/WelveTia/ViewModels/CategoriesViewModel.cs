@@ -9,7 +9,6 @@ using Xamarin.Essentials;
 using Acr.UserDialogs;
 using WelveTia.Models;
 using Grand.Plugin.Misc.Mobile.Models;
-using Grand.Plugin.Misc.Mobile.Services;
 using WelveTia.Views;
 using WelveTia.Views.Controls;
 using System.Net.Http;

@@ -703,7 +703,7 @@ namespace WelveTia.ViewModels
         }
         private async void SelectedOffers(DiscountModel item)
         {
-            await Shell.Current.GoToAsync($"{nameof(ProductOffersPage)}?{nameof(ProductOffersViewModel.DiscountId)}={item.Id}&{nameof(ProductOffersViewModel.DiscountTitle)}={item.Name}");
+            await Shell.Current.GoToAsync($"{nameof(ProductOffersPage)}?{nameof(ProductViewModel.DiscountId)}={item.Id}&{nameof(ProductViewModel.DiscountTitle)}={item.Name}");
         }
         private async void SelectCertification(Albelio.Web.Models.Sliders.SliderModel item)
         {

@@ -3,9 +3,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
-using WelveTia.Model.Address;
-using WelveTia.RestApiClientFiles;
-using WelveTia.ServiceFile;
 
 namespace WelveTia.Views
 {

@@ -8,12 +8,20 @@ using FFImageLoading.Forms;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : ContentPage
     {
-        public CartPage()
-        {            
-            InitializeComponent();
+        /// <summary>
+        /// The parameterless form that Shell routes and plain callers use.
+        /// </summary>
+        public CartPage() : this(null, null, null)
+        {
+        }
+
+        /// <summary>
+        /// Builds the template of the cart lines and hands it to the cart list.
+        /// </summary>
+        private void LoadCartListTemplate()
+        {
             // Each time a cell is created, the DataTemplate lambda builds a new set of controls.
             // No view instance is shared between rows, but all bindings resolve against that row's
             // item.
@@ -498,7 +506,7 @@ namespace WelveTia.Views
 
                     // ClassId carries the product id for the tap handler, because this recognizer
                     // is wired to an event rather than a command. A null ProductId reaches
-                    // AddtoWishlist as null.
+                    // the handler as null.
                     wishlist.SetBinding(Element.ClassIdProperty, "ProductId");
                     wishlist.SetBinding(CachedImage.SourceProperty, "WishListIcon");
                     var stackFavouriteTaped = new TapGestureRecognizer();
@@ -584,9 +592,9 @@ namespace WelveTia.Views
                 })
             };
 
-            // The view model takes the page's Navigation so it can push or pop pages. It becomes
-            // the ancestor binding context that every command tap in the cells looks up.
-            BindingContext = new CartViewModel(Navigation);
+            // The page's CartViewModel is the ancestor binding context that every command tap in
+            // the cells looks up.
+            cartlist.ItemTemplate = listView.ItemTemplate;
         }
 
         /// <summary>
@@ -608,16 +616,6 @@ namespace WelveTia.Views
             // then knows which row was tapped.
             tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding { Path = "." });
             return tap;
-        }
-
-        /// <summary>
-        /// Handles wishlist taps. The product id comes from the tapped element's ClassId, which the
-        /// template binds to ProductId. The sender must be an Element and BindingContext must be a
-        /// CartViewModel, otherwise the casts throw.
-        /// </summary>
-        public void TapGestureRecognizer_Tapped_Wishist2(object sender, System.EventArgs e)
-        {
-            ((CartViewModel)BindingContext).AddtoWishlist(((Element)sender).ClassId);
         }
     }
 }

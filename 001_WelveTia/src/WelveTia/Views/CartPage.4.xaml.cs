@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using WelveTia.Models;
 using WelveTia.Services;
-using WelveTia.Util;
 using WelveTia.ViewModels;
 
 namespace WelveTia.Views
@@ -13,10 +12,9 @@ namespace WelveTia.Views
     public partial class CartPage : ContentPage
     {
         /// <summary>
-        /// The three delegates share one shape: content, its identifier, and a callback taking a
-        /// string, so one handler method can match any of them.
+        /// These delegates share the shape of DoSomeDelegateViewProduct: content, its identifier,
+        /// and a callback taking a string, so one handler method can match any of them.
         /// </summary>
-        public delegate void DoSomeDelegateViewProduct(string content, string contentId, Action<string> callback);
         public delegate void DoSomeDelegateOnDoingAddToWish(string content, string contentId, Action<string> callback);
         public delegate void DoSomeDelegateAddToCart(string content, string contentId, Action<string> callback);
 

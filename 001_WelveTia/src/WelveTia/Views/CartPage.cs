@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using WelveTia.Models;
-using WelveTia.Controlls;
 using WelveTia.Helper;
 using Messier16.Forms.Controls;
 using FFImageLoading.Forms;
@@ -11,17 +10,8 @@ using FFImageLoading.Svg.Forms;
 
 namespace WelveTia.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CartPage : ContentPage
 	{
-		public CartPage()
-		{
-			InitializeComponent();
-			// The cast and indexer throw if "strBasket" is not defined in the application
-			// resources.
-			this.Title = (string)Application.Current.Resources["strBasket"];
-		}
-
         /// <summary>
         /// Builds the visual tree for one cart line. It returns object so it can serve as a
         /// DataTemplate factory, and each call yields a fresh, unshared tree whose BindingContext
@@ -313,9 +303,9 @@ namespace WelveTia.Views
 
             var minusstapGestureRecognizer = new TapGestureRecognizer();
             // The command comes from the nearest ancestor whose BindingContext is a
-            // ProductViewModel, not from the cart item. The parameter "." hands the item itself to
+            // CartViewModel, not from the cart item. The parameter "." hands the item itself to
             // the command, which tells it which line to decrease.
-            minusstapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding { Path = "MinussCommand", Source = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ProductViewModel)) });
+            minusstapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding { Path = "MinussCommand", Source = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(CartViewModel)) });
             minusstapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding
             {
                 Path = "."
@@ -359,12 +349,12 @@ namespace WelveTia.Views
             plussImage.HeightRequest = 32;
 
             var plusstapGestureRecognizer = new TapGestureRecognizer();
-            // This mirrors the minus binding: PlussCommand comes from the ProductViewModel
+            // This mirrors the minus binding: PlussCommand comes from the CartViewModel
             // ancestor, and the item is passed as the parameter.
             plusstapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding
             {
                 Path = "PlussCommand",
-                Source = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ProductViewModel))
+                Source = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(CartViewModel))
             });
             plusstapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding
             {
@@ -397,7 +387,7 @@ namespace WelveTia.Views
             addToCartImage.Source = (ImageSource)new FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("positive.svg");
 
             var plusstapGestureRecognizer2 = new TapGestureRecognizer();
-            // Unlike plus and minus, this command is looked up on a CartViewModel ancestor. Only
+            // Like plus and minus, this command is looked up on a CartViewModel ancestor. Only
             // the ancestor type decides which view model receives the tap.
             plusstapGestureRecognizer2.SetBinding(TapGestureRecognizer.CommandProperty, new Binding
             {

@@ -40,12 +40,15 @@ namespace WelveTia.Views
 
 
         /// <summary>
-        /// All view models are optional, but OnAppearing reads viewHome unconditionally, so a page
-        /// built without viewHome throws when it first appears.
+        /// All view models are optional; a page built without viewHome passes no count or total
+        /// when it appears.
         /// </summary>
         public CartPage(ProductDetailsViewModel viewDetails = null, HomeViewModel viewHome = null, CategoriesViewModel viewCategories = null)
         {
             InitializeComponent();
+            // The cast and indexer throw if "strBasket" is not defined in the application
+            // resources.
+            this.Title = (string)Application.Current.Resources["strBasket"];
             this.viewDetails = viewDetails;
             this.viewHome = viewHome;
             this.viewCategories = viewCategories;
@@ -53,6 +56,8 @@ namespace WelveTia.Views
             // bound views update from those commands.
             BindingContext = viewModel = new CartViewModel();
             viewModel.viewCategories = viewCategories;
+            LoadCartListTemplate();
+            exclusiveOffers.ItemTemplate = new DataTemplate(LoadDataTemplate);
             stkFooter.Children.Add(new Controls.Footer("Cart", this));
 
         }
@@ -72,7 +77,7 @@ namespace WelveTia.Views
 
             // Passes viewHome's count and total to subscribers each time the page appears, whether
             // or not a load was started above.
-            OnDoingViewProduct?.Invoke(viewHome.CartItemCount, viewHome.CartTotal.ToString(), (args1) => { });
+            OnDoingViewProduct?.Invoke(viewHome?.CartItemCount, viewHome?.CartTotal.ToString(), (args1) => { });
 
         }
 
@@ -178,7 +183,7 @@ namespace WelveTia.Views
                 // LoginPage is told it was opened from the cart through OpenFromCartParm=1.
                 if (!WebApiServices.loggedIn)
                 {
-                    await Shell.Current.GoToAsync($"{nameof(LoginPage)}" + $"?{nameof(LoginPage.OpenFromCartParm)}=1");
+                    await Shell.Current.GoToAsync($"{nameof(LoginPage)}" + "?OpenFromCartParm=1");
                     return;
                 }
 
@@ -445,7 +450,7 @@ namespace WelveTia.Views
 
                         // Uses the item's ProductId directly, unlike the other wishlist handlers,
                         // which look the product up by id first.
-                        if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = item.ProductId, GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
+                        if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(item.ProductId), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
                             addToWishlistIcon.Source = "wishlist.png";
 

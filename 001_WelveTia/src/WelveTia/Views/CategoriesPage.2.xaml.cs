@@ -7,18 +7,11 @@ using WelveTia.Services;
 using FFImageLoading.Forms;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
-using WelveTia.CustomRenders;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CategoriesPage : ContentPage
     {
-        public CategoriesPage ()
-		{
-			InitializeComponent ();
-		}
-
         /// <summary>
         /// Each ListView row gets its own view tree, because Xamarin.Forms calls
         /// CreateCategoryItemView once per realized cell.

@@ -5,7 +5,6 @@ using WelveTia.ViewModels;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CategoriesPage : ContentPage
     {
         /// <summary>

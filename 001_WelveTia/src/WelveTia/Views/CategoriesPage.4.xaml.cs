@@ -11,6 +11,7 @@ namespace WelveTia.Views
 	{
         private sealed partial class dr
         {
+            internal CategoriesPage root;
             /// <summary>
             /// Builds one product card in code for the category listing's data template. Every call
             /// returns a new, independent view tree with its own name scope. All data comes through
@@ -122,7 +123,7 @@ namespace WelveTia.Views
                 };
                 Grid.SetRow(OutOfStock, 0);
                 OutOfStock.SetBinding(VisualElement.IsVisibleProperty, "OutOfStock");
-                OutOfStock.Source = (ImageSource)Translate("OutOfStockImg", OutOfStock, Image.SourceProperty, nameScope);
+                OutOfStock.Source = (ImageSource)(string)Translate("OutOfStockImg", OutOfStock, Image.SourceProperty, nameScope);
                 stackCardView.Children.Add(OutOfStock);
 
                 //wishlist
@@ -171,7 +172,7 @@ namespace WelveTia.Views
                 Grid.SetRow(MarkAsNewImage, 0);
                 // The "new" badge image is a localized resource, so it differs by language while
                 // visibility is bound per item.
-                MarkAsNewImage.Source = (ImageSource)Translate("MarkNew", MarkAsNewImage, FFImageLoading.Forms.CachedImage.SourceProperty, nameScope);
+                MarkAsNewImage.Source = (ImageSource)(string)Translate("MarkNew", MarkAsNewImage, FFImageLoading.Forms.CachedImage.SourceProperty, nameScope);
                 MarkAsNewImage.WidthRequest = 50;
                 MarkAsNewImage.HeightRequest = 30;
                 MarkAsNewImage.HorizontalOptions = LayoutOptions.Center;

@@ -287,5 +287,25 @@ namespace WelveTia.Views
         {
             await Shell.Current.Navigation.PopAsync();
         }
+        void TapGestureRecognizer_ProductsTapped(System.Object sender, System.EventArgs e)
+        {
+            viewModel.SelectedCategoryCommand.Execute(((TappedEventArgs)e).Parameter);
+        }
+        void TapGestureRecognizer_SubCategories_Tapped(System.Object sender, System.EventArgs e)
+        {
+            viewModel.SelectedSubCategoryCommand.Execute(((TappedEventArgs)e).Parameter);
+        }
+        async void TapGestureRecognizer_Tapped_2(System.Object sender, System.EventArgs e)
+        {
+            // The product id is the ClassId of the card frame around the tapped grid.
+            var productFrame = (Frame)((Grid)sender).Parent;
+            await Shell.Current.GoToAsync($"{nameof(ProductDetailsPage)}?{nameof(ProductDetailsViewModel.productId)}={productFrame.ClassId}");
+        }
+        void TapGestureRecognizer_Wish_Tapped(System.Object sender, System.EventArgs e)
+        {
+            // The wishlist handler reads the product id from the icon's ClassId.
+            ((global::FFImageLoading.Forms.CachedImage)sender).ClassId = ((TappedEventArgs)e).Parameter?.ToString();
+            TapGestureRecognizer_Tapped(sender, e);
+        }
     }
 }

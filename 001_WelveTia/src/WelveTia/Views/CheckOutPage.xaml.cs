@@ -11,9 +11,14 @@ using WelveTia.ViewModels;
 
 namespace WelveTia.Views
 {
+    [QueryProperty(nameof(total), "total")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CheckOutPage : ContentPage
     {
+        /// <summary>
+        /// The order total passed in the route, which the payment address request is made for.
+        /// </summary>
+        public string total { set => viewModel.total = value; }
         public static int index { get; set; }
         CheckoutViewModel viewModel;
         public Page page;

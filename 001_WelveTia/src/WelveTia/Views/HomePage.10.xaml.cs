@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.ViewModels;
-using static WelveTia.AppConfig;
 
 namespace WelveTia.Views
 {

@@ -1,15 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using WelveTia.ServiceProxies.Zadwebapiservice;
 using WelveTia.ViewModels;
 using Refit;
 using WelveTia.Models;
 using Acr.UserDialogs;
 using WelveTia.Services;
-using Plugin.FacebookClient;
 using Xamarin.Forms;
 using XE = Xamarin.Essentials;
-using WelveTia.ServiceProxies;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using System.Runtime.CompilerServices;

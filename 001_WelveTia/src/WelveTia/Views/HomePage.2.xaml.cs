@@ -12,7 +12,6 @@ using Xamarin.Forms.GoogleMaps;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using WelveTia.ViewModels;
-using Point = Shorthand.Geodesy.PositionCoordinate;
 
 
 namespace WelveTia.Views {

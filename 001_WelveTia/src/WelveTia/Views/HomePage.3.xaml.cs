@@ -5,24 +5,9 @@ using WelveTia.Helper;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HomePage : ContentPage
     {
       
-
-        public HomePage()
-        {
-            InitializeComponent();
-           
-
-            this.BindingContext = new HomeViewModel();
-
-            if (Settings.User.Login)
-            {
-                Login.IsVisible = true;
-            }
-
-        }
 
         /// <summary>
         /// A fresh DataTemplate is built on every read of this property, and each template calls

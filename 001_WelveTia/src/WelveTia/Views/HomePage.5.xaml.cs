@@ -11,6 +11,7 @@ namespace WelveTia.Views
     {
         private sealed partial class hg
         {
+            internal HomePage root;
             /// <summary>
             /// Builds one product card for the home list template. Every call returns a new,
             /// independent view tree whose bindings resolve against the product item set as its
@@ -48,7 +49,7 @@ namespace WelveTia.Views
                 cardFrame.SetValue(Frame.HasShadowProperty, false);
                 cardFrame.SetValue(Frame.BorderColorProperty, Color.White);
                 cardFrame.SetValue(VisualElement.BackgroundColorProperty, Color.White);
-                cardFrame.SetValue(Layout.PaddingProperty, new Thickness(0));
+                cardFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
 
                 // These five rows hold the card content. Row 0 has a fixed height of 35 and holds
                 // the badges, row 1 holds the picture and the cart controls, row 2 the prices, row
@@ -83,7 +84,7 @@ namespace WelveTia.Views
                 // The badge image comes from the translation resource keyed "OutOfStockImg", so
                 // each language can supply its own picture. ProvideValue is called with a null
                 // service provider, and the result is cast to ImageSource.
-                outOfStockImage.Source = (ImageSource)((IMarkupExtension)new TranslateExtension { Text = "OutOfStockImg" }).ProvideValue(null);
+                outOfStockImage.Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "OutOfStockImg" }).ProvideValue(null);
                 outOfStockImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
                 outOfStockImage.SetValue(VisualElement.HeightRequestProperty, 90d);
                 outOfStockImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
@@ -111,7 +112,7 @@ namespace WelveTia.Views
                 newBadgeLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("MarkAsNew"));
                 newBadgeLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.End);
                 newBadgeLayout.SetValue(View.MarginProperty, new Thickness(0));
-                newBadgeLayout.SetValue(Layout.PaddingProperty, new Thickness(0));
+                newBadgeLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 newBadgeLayout.SetValue(VisualElement.WidthRequestProperty, 50d);
                 newBadgeLayout.SetValue(VisualElement.HeightRequestProperty, 50d);
                 newBadgeLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.Start);
@@ -122,7 +123,7 @@ namespace WelveTia.Views
                 newBadgeImage.SetValue(VisualElement.WidthRequestProperty, 50d);
                 newBadgeImage.SetValue(VisualElement.HeightRequestProperty, 30d);
                 // The "new" badge image is also localized, through the resource keyed "MarkNew".
-                newBadgeImage.Source = (ImageSource)((IMarkupExtension)new TranslateExtension { Text = "MarkNew" }).ProvideValue(null);
+                newBadgeImage.Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "MarkNew" }).ProvideValue(null);
                 newBadgeImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
                 newBadgeImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
                 newBadgeGrid.Children.Add(newBadgeImage);
@@ -146,7 +147,7 @@ namespace WelveTia.Views
                 priceLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Vertical);
                 priceLayout.SetValue(StackLayout.SpacingProperty, 0d);
                 priceLayout.SetValue(View.MarginProperty, new Thickness(0));
-                priceLayout.SetValue(Layout.PaddingProperty, new Thickness(0));
+                priceLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
 
                 var currentPriceLayout = new StackLayout();
                 currentPriceLayout.SetValue(View.MarginProperty, new Thickness(5, 0, 5, 5));
@@ -182,7 +183,7 @@ namespace WelveTia.Views
                 var discountLayout = new StackLayout();
                 discountLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
                 discountLayout.SetValue(View.MarginProperty, new Thickness(5, 0, 5, 5));
-                discountLayout.SetValue(Layout.PaddingProperty, new Thickness(0));
+                discountLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 discountLayout.SetValue(StackLayout.SpacingProperty, 3d);
 
                 var oldPriceGrid = new Grid();
@@ -259,7 +260,7 @@ namespace WelveTia.Views
                 cartLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.End);
 
                 var quantityFrame = new Frame();
-                quantityFrame.SetValue(Layout.PaddingProperty, new Thickness(0));
+                quantityFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 quantityFrame.SetValue(Frame.CornerRadiusProperty, 15f);
                 quantityFrame.SetValue(Frame.HasShadowProperty, false);
                 quantityFrame.SetValue(Frame.BorderColorProperty, Color.Transparent);
@@ -383,7 +384,7 @@ namespace WelveTia.Views
                 buyFrame.SetValue(VisualElement.BackgroundColorProperty, Color.White);
                 buyFrame.SetValue(VisualElement.HeightRequestProperty, 30d);
                 buyFrame.SetValue(Frame.CornerRadiusProperty, 5f);
-                buyFrame.SetValue(Layout.PaddingProperty, new Thickness(0));
+                buyFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 var buyTap = new TapGestureRecognizer();
                 buyTap.Tapped += root.TapGestureRecognizer_Tapped_3;
                 buyFrame.GestureRecognizers.Add(buyTap);
@@ -393,7 +394,7 @@ namespace WelveTia.Views
                 buyContentLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.CenterAndExpand);
                 buyContentLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
                 buyContentLayout.SetValue(View.MarginProperty, new Thickness(0));
-                buyContentLayout.SetValue(Layout.PaddingProperty, new Thickness(0));
+                buyContentLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 buyContentLayout.SetValue(StackLayout.SpacingProperty, 5d);
 
                 var cartImage = new CachedImage();

@@ -6,41 +6,18 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using WelveTia.API_Calls;
 using WelveTia.CustomControl;
 using WelveTia.Helper;
 using WelveTia.Models;
-using WelveTia.Models.Response;
 using WelveTia.ViewModels;
+using MainPage = WelveTia.AppShell;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HomePage : ContentPage
     {
         public static ContentPage HomePageRef {get;set;}
         MainPage mainPage;
-        public HomePage()
-        {
-            try
-            {
-            InitializeComponent();
-
-            // This must be set before fillupList runs, because fillupList reads the page size
-            // through HomePageRef.
-            HomePageRef = this;
-            fillupList();
-            }
-            catch (Exception ex)
-            {
-                // Any exception from InitializeComponent or from building the slides is shown in
-                // an alert instead of failing page creation. The call is not awaited, so the
-                // constructor returns before the alert closes.
-                DisplayAlert("Error: ", ex.Message, "Cancel");
-
-            }
-        }
-
         private void fillupList()
         {
             // The slider gets a plain anonymous object holding the page size as it is at
@@ -138,14 +115,6 @@ namespace WelveTia.Views
                 mainPage.NavigateToOpenPage("Category");
         }
 
-        private static object Translate(string key)
-        {
-            // ProvideValue is called with a null service provider and returns a plain object.
-            // Callers cast the result to ImageSource or string, so a key whose value has a
-            // different type throws InvalidCastException at the cast.
-            return ((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
-        }
-
         // Product tile used by the home page product lists
         private View CreateProductItemView()
         {
@@ -190,7 +159,7 @@ namespace WelveTia.Views
             outOfStockImage.SetBinding(VisualElement.IsVisibleProperty, "OutOfStock");
             // Translate must return an ImageSource for the "OutOfStockImg" key, or this cast
             // throws.
-            outOfStockImage.Source = (ImageSource)Translate("OutOfStockImg");
+            outOfStockImage.Source = (ImageSource)(string)Translate("OutOfStockImg");
             cardGrid.Children.Add(outOfStockImage);
 
             // wishlist icon
@@ -212,7 +181,7 @@ namespace WelveTia.Views
             var markNewGrid = new Grid();
             var markNewImage = new Image { Aspect = Aspect.Fill, WidthRequest = 50, HeightRequest = 30, HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };
             Grid.SetRow(markNewImage, 0);
-            markNewImage.Source = (ImageSource)Translate("MarkNew");
+            markNewImage.Source = (ImageSource)(string)Translate("MarkNew");
             markNewGrid.Children.Add(markNewImage);
             markNewLayout.Children.Add(markNewGrid);
             cardGrid.Children.Add(markNewLayout);

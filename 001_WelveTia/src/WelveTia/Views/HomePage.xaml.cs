@@ -19,7 +19,6 @@ namespace WelveTia.Views
     {
         public static ProductDetailsViewModel product;
         public static HomeViewModel viewModel;
-        public delegate void DoSomeDelegateViewProduct(dynamic model, Action<string> args);
         public DoSomeDelegateViewProduct OnDoingViewProduct;
         public DoSomeDelegateViewProduct OnDoingAddToCart;
         public static HomePage page;
@@ -28,6 +27,14 @@ namespace WelveTia.Views
         public HomePage()
         {
             InitializeComponent();
+            HomePageRef = this;
+            fillupList();
+            // The home lists take the item templates the page builds in code.
+            carouselview.ItemTemplate = SliderItemTemplate;
+            homeCategories.ItemTemplate = CreateCategoryItemTemplate();
+            homeBestSellers.ItemTemplate = LoadDataTemplate();
+            homeManufacturers.ItemTemplate = ManufacturerItemTemplate;
+            homeCertifications.ItemTemplate = CreateCertificationItemTemplate();
             // The view model is kept in a static field as well as in BindingContext, so other
             // pages reach the live instance through HomePage.viewModel, for example when CartPage
             // is given it.
@@ -638,6 +645,11 @@ namespace WelveTia.Views
                 }
             });
 
+        }
+
+        async void ShowAllProdutAds(object sender, EventArgs e)
+        {
+            await Shell.Current.GoToAsync("ProductPage");
         }
 
         async void TapGestureRecognizer_Tapped_2(object sender, EventArgs e)

@@ -8,7 +8,6 @@ using WelveTia.Views.Controls;
 using WelveTia.Helper;
 
 using WelveTia.Models;
-using WelveTia.Models.Helpers;
 
 using System.Threading.Tasks;
 using WelveTia.ViewModels;

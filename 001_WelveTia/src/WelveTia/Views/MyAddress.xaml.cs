@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using WelveTia.ViewModels;
-using WelveTia.Messages;
 
 namespace WelveTia.Views
 {

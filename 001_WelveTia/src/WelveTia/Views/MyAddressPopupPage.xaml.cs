@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using WelveTia.Resources;
 using WelveTia.ViewModels;
 
 namespace WelveTia.Views

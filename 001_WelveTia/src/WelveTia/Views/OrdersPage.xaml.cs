@@ -6,7 +6,6 @@ using WelveTia.Helper;
 using WelveTia.Models;
 using Albelio.Web.Models.Order;
 using CPicker = Xamarin.Forms.Picker;
-using Plugin.FacebookClient;
 using Xamarin.Essentials;
 namespace WelveTia.Views
     {

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Threading.Tasks;
 using WelveTia.Helper;
-using WelveTia.Model;
 using WelveTia.ViewModels;
 
 namespace WelveTia.Views

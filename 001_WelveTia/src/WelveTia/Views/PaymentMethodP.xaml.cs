@@ -11,12 +11,14 @@ using WelveTia.ViewModels;
 
 namespace WelveTia.Views
 {
+    [QueryProperty(nameof(addressId), "addressId")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PaymentMethodP : ContentPage
     {
-        public delegate void DoSomeDelegateCheckOut(EventLogg args1, Action<string> onComplete);
-        public delegate void DoSomeDelegateCheckOutRevenue(EventLoggClassDto args1, Action<string> onComplete);
-
+        /// <summary>
+        /// The address picked on MyAddress, handed to the view model before the page appears.
+        /// </summary>
+        public string addressId { set => viewModel.addressId = value; }
         /// <summary>
         /// Static so that popup pages can reach the current view model and page through the class;
         /// each new page replaces them.

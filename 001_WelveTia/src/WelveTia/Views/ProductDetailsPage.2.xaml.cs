@@ -10,6 +10,7 @@ namespace WelveTia.Views
     public partial class ProductDetailsPage : ContentPage
     {
         private StackLayout stkFooter;
+        private StackLayout parent_collectionlayout;
 
         private void InitializeComponent()
         {
@@ -75,7 +76,7 @@ namespace WelveTia.Views
             };
             Grid.SetRow(imgOutOfStockCategory, 0);
             imgOutOfStockCategory.SetBinding(VisualElement.IsVisibleProperty, "ProductDetailsModel.OutOfStock");
-            imgOutOfStockCategory.Source = (ImageSource)Translate("OutOfStockImg", imgOutOfStockCategory, Image.SourceProperty);
+            imgOutOfStockCategory.Source = (ImageSource)(string)Translate("OutOfStockImg", imgOutOfStockCategory, Image.SourceProperty);
             grdProduct.Children.Add(imgOutOfStockCategory);
 
             var grdProductDetail = new Frame
@@ -96,7 +97,7 @@ namespace WelveTia.Views
             };
 
             var backVisitBuyer = new CachedImage { BackgroundColor = Color.Transparent, VerticalOptions = LayoutOptions.Start, WidthRequest = 30, HeightRequest = 30, Margin = new Thickness(10) };
-            backVisitBuyer.Source = (ImageSource)Translate("backSearch", backVisitBuyer, CachedImage.SourceProperty);
+            backVisitBuyer.Source = (ImageSource)(string)Translate("backSearch", backVisitBuyer, CachedImage.SourceProperty);
             var gturecognizerback = new TapGestureRecognizer();
             gturecognizerback.Tapped += TapGestureRecognizer_Back_Tapped;
             backVisitBuyer.GestureRecognizers.Add(gturecognizerback);
@@ -488,7 +489,7 @@ namespace WelveTia.Views
             stackTapFooteropencart.Children.Add(labFormTapOpenCart);
 
             var ImgFrommlitToCart = new Image { Margin = new Thickness(0, 15, 0, 15), VerticalOptions = LayoutOptions.Center, HeightRequest = 20, WidthRequest = 20 };
-            ImgFrommlitToCart.Source = (ImageSource)Translate("footerArrow", ImgFrommlitToCart, Image.SourceProperty);
+            ImgFrommlitToCart.Source = (ImageSource)(string)Translate("footerArrow", ImgFrommlitToCart, Image.SourceProperty);
             stackTapFooteropencart.Children.Add(ImgFrommlitToCart);
 
             stackFormTapFooter.Children.Add(stackFormTapFooterRight);

@@ -1,26 +1,21 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using WelveTia.Common.Models;
 using WelveTia.Models;
 using System.Linq;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using Albelio.Core.Domain.Catalog;
+using Grand.Plugin.Misc.Mobile.Models;
 using Acr.UserDialogs;
 using System.IO.Compression;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
-using WelveTia.Common.DTOs;
 using Xamarin.Forms.Internals;
-using Albelio.Core.Domain.Attributes;
-using WelveTia.vCards;
-using WelveTia.Behaviors;
 using Rg.Plugins.Popup.Extensions;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductDetailsPage : ContentPage
     {
 

@@ -10,13 +10,8 @@ using FFImageLoading.Svg.Forms;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductDetailsPage : ContentPage
     {
-        public ProductDetailsPage()
-        {
-            InitializeComponent();
-        }
         /// <summary>
         /// Runs when a product card is tapped. The tapped Grid's StyleId must hold the product id
         /// as a number: a non-numeric StyleId makes Convert.ToInt64 throw FormatException, a null
@@ -30,91 +25,6 @@ namespace WelveTia.Views
             await Navigation.PushModalAsync(new ItemPage(ProductId));
         }
 
-        /// <summary>
-        /// Sets up the header for express or normal mode every time the page appears. The App flags
-        /// are read here rather than in the constructor, so they take effect when the page is shown
-        /// again after they change.
-        /// </summary>
-        protected async override void OnAppearing()
-        {
-            base.OnAppearing();
-            {
-                // Express mode has no back button and no navigation bar. The header colours come
-                // from the basket setting or from the "Change" message sent by
-                // ProductDetailsViewModel.
-                if (App.IsExpress == true)
-                {
-                    // When ProductDetailsViewModel sends "Change", the header is recoloured with
-                    // the primary theme colours. Icon files are chosen by colour name: a TextColor
-                    // of "White" loads "HomeWhite.svg", so an SVG must exist for every value
-                    // TextColor can take.
-                    MessagingCenter.Subscribe<ProductDetailsViewModel>(this, "Change", (o) =>
-                    {
-                        Header.BackgroundColor = Color.FromHex(App.PrimaryColorStart);
-                        btnHome.Source = $"Home{App.TextColor}.svg";
-                        btnBack.Source = $"Left{App.TextColor}.svg";
-                        btnSearch.Source = $"Search{App.TextColor}.svg";
-                        lblPageHeader.TextColor = Color.FromHex(App.PrimaryColorText);
-                    });
-                    // With the shopping cart as home page, the filter button stays hidden even
-                    // when ShowFilterButton is on.
-                    if (App.ShowFilterButton == true && App.HomePages == AppHomePages.ShoppingCart)
-                    {
-                        FilterButton.IsVisible = false;
-                    }
-                    Back.IsVisible = false;
-                    if (App.ShowBasket == true)
-                    {
-                        Basket.IsVisible = true;
-                    }
-                    else
-                    {
-                        // Without a basket, the header and the page background are both set to a
-                        // fixed light grey. The icons then use the PrimaryColorText variant, and
-                        // the title uses the start colour, so they stay readable on the light
-                        // background.
-                        Basket.IsVisible = false;
-                        // This chained assignment sets the page's own BackgroundColor as well as
-                        // the header's.
-                        Header.BackgroundColor = BackgroundColor = Color.FromHex("#f7f7f7");
-                        // Same file naming as above, but keyed on PrimaryColorText, so an SVG must
-                        // exist for every value of that setting too.
-                        btnHome.Source = $"Home{App.PrimaryColorText}.svg";
-                        btnBack.Source = $"Left{App.PrimaryColorText}.svg";
-                        btnSearch.Source = $"Search{App.PrimaryColorText}.svg";
-                        lblPageHeader.TextColor = Color.FromHex(App.PrimaryColorStart);
-                    }
-                    NavigationPage.SetHasNavigationBar(this, false);
-                }
-                // This is a separate check, not an else, so it only handles an explicit false.
-                if (App.IsExpress == false)
-                {
-                    Basket.IsVisible = false;
-                    Back.IsVisible = true;
-                    Search.IsVisible = true;
-                    // In normal mode, the "Change" restyling is subscribed only when the filter
-                    // button is turned off.
-                    if (App.ShowFilterButton == false)
-                    {
-                        FilterButton.IsVisible = false;
-                        MessagingCenter.Subscribe<ProductDetailsViewModel>(this, "Change", (o) =>
-                        {
-                            Header.BackgroundColor = Color.FromHex(App.PrimaryColorStart);
-                            btnHome.Source = $"Home{App.TextColor}.svg";
-                            btnBack.Source = $"Left{App.TextColor}.svg";
-                            btnSearch.Source = $"Search{App.TextColor}.svg";
-                            lblPageHeader.TextColor = Color.FromHex(App.PrimaryColorText);
-                        });
-                    }
-                    // This repeats the express-mode rule: with the shopping cart as home page, the
-                    // filter button is always hidden.
-                    if (App.ShowFilterButton == true && App.HomePages == AppHomePages.ShoppingCart)
-                    {
-                        FilterButton.IsVisible = false;
-                    }
-                }
-            }
-        }
         /// <summary>
         /// Picks the card list width from the page width, not from the sender. A width of 330 or
         /// less gives 150, a width above 330 up to 410 gives 170, and anything wider gives 200. For
@@ -139,15 +49,6 @@ namespace WelveTia.Views
         {
             Navigation.PopModalAsync();
         }
-        /// <summary>
-        /// Tapping the wish-list icon on any card opens the wish-list page. The card's own product
-        /// id is not passed on.
-        /// </summary>
-        private async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
-        {
-            await Navigation.PushModalAsync(new WishList());
-        }
-
         /// <summary>
         /// Runs the XAML TranslateExtension from code to get the localized value for a key. A null
         /// service provider is passed because there is no XAML context here.
@@ -192,7 +93,7 @@ namespace WelveTia.Views
                 itemGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = 140 });
                 // A single tap on the whole card opens the product.
                 var itemTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-                itemTap.Tapped += (s, args) => ItemSelect(s, args as TappedEventArgs);
+                itemTap.Tapped += ItemSelect;
                 itemGrid.GestureRecognizers.Add(itemTap);
 
                 // The hidden label only carries the product id in the card's tree and is never
@@ -606,6 +507,17 @@ namespace WelveTia.Views
                 itemGrid.Children.Add(card);
                 return itemGrid;
             });
+        }
+
+        private sealed class lm
+        {
+            internal object[] parentValues;
+            internal ProductDetailsPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.CreateProductTemplate().CreateContent();
+            }
         }
     }
 }

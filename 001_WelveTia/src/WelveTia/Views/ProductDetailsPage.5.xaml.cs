@@ -2,7 +2,6 @@ using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using WelveTia.API;
 using WelveTia.Models;
 using WelveTia.Services;
 using WelveTia.ViewModels;

@@ -19,8 +19,10 @@ using Device = Xamarin.Forms.Device;
 namespace WelveTia.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
+    [QueryProperty(nameof(productId), nameof(productId))]
     public partial class ProductDetailsPage : ContentPage
     {
+        public string productId { get; set; }
 
 
         ProductDetailsMobileModel product;
@@ -29,8 +31,6 @@ namespace WelveTia.Views
         /// </summary>
         public static ProductDetailsViewModel viewModel;
 
-        public delegate void DoSomeDelegateViewProduct(ProductDetailsMobileModel prod,Action<string> post);
-        
         public DoSomeDelegateViewProduct OnDoingViewProduct;
         public DoSomeDelegateViewProduct OnDoingAddToCart;
         /// <summary>
@@ -86,7 +86,7 @@ namespace WelveTia.Views
                         addToWishlistIcon.Source = "wishlistClose.png";
                         // int.Parse throws if productId is not a whole number.
                         int margtchId = int.Parse(idHoleder);
-                        Tuple<List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>, int, string> cart =
+                        Tuple<string, int> cart =
                             WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                                 new ProductDetailsMobileModel
                                 {
@@ -173,7 +173,7 @@ namespace WelveTia.Views
             // The loading indicator shown above is not hidden in this method.
             Task.Run(async () =>
             {
-               await AddToCart();
+               await DoAddToCart();
             });
 
         }

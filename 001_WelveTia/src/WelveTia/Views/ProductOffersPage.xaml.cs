@@ -2,8 +2,8 @@ using Acr.UserDialogs;
 using FFImageLoading.Forms;
 using Grand.Plugin.Misc.Mobile.Models;
 using Albelio.Core.Domain.Catalog;
+using Albelio.Core.Domain.Orders;
 using Albelio.Web.Models.Catalog;
-using Plugin.GoogleClient;
 using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Linq;
@@ -13,7 +13,6 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using WelveTia.Models;
-using WelveTia.Models.ProductViewModel;
 using WelveTia.Services;
 using WelveTia.ViewModels;
 using WelveTia.Views.Controls;
@@ -94,7 +93,7 @@ namespace WelveTia.Views
                         // The wishlist add sends quantity "1", no attribute controls and empty
                         // strings for the remaining fields; a non-gift-card model is passed
                         // explicitly.
-                        var status = WebApiServices.addToCart((int)Albelio.Core.Domain.Catalog.ShoppingCartType.Wishlist, new Grand.Plugin.Misc.Mobile.Models.ProductDetailsMobileModel
+                        var status = WebApiServices.addToCart((int)Albelio.Core.Domain.Orders.ShoppingCartType.Wishlist, new Grand.Plugin.Misc.Mobile.Models.ProductDetailsMobileModel
                         {
                             Id = int.Parse(idHoleder),
                             GiftCard = new GiftCardModel { IsGiftCard = false },

@@ -1,6 +1,7 @@
 using FFImageLoading.Forms;
 using Grand.Plugin.Misc.Mobile.Models;
 using Albelio.Core.Domain.Catalog;
+using Albelio.Core.Domain.Orders;
 using Albelio.Web.Models.Catalog;
 using Rg.Plugins.Popup.Extensions;
 using System;
@@ -10,7 +11,6 @@ using System.Threading.Tasks;
 using WelveTia.Helper;
 using WelveTia.ViewModels;
 using WelveTia.Views.Controls;
-using WelveTia.Views.Popup;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -127,7 +127,7 @@ namespace WelveTia.Views
                         // A result Item2 of -1 means the product could not be added without more
                         // input, so the icon is reverted and the attributes popup is opened for
                         // the wishlist instead.
-                        var res = WebApiServices.addToCart(ShoppingCartTypeMobile.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, 
+                        var res = WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, 
                             "1", new List<Tuple<List<Tuple<Xamarin.Forms.View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
 
                         if (res.Item2 == -1)
@@ -142,7 +142,7 @@ namespace WelveTia.Views
                             Device.BeginInvokeOnMainThread(async () =>
                             {
                                 var data = await ProductDetailsModel;
-                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(ShoppingCartTypeMobile.Wishlist, data), true); });
+                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, data), true); });
                         }
                         else
                         {
@@ -221,7 +221,7 @@ namespace WelveTia.Views
                      ProductDetailsMobileModel pp = new ProductDetailsMobileModel();
                     pp.Id = Convert.ToInt32(Product.Id);
                     pp.GiftCard =new GiftCardModel();
-                    var res = WebApiServices.addToCart(ShoppingCartTypeMobile.ShoppingCart, pp, Unit, new List<Tuple<List<Tuple<Xamarin.Forms.View, string>>, AttributeControlType, string>>(), "", "", "","","");
+                    var res = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, pp, Unit, new List<Tuple<List<Tuple<Xamarin.Forms.View, string>>, AttributeControlType, string>>(), "", "", "","","");
 
                     if (res.Item2 == -1)
                     {

@@ -10,24 +10,10 @@ using FFImageLoading;
 
 namespace WelveTia.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SearchProductPage : ContentPage
     {
         private SearchBar searchBox;
         private StackLayout stkFooter;
-
-        public SearchProductPage()
-        {
-            InitializeComponent();
-        }
-        /// <summary>
-        /// Pops this page off the navigation stack without awaiting, so the back tap returns
-        /// immediately.
-        /// </summary>
-        public void TapGestureRecognizer_Back_Tapped(object sender, EventArgs e)
-        {
-            Navigation.PopAsync();
-        }
 
         private static object Translate(string key)
         {
@@ -56,7 +42,7 @@ namespace WelveTia.Views
             var backImage = new CachedImage
             {
                 BackgroundColor = Color.Transparent,
-                Source = (ImageSource)Translate("backSearch"),
+                Source = (ImageSource)(string)Translate("backSearch"),
                 WidthRequest = 25,
                 HeightRequest = 25,
                 VerticalOptions = LayoutOptions.Center,
@@ -122,7 +108,7 @@ namespace WelveTia.Views
                     HorizontalItemSpacing = 15,
                     VerticalItemSpacing = 15
                 },
-                ItemTemplate = new DataTemplate(CreatePopularSearchTemplate)
+                ItemTemplate = CreateSearchTextTemplate()
             };
             popularSearchList.SetBinding(ItemsView.ItemsSourceProperty, "PopularSearchTermItems");
             popularSearchLayout.Children.Add(popularSearchList);
@@ -141,7 +127,7 @@ namespace WelveTia.Views
                     VerticalItemSpacing = 5,
                     Span = 2
                 },
-                ItemTemplate = new DataTemplate(CreateProductTemplate)
+                ItemTemplate = new DataTemplate(new nn { root = this, parentValues = new object[] { this } }.LoadDataTemplate)
             };
             Grid.SetRow(productList, 0);
             productList.SetBinding(VisualElement.HeightRequestProperty, "CollectionProductsHeight");

@@ -12,6 +12,8 @@ namespace WelveTia.Views
     {
         private sealed partial class nn
         {
+            internal SearchProductPage root;
+            internal object[] parentValues;
             /// <summary>
             /// Builds one search-result card in code, the same tree a XAML item template would
             /// give; each call returns a new Grid, so every list item gets its own controls and
@@ -95,7 +97,7 @@ namespace WelveTia.Views
                 // The out-of-stock image source comes from a translation key, so the picture can
                 // differ per language; the target and its ancestors are passed so the extension
                 // resolves against this card.
-                outOfStockImage.Source = (ImageSource)ProvideMarkupValue(new TranslateExtension { Text = "OutOfStockImg" }, Image.SourceProperty, nameScope, outOfStockImage, cardGrid, cardFrame, itemGrid);
+                outOfStockImage.Source = (ImageSource)(string)ProvideMarkupValue(new TranslateExtension { Text = "OutOfStockImg" }, Image.SourceProperty, nameScope, outOfStockImage, cardGrid, cardFrame, itemGrid);
                 outOfStockImage.HorizontalOptions = LayoutOptions.Center;
                 outOfStockImage.HeightRequest = 90.0;
                 outOfStockImage.VerticalOptions = LayoutOptions.Center;
@@ -136,7 +138,7 @@ namespace WelveTia.Views
                     CacheDuration = TimeSpan.FromDays(30)
                 };
                 Grid.SetRow(newBadgeImage, 0);
-                newBadgeImage.Source = (ImageSource)ProvideMarkupValue(new TranslateExtension { Text = "MarkNew" }, CachedImage.SourceProperty, nameScope, newBadgeImage, newBadgeGrid, newBadgeLayout, cardGrid, cardFrame, itemGrid);
+                newBadgeImage.Source = (ImageSource)(string)ProvideMarkupValue(new TranslateExtension { Text = "MarkNew" }, CachedImage.SourceProperty, nameScope, newBadgeImage, newBadgeGrid, newBadgeLayout, cardGrid, cardFrame, itemGrid);
                 newBadgeImage.WidthRequest = 50.0;
                 newBadgeImage.HeightRequest = 30.0;
                 newBadgeImage.HorizontalOptions = LayoutOptions.Center;

@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Plugin.FacebookClient;
-using Plugin.GoogleClient;
 using System.Net.Http;
-using Plugin.GoogleClient.Shared;
 using System.Linq;
 using System.Threading.Tasks;
 using FFImageLoading.Forms;
-using WelveTia.UserDialogs;
 using Grand.Plugin.Misc.Mobile.Models;
-using Grand.Plugin.Misc.Mobile.Models.Customer;
 using Rg.Plugins.Popup.Extensions;
 
 namespace WelveTia.Views

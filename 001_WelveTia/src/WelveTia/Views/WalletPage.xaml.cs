@@ -25,8 +25,9 @@ namespace WelveTia.Views {
 				scroll.Content = mainLayout;
 				// This call blocks, which is why it runs inside Task.Run and not in the
 				// constructor body.
-				Albelio.Web.Models.Order.WalletModel walletModel = global::WelveTia.Helper.WebApiServices.getWallet();
+				Albelio.Web.Models.Order.CustomerWalletModel walletModel = global::WelveTia.Helper.WebApiServices.getWallet().Result;
 				CustomLabel value = new CustomLabel {
+					Text = walletModel.WalletBalance,
 					Margin = 10,
 					TextColor = Xamarin.Forms.Color.Black,
 					FlowDirection = FlowDirection.LeftToRight,
@@ -48,6 +49,8 @@ namespace WelveTia.Views {
 					Margin = 10
 				};
 				mainLayout.Children.Add(content);
+				foreach (var history in walletModel.WalletHistory)
+					content.Children.Add(createStackLayout(history));
 				// Xamarin.Forms views must be changed on the main thread, so the finished scroll
 				// view is handed back to it here.
 				Device.BeginInvokeOnMainThread(delegate {
@@ -57,8 +60,8 @@ namespace WelveTia.Views {
 		}
 
 		/// <summary>
-		/// Builds a card for one history entry. It does not add the card to the page, so the caller
-		/// must do that.
+		/// Builds a card for one history entry. It does not add the card to the page; the
+		/// constructor adds one card per entry.
 		/// </summary>
 		public Frame createStackLayout(Albelio.Web.Models.Order.WalletHistoryModel model) {
 			StackLayout layout = new StackLayout {

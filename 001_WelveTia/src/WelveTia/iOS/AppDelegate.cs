@@ -7,7 +7,7 @@ using UIKit;
 using UserNotifications;
 using Xamarin.Essentials;
 using BRIRETEC.Mobile.iOS.PushNotifications;
-using WelveTia.Notifications;
+using BRIRETEC.Mobile.PushNotifications;
 
 namespace WelveTia.iOS
 {
@@ -85,20 +85,25 @@ namespace WelveTia.iOS
 			// Registering before initialising the Firebase plugin lets the token callback reach an
 			// initialised manager.
 			app.RegisterForRemoteNotifications();
+			new FirebasePushNotificationService().FacebookPushNotificationService();
+			Xamarin.Forms.DependencyService.Get<IXamarinNotificationManager>().Dependency(true);
 			//Firebase gets set according the the factory in iOS folder.
 			FirebasePushNotificationManager.Initialize(options);
 
+            LoadApplication(new App());
             return base.FinishedLaunching(app, options);
         }
 
         public override void OnActivated(UIApplication uiApplication)
         {
             base.OnActivated(uiApplication);
+            new FirebasePushNotificationService().ConnectToFirebaseCloudMessaging();
         }
 
-        public override void OnEnteredBackground(UIApplication uiApplication)
+        public override void DidEnterBackground(UIApplication uiApplication)
         {
-            base.OnEnteredBackground(uiApplication);
+            base.DidEnterBackground(uiApplication);
+            new FirebasePushNotificationService().DisconnectFromFirebaseCloudMessaging();
         }
 
 		public override void DidReceiveRemoteNotification(UIApplication application, NSDictionary userInfo, Action<UIBackgroundFetchResult> completionHandler)

@@ -1,7 +1,6 @@
 using System;
 using Foundation;
 using UserNotifications;
-using UserNotificationsUI;
 
 namespace BRIRETEC.Mobile.iOS.NotificationService
 {

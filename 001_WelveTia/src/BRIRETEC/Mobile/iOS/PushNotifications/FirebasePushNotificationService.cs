@@ -6,7 +6,6 @@ using UIKit;
 using UserNotifications;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
-using WelveTia.Notifications;
 
 namespace BRIRETEC.Mobile.iOS.PushNotifications
 {

@@ -7,7 +7,6 @@ using UserNotifications;
 using Xamarin.Forms;
 using BRIRETEC.Mobile.iOS.PushNotifications;
 using BRIRETEC.Mobile.PushNotifications;
-using WelveTia.Notifications;
 
 [assembly: Dependency(typeof(OldXamarinNotificationManager))]
 

@@ -7,7 +7,6 @@ using UserNotifications;
 using Xamarin.Forms;
 using BRIRETEC.Mobile.iOS.PushNotifications;
 using BRIRETEC.Mobile.PushNotifications;
-using WelveTia.Notifications;
 
 [assembly: Dependency(typeof(XamarinNotificationManager))]
 
@@ -38,6 +37,12 @@ namespace BRIRETEC.Mobile.iOS.PushNotifications
 		{
 			// Returns itself, so this instance receives the callbacks the base delegate routes.
 			return this;
+		}
+
+		public void Dependency(bool registerForNotifications)
+		{
+			UNUserNotificationCenter.Current.Delegate = this;
+			RegisterForNotifications();
 		}
 	}
 }

@@ -1,0 +1,18 @@
+// Stands in for Rg.Plugins.Popup.Extensions.NavigationExtension (INavigation.PushPopupAsync/PopPopupAsync):
+// as in the package, they hand on to PopupNavigation.Instance whichever INavigation they are called on.
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Extensions
+{
+    public static class NavigationExtension
+    {
+        public static Task PushPopupAsync(this INavigation sender, PopupPage page, bool animate = true) =>
+            PopupNavigation.Instance.PushAsync(page, animate);
+
+        public static Task PopPopupAsync(this INavigation sender, bool animate = true) =>
+            PopupNavigation.Instance.PopAsync(animate);
+    }
+}

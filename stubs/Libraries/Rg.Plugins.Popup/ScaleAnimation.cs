@@ -1,0 +1,32 @@
+// Stands in for Rg.Plugins.Popup.Animations.ScaleAnimation (set in the popups' XAML). With no renderer there
+// is nothing to animate: it keeps the settings the XAML gives it.
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Animations
+{
+    public interface IPopupAnimation
+    {
+    }
+
+    public enum MoveAnimationOptions
+    {
+        Center,
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+
+    public class ScaleAnimation : IPopupAnimation
+    {
+        public uint DurationIn { get; set; } = 200;
+        public uint DurationOut { get; set; } = 200;
+        public Easing EasingIn { get; set; } = Easing.Linear;
+        public Easing EasingOut { get; set; } = Easing.Linear;
+        public bool HasBackgroundAnimation { get; set; } = true;
+        public MoveAnimationOptions PositionIn { get; set; }
+        public MoveAnimationOptions PositionOut { get; set; }
+        public double ScaleIn { get; set; } = 0.8;
+        public double ScaleOut { get; set; } = 0.8;
+    }
+}

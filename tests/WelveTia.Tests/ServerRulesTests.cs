@@ -1,0 +1,135 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using Albelio.Web.Models.Customer;
+using Customer;
+using Default;
+using Grand.Plugin.Misc.Mobile.Models;
+using Microsoft.OData.Client;
+using Newtonsoft.Json;
+using ShoppingCart;
+using Stubs.Server;
+using Xunit;
+
+namespace WelveTia.Tests
+{
+    /// <summary>
+    /// The rules the app's jobs rest on, through the app's OData container against the shop's
+    /// server stand-in started in-process on 127.0.0.1.
+    /// </summary>
+    public class ServerRulesTests : IDisposable
+    {
+        readonly string url;
+        readonly IDisposable server;
+        string guid, publicKey, privateKey;
+
+        public ServerRulesTests()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
+            listener.Stop();
+            server = ServerHost.Start(url.TrimEnd('/'));
+        }
+
+        public void Dispose() => server.Dispose();
+
+        static string Sign(string publicKey, string privateKey) =>
+            Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(privateKey), Encoding.UTF8.GetBytes(publicKey)));
+
+        /// <summary>A guest's keys from createuser, signed with the app's keys, as the app gets them.</summary>
+        async Task NewGuest()
+        {
+            using var http = new HttpClient { BaseAddress = new Uri(url) };
+            var keys = JsonConvert.DeserializeObject<Dictionary<string, string>>(
+                await http.GetStringAsync("/plugins/mobile/createuser?signature=" + Sign("YOUR_API_PUBLIC_KEY", "YOUR_API_SECRET_KEY")));
+            (guid, publicKey, privateKey) = (keys["CustomerGuid"], keys["PublicKey"], keys["PrivateKey"]);
+        }
+
+        /// <summary>The container with the headers the app's onBuildingRequest adds, from the current keys.</summary>
+        Container Connect()
+        {
+            var container = new Container(new Uri(url + "mobile")) { MergeOption = MergeOption.NoTracking };
+            container.BuildingRequest += (s, e) =>
+            {
+                e.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(guid + ":" + Sign(publicKey, privateKey))));
+                e.Headers.Add("PublicKey", publicKey);
+                e.Headers.Add("Cookie", "albelio.customer=" + guid);
+            };
+            return container;
+        }
+
+        static AddProductToCartModel Line(string productId, int quantity)
+        {
+            var model = new AddProductToCartModel { ProductId = productId, ShoppingCartTypeId = 1 };
+            model.Form.Add(new DictionaryForm { Key = "addtocart_" + productId + ".EnteredQuantity", Value = quantity.ToString() });
+            return model;
+        }
+
+        [Fact]
+        public async Task ARequestSignedWithAnotherKeyIsRefused()
+        {
+            await NewGuest();
+            privateKey = "not-the-customers-key";
+            var e = await Assert.ThrowsAsync<DataServiceQueryException>(() => Connect().ShoppingCartMobile.OrderTotals().GetValueAsync());
+            Assert.Equal(401, ((DataServiceClientException)e.InnerException).StatusCode);
+        }
+
+        [Fact]
+        public async Task CartTotalsTakeOffTheCouponAndAddTheDeliveryAndPaymentFees()
+        {
+            await NewGuest();
+            var container = Connect();
+            await container.ShoppingCartMobile.AddProductToCart(Line("12", 2)).GetValueAsync();
+            var coupon = await container.ShoppingCartMobile.GetDiscountByCode("WELCOME10").GetValueAsync();
+
+            var totals = await container.ShoppingCartMobile.ReCalOrderTotals(false, false, "Payments.CashOnDelivery", "Today_10:00").GetValueAsync();
+
+            Assert.Equal("WELCOME10", coupon.CouponCode);
+            Assert.Equal(180m, totals.SubTotalVal);
+            Assert.Equal("30.00 LE", totals.Shipping);
+            Assert.Equal(180m - 18m + 30m + 5m, totals.OrderTotalVal);
+        }
+
+        [Fact]
+        public async Task AnOrderEmptiesTheCartAndBooksThePoints()
+        {
+            await NewGuest();
+            var container = Connect();
+            var user = await container.CustomerMobile.LoginMobile("01000000001", Convert.ToBase64String(Encoding.UTF8.GetBytes("secret1"))).GetValueAsync();
+            (guid, publicKey, privateKey) = (user.CustomerGuid, user.PublicKey, user.PrivateKey);
+            await container.ShoppingCartMobile.AddProductToCart(Line("1", 2)).GetValueAsync();
+            var address = (await container.CustomerMobile.Addresses().GetValueAsync()).Addresses.First();
+            await container.ShoppingCartMobile.ReCalOrderTotals(true, false, "Payments.CashOnDelivery", "Tomorrow_10:00").GetValueAsync();
+
+            var order = await container.ShoppingCartMobile.CheckoutMobile(new CheckoutMobModel
+            { Paymentmethod = "Payments.CashOnDelivery", ShippingMethod = "Tomorrow_10:00", ShippingAddressId = address.Id, WhereFromOrder = 1 }).GetValueAsync();
+
+            Assert.Null(order.Errors);
+            Assert.Empty((await container.ShoppingCartMobile.GetShoppingCartItems().GetValueAsync()).Items);
+            Assert.Contains((await container.CustomerMobile.Orders().GetValueAsync()).Orders, o => o.Id == order.OrderId.ToString());
+            // 50 + 20 delivery + 5 fee = 75; all 200 points pay 20 of it, and the 55 paid earns 5 points.
+            Assert.Equal(5, (await container.CustomerMobile.GetRewardPoints().GetValueAsync()).RewardPointsBalance);
+        }
+
+        [Fact]
+        public async Task AWrongRegistrationCodeIsRefusedAndTheTextedOneAccepted()
+        {
+            await NewGuest();
+            var container = Connect();
+            var pending = await container.CustomerMobile.RegisterMobileNew(new RegisterModel { Username = "01000000077" }).GetValueAsync();
+            var texted = Sms.Outbox.Last(m => m.Phone == "01000000077").Text.Split(' ').Last();
+            var wrong = texted == "0000" ? "1111" : "0000";
+
+            var refused = await container.CustomerMobile.RegistrationConfirmNew(new RegisterModel
+            { Username = "01000000077", OldConfirmCode = pending.OldConfirmCode, NewConfirmCode = wrong }).GetValueAsync();
+            var accepted = await container.CustomerMobile.RegistrationConfirmNew(new RegisterModel
+            { Username = "01000000077", OldConfirmCode = pending.OldConfirmCode, NewConfirmCode = texted }).GetValueAsync();
+
+            Assert.False(refused.Success);
+            Assert.True(accepted.Success);
+            Assert.Equal(Albelio.Core.Domain.Customers.UserRegistrationType.Standard, accepted.RegistrationType);
+        }
+    }
+}
