@@ -107,11 +107,11 @@ namespace WelveTia.Droid
             var itemBundle = new Android.OS.Bundle();
             itemBundle.PutString("item_id", item.Ecommerce.Items[0].ItemId);
             itemBundle.PutString("item_name", item.Ecommerce.Items[0].ItemName);
-            itemBundle.PutDouble("price", item.Ecommerce.Items[0].Price);
+            itemBundle.PutDouble("price", (double)item.Ecommerce.Items[0].Price);
             itemBundle.PutInt("quantity", item.Ecommerce.Items[0].Quantity);
             var parameters = new Android.OS.Bundle();
             parameters.PutString("currency", item.Ecommerce.Currency);
-            parameters.PutDouble("value", item.Ecommerce.Value);
+            parameters.PutDouble("value", (double)item.Ecommerce.Value);
             parameters.PutParcelableArray("item_list", new Android.OS.Bundle[] { itemBundle });
             return parameters;
         }

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using WelveTia.Views;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CheckOutPage), typeof(WelveTia.Droid.CheckoutOnlineRenderer))]
+
 namespace WelveTia.Droid
 {
    /// <summary>

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using WelveTia.Views;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MyAddress), typeof(WelveTia.Droid.CheckoutOnlineRendererAddress))]
+
 namespace WelveTia.Droid
 {
    /// <summary>

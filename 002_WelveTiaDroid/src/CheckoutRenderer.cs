@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Views;
 
+[assembly: ExportRenderer(typeof(PaymentMethodP), typeof(WelveTia.Droid.CheckoutRenderer))]
+
 namespace WelveTia.Droid
 {
     /// <summary>

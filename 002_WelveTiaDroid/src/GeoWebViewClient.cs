@@ -1,5 +1,4 @@
 using Android.Graphics;
-using Android.Locations;
 using Android.Webkit;
 using WelveTia.Models;
 

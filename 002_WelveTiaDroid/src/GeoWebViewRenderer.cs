@@ -1,12 +1,11 @@
 using Android.Content;
-using Android.Locations;
 using Android.Webkit;
 using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
 using Android.Net.Http;
-using WelveTia.Models;
+using WelveTia.Helper;
 using Android.Net;
 
 [assembly: ExportRenderer(typeof(GeoWebView), typeof(GeoWebViewRenderer))]

@@ -1,7 +1,6 @@
 using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
-[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.HomePage), typeof(HomePageRenderer))]
 namespace WelveTia.Droid
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
-[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.ProductPageWithPancake), typeof(ProductRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.ProductDetailsPage), typeof(ProductRenderer))]
 namespace WelveTia.Droid
 {
     /// <summary>

@@ -2,7 +2,6 @@ using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
 
-[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.productsPageRz), typeof(ProductsRenderer))]
 namespace WelveTia.Droid
 {
     /// <summary>

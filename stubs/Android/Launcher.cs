@@ -21,6 +21,7 @@ namespace Stubs.Android
                 .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             var activity = (Activity)Activator.CreateInstance(main);
             new Instrumentation().CallActivityOnCreate(activity, null);
+            RendererHost.Attach(activity, Xamarin.Forms.Application.Current);
             return new Screen(HeadlessForms.Loop);
         }
 

@@ -99,10 +99,8 @@ public static class CartCalls
         h["CheckoutMobile"] = Checkout;
         h["GetPaymentUrl"] = c =>
         {
-            var t = c.Shop.ComputeTotals(c.Customer, "Payments.Manual", null, false, false);
-            if (t.ItemCount > 0 && c.Dec("amount") > 0)
-                return c.BaseUrl + "checkout/PayOnline?paymentId=" + Payments.Open(c.Customer.Guid, c.Dec("amount"));
-            throw new ShopError("Nothing to pay");
+            if (!c.Shop.Cart(c.Customer).Any() || c.Dec("amount") <= 0) throw new ShopError("Nothing to pay");
+            return c.BaseUrl + "checkout/PayOnline?paymentId=" + Payments.Open(c.Customer.Guid, c.Dec("amount"));
         };
     }
 
@@ -180,10 +178,9 @@ public static class CartCalls
             var warnings = type == 1 ? shop.QuantityWarnings(p, i.Quantity) : new List<string>();
             return new
             {
-                i.Id, ProductId = p.Id, ProductName = p.Name, ImageUrl = CatalogCalls.Image(c, p.Image), Picture = new { ImageUrl = CatalogCalls.Image(c, p.Image) },
+                i.Id, ProductId = p.Id, ProductName = p.Name, Picture = new { ImageUrl = CatalogCalls.Image(c, p.Image) },
                 UnitPrice = shop.Money(unit), SubTotal = shop.Money(unit * i.Quantity), i.Quantity, AttributeInfo = i.AttributeInfo,
                 Discount = unit < p.Price ? shop.Money((p.Price - unit) * i.Quantity) : null,
-                OrderMinimumQuantity = p.Min, OrderMaximumQuantity = p.Max, StockQuantity = p.Stock,
                 Warnings = warnings, OutOfStock = p.Stock <= 0,
             };
         }).ToList();
@@ -193,7 +190,6 @@ public static class CartCalls
             Items = items, IsEditable = true,
             FreeShippingOverXEnabled = shop.Data.FreeShippingOverX > 0, FreeShippingOverXValue = shop.Data.FreeShippingOverX,
             FreeShippingOverXValueString = shop.Money(shop.Data.FreeShippingOverX), SubTotalVal = t.SubTotal,
-            CustomerGuid = c.Customer.Guid, EmailWishlistEnabled = false,
         };
     }
 
@@ -205,10 +201,10 @@ public static class CartCalls
             CartItemCount = t.ItemCount,
             SubTotal = shop.Money(t.SubTotal), SubTotalVal = t.SubTotal,
             SubTotalDiscount = t.Discount > 0 ? "-" + shop.Money(t.Discount) : null, SubTotalDiscountVal = t.Discount,
-            Shipping = t.ShippingChosen ? shop.Money(t.Shipping) : null, ShippingVal = t.Shipping,
-            PaymentMethodAdditionalFee = t.PaymentFee > 0 ? shop.Money(t.PaymentFee) : null, PaymentMethodAdditionalFeeVal = t.PaymentFee,
+            Shipping = t.ShippingChosen ? shop.Money(t.Shipping) : null,
+            PaymentMethodAdditionalFee = t.PaymentFee > 0 ? shop.Money(t.PaymentFee) : null,
             RedeemedRewardPoints = t.PointsRedeemed, RedeemedRewardPointsAmount = t.PointsRedeemed > 0 ? "-" + shop.Money(t.PointsAmount) : null,
-            RedeemedWalletAmount = t.WalletAmount > 0 ? "-" + shop.Money(t.WalletAmount) : null, RedeemedWalletAmountVal = t.WalletAmount,
+            RedeemedWalletAmount = t.WalletAmount > 0 ? "-" + shop.Money(t.WalletAmount) : null,
             WillEarnRewardPoints = t.PointsToEarn,
             OrderTotal = shop.Money(t.Total), OrderTotalVal = t.Total,
         };

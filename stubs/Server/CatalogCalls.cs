@@ -11,7 +11,7 @@ public static class CatalogCalls
     public static void Register(Dictionary<string, Func<Call, object>> h)
     {
         h["GetAllDataHomePage"] = HomePage;
-        h["HomepageManufacturerAll"] = c => c.Shop.Data.Manufacturers.Select(m => new { Id = m.Id.ToString(), m.Name, image = Image(c, m.Image), ImageUrl = Image(c, m.Image) }).ToList();
+        h["HomepageManufacturerAll"] = c => c.Shop.Data.Manufacturers.Select(m => new { Id = m.Id.ToString(), m.Name, ImageUrl = Image(c, m.Image), FullSizeImageUrl = Image(c, m.Image) }).ToList();
         h["CategoriesByParentId"] = c => Categories(c, c.Shop.Data.Categories.Where(x => x.ParentId == c.Int("parentCategoryId")));
         h["CategoriesByParentName"] = c =>
         {
@@ -128,11 +128,13 @@ public static class CatalogCalls
     {
         var final = c.Shop.FinalPrice(p);
         bool discounted = final != p.Price;
+        decimal? was = discounted ? p.Price : p.OldPrice;
         return new
         {
             Price = c.Shop.Money(discounted ? final : p.Price),
-            OldPrice = discounted ? c.Shop.Money(p.Price) : p.OldPrice is decimal old ? c.Shop.Money(old) : null,
+            OldPrice = was is decimal old ? c.Shop.Money(old) : null,
             PriceValue = final,
+            HideUnitPrice = was != null, DiscountSave = was is decimal before ? c.Shop.Money(before - final) : null,
         };
     }
 
@@ -198,7 +200,7 @@ public static class CatalogCalls
         var flash = products.Where(p => p.FlashSale).ToList();
         return new
         {
-            Sliders = shop.Data.Sliders.Select(s => new { s.Id, s.CategoryId, s.Name, PictureUrl = Image(c, s.Image), ImageUrl = Image(c, s.Image) }),
+            Sliders = shop.Data.Sliders.Select(s => new { s.Id, s.CategoryId, s.Name, PictureUrl = Image(c, s.Image), ImageUrl = Image(c, s.Image), PictureModel = new { ImageUrl = Image(c, s.Image), FullSizeImageUrl = Image(c, s.Image) } }),
             ProductsFlashSale = flash.Select(p => Tile(c, p)),
             EndFlashSale = flash.Count > 0 ? DateTime.UtcNow.Date.AddDays(1) : (DateTime?)null,
             TopProducts = products.Where(p => p.TopProduct).Select(p => Tile(c, p)),
@@ -208,7 +210,7 @@ public static class CatalogCalls
             HomepageCategoriesTop = Categories(c, shop.Data.Categories.Where(x => x.ParentId == 0)),
             HomepageCategories = Categories(c, shop.Data.Categories.Where(x => x.ParentId == 0)),
             HomepageDiscounts = shop.Data.Discounts.Where(d => d.CouponCode == null).Select(d => new { d.Id, d.Name }),
-            HomepageCertification = shop.Data.Certifications.Select(s => new { s.Id, s.Name, PictureUrl = Image(c, s.Image), ImageUrl = Image(c, s.Image) }),
+            HomepageCertification = shop.Data.Certifications.Select(s => new { s.Id, s.Name, PictureUrl = Image(c, s.Image), ImageUrl = Image(c, s.Image), PictureModel = new { ImageUrl = Image(c, s.Image), FullSizeImageUrl = Image(c, s.Image) } }),
             FreeShippingOverXEnabled = shop.Data.FreeShippingOverX > 0,
             FreeShippingOverXValue = shop.Data.FreeShippingOverX,
         };

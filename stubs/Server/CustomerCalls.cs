@@ -92,7 +92,7 @@ public static class CustomerCalls
         };
         h["AddressEdit"] = c =>
         {
-            var old = c.Customer.Addresses.FirstOrDefault(x => Json.Int(x, "Id") == Json.Int(Json.Get(c.Obj("model"), "Address") as JsonObject, "Id"))
+            var old = c.Customer.Addresses.FirstOrDefault(x => Json.Int(x, "Id") == Json.Int(c.Obj("address"), "Id"))
                 ?? throw new ShopError("Address not found");
             var a = Checked(c, old);
             c.Customer.Addresses[c.Customer.Addresses.IndexOf(old)] = a;
@@ -257,10 +257,10 @@ public static class CustomerCalls
         return new { Address = address };
     }
 
-    /// <summary>The address of an AddressAdd/AddressEdit model, checked; 400 with the errors joined by ", ".</summary>
+    /// <summary>The address parameter of AddressAdd/AddressEdit, checked; 400 with the errors joined by ", ".</summary>
     static JsonObject Checked(Call c, JsonObject old)
     {
-        var a = (JsonObject)(Json.Get(c.Obj("model"), "Address") as JsonObject ?? new JsonObject()).DeepClone();
+        var a = (JsonObject)c.Obj("address").DeepClone();
         foreach (var drop in new[] { "AvailableCountries", "AvailableStates", "CountryName", "StateProvinceName", "CustomAddressAttributes", "Address" })
             foreach (var key in a.Select(p => p.Key).Where(k => string.Equals(k, drop, StringComparison.OrdinalIgnoreCase)).ToList()) a.Remove(key);
         var errors = new List<string>();

@@ -131,5 +131,22 @@ namespace WelveTia.Tests
             Assert.True(accepted.Success);
             Assert.Equal(Albelio.Core.Domain.Customers.UserRegistrationType.Standard, accepted.RegistrationType);
         }
+
+        [Fact]
+        public async Task AnAddressAddedOnThePreparedFormIsStoredWithItsFields()
+        {
+            await NewGuest();
+            var container = Connect();
+            var form = await container.CustomerMobile.PrepareAddress(null).GetValueAsync();
+            var a = form.Address;
+            (a.FirstName, a.LastName, a.City, a.Address1, a.PhoneNumber) = ("Mona", "Adel", "Giza", "12 Nile St", "01000000055");
+            a.CountryId = int.Parse(a.AvailableCountries.First().Value);
+            a.StateProvinceId = (await container.CustomerMobile.GetStatesByCountryId(a.CountryId.ToString()).ExecuteAsync()).FirstOrDefault()?.Id;
+
+            await container.CustomerMobile.AddressAdd(form).GetValueAsync();
+
+            var stored = Assert.Single((await container.CustomerMobile.Addresses().GetValueAsync()).Addresses);
+            Assert.Equal(("Mona", "Giza", "12 Nile St", a.CountryId), (stored.FirstName, stored.City, stored.Address1, stored.CountryId));
+        }
     }
 }

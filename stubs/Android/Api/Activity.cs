@@ -4,7 +4,7 @@ using System;
 
 namespace Android.Content
 {
-    public class Context
+    public partial class Context
     {
     }
 }
@@ -12,7 +12,7 @@ namespace Android.Content
 namespace Android.OS
 {
     /// <summary>The saved state handed to OnCreate (null on a first start).</summary>
-    public sealed class Bundle
+    public sealed partial class Bundle
     {
     }
 }

@@ -126,7 +126,7 @@ namespace WelveTia.Views
                         Orientation = StackOrientation.Horizontal,
                         IsVisible = false,
                     };
-                    var lblItemUnitPriceTran = new CustomLabelBold { Text = "unitprice".T(), FontSize = 12, FontAttributes = FontAttributes.Bold };
+                    var lblItemUnitPriceTran = new CustomLabelBold { Text = strings.get("unitprice"), FontSize = 12, FontAttributes = FontAttributes.Bold };
                     stackUnitPrice.Children.Add(lblItemUnitPriceTran);
 
                     var lblUnitPrice1 = new CustomLabelBold();
@@ -151,7 +151,7 @@ namespace WelveTia.Views
                         Orientation = StackOrientation.Horizontal,
                         Children =
                         {
-                            new CustomLabelBold { Text = "yousave".T(), FontSize = 10 },
+                            new CustomLabelBold { Text = strings.get("yousave"), FontSize = 10 },
                             new CustomLabelBold { Text = ":", FontSize = 10 },
                             lblDiscount
                         }
@@ -166,7 +166,7 @@ namespace WelveTia.Views
                         Orientation = StackOrientation.Horizontal,
                         Children =
                         {
-                            new CustomLabelBold { Text = "Discountedqty".T(), FontSize = 10 },
+                            new CustomLabelBold { Text = strings.get("Discountedqty"), FontSize = 10 },
                             new CustomLabelBold { Text = ":", FontSize = 10 },
                             lblDiscountedQty
                         }
@@ -194,7 +194,7 @@ namespace WelveTia.Views
                     var lblTotalPriceTran = new CustomLabelBold
                     {
                         IsVisible = false,
-                        Text = "totalprice".T(),
+                        Text = strings.get("totalprice"),
                         FontSize = 12,
                         FontAttributes = FontAttributes.Bold
                     };
@@ -227,7 +227,7 @@ namespace WelveTia.Views
                     {
                         HorizontalTextAlignment = TextAlignment.Start,
                         VerticalTextAlignment = TextAlignment.Center,
-                        Text = "OutOfStock".T(),
+                        Text = strings.get("OutOfStock"),
                         Padding = new Thickness(0),
                         TextColor = Color.Red,
                         HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -264,7 +264,7 @@ namespace WelveTia.Views
                         {
                             HorizontalTextAlignment = TextAlignment.Center,
                             VerticalTextAlignment = TextAlignment.Center,
-                            Text = "OutOfStock".T(),
+                            Text = strings.get("OutOfStock"),
                             Padding = new Thickness(0),
                             TextColor = Color.White,
                             HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -393,7 +393,7 @@ namespace WelveTia.Views
                                 {
                                     HorizontalTextAlignment = TextAlignment.Center,
                                     VerticalTextAlignment = TextAlignment.Center,
-                                    Text = "Delete".T(),
+                                    Text = strings.get("Delete"),
                                     Padding = new Thickness(0),
                                     TextColor = new Color(0.4431372582912445, 0.27450981736183167, 0.5803921818733215, 1),
                                     HorizontalOptions = LayoutOptions.Center,
@@ -517,7 +517,7 @@ namespace WelveTia.Views
 
                     var lblWishList = new CustomLabel()
                     {
-                        Text = "AddtoWishist".T(),
+                        Text = strings.get("AddtoWishist"),
                         FontSize = 13,
                         TextColor = Color.Gray,
                         Opacity = 0.7,

@@ -93,7 +93,7 @@ namespace WelveTia.Views
                 Aspect = Aspect.Fill,
                 HeightRequest = 90,
                 VerticalOptions = LayoutOptions.Center,
-                Source = (ImageSource)((IMarkupExtension)new TranslateExtension { Text = "OutOfStockImg" }).ProvideValue(null),
+                Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "OutOfStockImg" }).ProvideValue(null),
                 HorizontalOptions = LayoutOptions.Center,
             }; soldOutImage.SetBinding(Image.IsVisibleProperty, "OutOfStock");
             // The sold-out image shares row 0 with the wish-list icon and the new flag. It is
@@ -135,7 +135,7 @@ namespace WelveTia.Views
                 Aspect = Aspect.Fill,
                 WidthRequest = 50,
                 HeightRequest = 30,
-                Source = (ImageSource)((IMarkupExtension)new TranslateExtension { Text = "MarkNew" }).ProvideValue(null),
+                Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "MarkNew" }).ProvideValue(null),
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
             };

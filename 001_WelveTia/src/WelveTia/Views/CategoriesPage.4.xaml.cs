@@ -485,7 +485,7 @@ namespace WelveTia.Views
                 // grid.
                 serviceProvider.Add(typeof(IProvideValueTarget), new SimpleValueTargetProvider(new object[] { target }, property, nameScope));
                 IMarkupExtension translate = new Helper.TranslateExtension { Text = text };
-                // The result is typed object: callers cast to ImageSource for image keys and use
+                // The result is typed object: callers convert it to ImageSource for image keys and use
                 // "as string" for text keys, so a non-string result leaves the label text null
                 // instead of throwing.
                 return translate.ProvideValue(serviceProvider);

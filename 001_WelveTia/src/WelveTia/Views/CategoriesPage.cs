@@ -26,6 +26,10 @@ namespace WelveTia.Views
             // The view model is stored in a static field so other pages, such as the cart, share
             // this instance.
             BindingContext = viewModel = new CategoriesViewModel(Col_Categories, ColSubCategories);
+            // The lists take the item templates the page builds in code.
+            Col_Categories.ItemTemplate = CreateCategoryItemTemplate();
+            ColSubCategories.ItemTemplate = new DataTemplate(CreateSubCategoryItemView);
+            Col_Products.ItemTemplate = new DataTemplate(new dr { root = this }.LoadDataTemplate);
             stkFooter.Children.Add(new Footer("Categories", this));
         }
         protected override void OnAppearing()
@@ -261,7 +265,7 @@ namespace WelveTia.Views
                     viewModel.IsBusy = false;
                 }
             });
-            if (WebApiServices.loggedIn)
+            if (!WebApiServices.loggedIn)
             {
                 await Shell.Current.GoToAsync(nameof(LoginPage));
             }

@@ -83,7 +83,7 @@ namespace WelveTia.Views
                 outOfStockImage.SetValue(Image.AspectProperty, Aspect.Fill);
                 // The badge image comes from the translation resource keyed "OutOfStockImg", so
                 // each language can supply its own picture. ProvideValue is called with a null
-                // service provider, and the result is cast to ImageSource.
+                // service provider, and the file name it gives converts to an ImageSource.
                 outOfStockImage.Source = (ImageSource)(string)((IMarkupExtension)new TranslateExtension { Text = "OutOfStockImg" }).ProvideValue(null);
                 outOfStockImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
                 outOfStockImage.SetValue(VisualElement.HeightRequestProperty, 90d);

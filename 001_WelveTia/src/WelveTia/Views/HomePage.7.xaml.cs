@@ -157,8 +157,8 @@ namespace WelveTia.Views
             // The out-of-stock image requests a height of 90, which is more than row 0's 35.
             Grid.SetRow(outOfStockImage, 0);
             outOfStockImage.SetBinding(VisualElement.IsVisibleProperty, "OutOfStock");
-            // Translate must return an ImageSource for the "OutOfStockImg" key, or this cast
-            // throws.
+            // Translate gives the file name for the "OutOfStockImg" key, which converts to an
+            // image source.
             outOfStockImage.Source = (ImageSource)(string)Translate("OutOfStockImg");
             cardGrid.Children.Add(outOfStockImage);
 

@@ -68,6 +68,36 @@ namespace Albelio.Web.Models.Catalog
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private string _DiscountSave;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("DiscountSave")]
+        public virtual string DiscountSave
+        {
+            get { return _DiscountSave; }
+            set
+            {
+                _DiscountSave = value;
+                OnPropertyChanged("DiscountSave");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private bool _HideUnitPrice;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("HideUnitPrice")]
+        public virtual bool HideUnitPrice
+        {
+            get { return _HideUnitPrice; }
+            set
+            {
+                _HideUnitPrice = value;
+                OnPropertyChanged("HideUnitPrice");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]

@@ -188,6 +188,21 @@ namespace Albelio.Web.Models.ShoppingCart
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private global::Albelio.Web.Models.Media.PictureModel _Picture;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("Picture")]
+        public virtual global::Albelio.Web.Models.Media.PictureModel Picture
+        {
+            get { return _Picture; }
+            set
+            {
+                _Picture = value;
+                OnPropertyChanged("Picture");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]

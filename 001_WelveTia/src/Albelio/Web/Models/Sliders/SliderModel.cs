@@ -53,6 +53,21 @@ namespace Albelio.Web.Models.Sliders
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private global::Albelio.Web.Models.Media.PictureModel _PictureModel;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("PictureModel")]
+        public virtual global::Albelio.Web.Models.Media.PictureModel PictureModel
+        {
+            get { return _PictureModel; }
+            set
+            {
+                _PictureModel = value;
+                OnPropertyChanged("PictureModel");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]

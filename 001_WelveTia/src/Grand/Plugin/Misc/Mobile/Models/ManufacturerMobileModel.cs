@@ -53,6 +53,21 @@ namespace Grand.Plugin.Misc.Mobile.Models
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private string _FullSizeImageUrl;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("FullSizeImageUrl")]
+        public virtual string FullSizeImageUrl
+        {
+            get { return _FullSizeImageUrl; }
+            set
+            {
+                _FullSizeImageUrl = value;
+                OnPropertyChanged("FullSizeImageUrl");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]

@@ -309,6 +309,21 @@ namespace Grand.Plugin.Misc.Mobile.Models
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private bool _OutOfStock;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("OutOfStock")]
+        public virtual bool OutOfStock
+        {
+            get { return _OutOfStock; }
+            set
+            {
+                _OutOfStock = value;
+                OnPropertyChanged("OutOfStock");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]

@@ -68,6 +68,66 @@ namespace Grand.Plugin.Misc.Mobile.Models
         }
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private string _Key;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("Key")]
+        public virtual string Key
+        {
+            get { return _Key; }
+            set
+            {
+                _Key = value;
+                OnPropertyChanged("Key");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private string _Fee;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("Fee")]
+        public virtual string Fee
+        {
+            get { return _Fee; }
+            set
+            {
+                _Fee = value;
+                OnPropertyChanged("Fee");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private bool _Shipping;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("Shipping")]
+        public virtual bool Shipping
+        {
+            get { return _Shipping; }
+            set
+            {
+                _Shipping = value;
+                OnPropertyChanged("Shipping");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private bool _Free;
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [OriginalName("Free")]
+        public virtual bool Free
+        {
+            get { return _Free; }
+            set
+            {
+                _Free = value;
+                OnPropertyChanged("Free");
+            }
+        }
+
+        [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         public event PropertyChangedEventHandler PropertyChanged;
 
         [GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
