@@ -25,6 +25,8 @@ namespace Stubs.Android
             app.DescendantAdded += (s, e) => Show(e.Element);
             app.DescendantRemoved += (s, e) => Hide(e.Element);
             Walk(app, Show);
+            // A Shell lists its pages apart from its logical children: render the one it shows already.
+            if (app.MainPage is Shell shell && shell.CurrentPage != null) Walk(shell.CurrentPage, Show);
         }
 
         /// <summary>The renderer that the element was handed to, or null.</summary>

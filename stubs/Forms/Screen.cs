@@ -116,6 +116,7 @@ namespace Stubs.Forms
                 Add(w, new Item { Element = t, Tap = () => ((IMenuItemController)t).Activate() }, $"[{text}]", text, t.AutomationId);
             }
             if (page.IsBusy) w.Lines.Add("(busy)");
+            if (Shell.GetTitleView(page) is View titleView) Visit(titleView, w);
             Visit(page, w);
             if (shell != null && main.Navigation.ModalStack.Count == 0) Menu(shell, w);
             foreach (var d in Dialogs.Open) w.Lines.Add("** " + d);
@@ -175,7 +176,8 @@ namespace Stubs.Forms
                             w.Items.Add(new Item { Element = label, Text = span.Text, Keys = { span.Text.Trim() }, Tap = () => { foreach (var g in span.GestureRecognizers.OfType<TapGestureRecognizer>()) g.SendTapped(label); } });
                     return;
                 case Button button:
-                    Add(w, new Item { Element = button }, $"[{button.Text}]{off}", button.Text, Source(button.ImageSource));
+                    var icon = button.ImageSource == null ? null : Source(button.ImageSource);
+                    Add(w, new Item { Element = button }, $"[{(string.IsNullOrEmpty(button.Text) ? icon : button.Text)}]{off}", button.Text, icon);
                     return;
                 case ImageButton imageButton:
                     Add(w, new Item { Element = imageButton }, $"[{Source(imageButton.Source)}]{off}", Source(imageButton.Source));
@@ -255,9 +257,8 @@ namespace Stubs.Forms
         {
             switch (source)
             {
-                case FileImageSource file: return file.File;
-                case UriImageSource uri: return uri.Uri?.Segments.LastOrDefault();
-                case null: return null;
+                case FileImageSource file when !string.IsNullOrEmpty(file.File): return file.File;
+                case UriImageSource uri when uri.Uri != null: return uri.Uri.Segments.Last();
                 default: return "image";
             }
         }

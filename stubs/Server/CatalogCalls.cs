@@ -27,6 +27,8 @@ public static class CatalogCalls
             return Page(m, d == null ? Enumerable.Empty<Product>() : c.Shop.Data.Products.Where(p => d.ProductIds.Contains(p.Id))).Select(p => Tile(c, p)).ToList();
         };
         h["GetProductsBestSeller"] = c => BestSellers(c).Select(p => Tile(c, p)).ToList();
+        h["GetAllData"] = c => c.Shop.Data.Products.Select(p => Tile(c, p)).ToList();
+        h["GetAllCategories"] = c => CategoryTree(c, 0);
         h["GetProductById"] = c => Details(c, c.Shop.Product(c.Int("id")));
         h["GetProductByName"] = c =>
         {
@@ -57,8 +59,8 @@ public static class CatalogCalls
         h["SetLanguage"] = c =>
         {
             var id = c.Int("langid");
-            if (id is not (1 or 2)) throw new ShopError("Language not found");
-            c.Customer.LanguageId = id;
+            // An unknown id (a fresh device sends 0) leaves the customer's language as it is.
+            if (id is 1 or 2) c.Customer.LanguageId = id;
             return ODataService.NoContent;
         };
         h["GetTopicBySystemName"] = c =>
@@ -84,6 +86,11 @@ public static class CatalogCalls
             ImageUrl = Image(c, x.Image), FullSizeImageUrl = Image(c, x.Image), BannerImageUrl = Image(c, x.Image), BannerFullSizeImageUrl = Image(c, x.Image),
             SubCategory = c.Shop.Data.Categories.Count(s => s.ParentId == x.Id),
         }).ToList();
+
+    /// <summary>GetAllCategories: each category by name with its subcategories.</summary>
+    static List<object> CategoryTree(Call c, int parentId) =>
+        c.Shop.Data.Categories.Where(x => x.ParentId == parentId).OrderBy(x => x.DisplayOrder)
+            .Select(x => (object)new { x.Id, CategoryName = Name(c, x.Name, x.NameAr), ListSubCategory = CategoryTree(c, x.Id) }).ToList();
 
     static IEnumerable<Product> BestSellers(Call c) => c.Shop.Data.Products.Where(p => p.Sold > 0).OrderByDescending(p => p.Sold);
 
@@ -144,10 +151,14 @@ public static class CatalogCalls
         var line = c.Shop.Cart(c.Customer).FirstOrDefault(i => i.ProductId == p.Id);
         bool wished = c.Customer.Items.Any(i => i.Type == 2 && i.ProductId == p.Id);
         var discount = c.Shop.ProductDiscount(p);
+        // The product's top category, and its subcategory when it sits in one.
+        var category = c.Shop.Data.Categories.FirstOrDefault(x => x.Id == p.CategoryIds.FirstOrDefault());
         return new
         {
             Id = p.Id.ToString(), Name = Name(c, p.Name, p.NameAr), Description = p.ShortDescription, ProductPrice = Price(c, p),
             ImageUrl = Image(c, p.Image), FullSizeImageUrl = Image(c, p.Image), ParentCategoryId = p.CategoryIds.FirstOrDefault(),
+            ParentCategory = category == null ? 0 : category.ParentId == 0 ? category.Id : category.ParentId,
+            SubCategory = category != null && category.ParentId != 0 ? category.Id : 0,
             HasRelatedProduct = p.Related.Count > 0 || p.Attributes.Count > 0 || p.GiftCard,
             OrderMinimumQuantity = p.Min, OrderMaximumQuantity = p.Max, StockQuantity = p.Stock, OutOfStock = p.Stock <= 0,
             p.MarkAsNew, MeasruingUnitQuantity = p.Unit, RotationDiscount = discount == null ? 0 : (int)discount.Percentage,

@@ -5,9 +5,12 @@
 // sends the app to the background. Settings: WELVETIA_API_URL, the shop's address handed to the app (default
 // http://127.0.0.1:5080/, the server stand-in); WELVETIA_IOS_VERSION, the iOS version of the device (default 14.0).
 using System;
+using System.Collections;
 using System.Linq;
+using System.Reflection;
 using Foundation;
 using UserNotifications;
+using Xamarin.Forms;
 
 namespace UIKit
 {
@@ -46,6 +49,11 @@ namespace UIKit
         {
             var type = Stubs.iOS.Registrar.Find(delegateClassName)
                 ?? throw new InvalidOperationException("No class is registered as \"" + delegateClassName + "\"");
+            // A launch is a new process: DependencyService looks through the loaded assemblies afresh.
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(DependencyService).GetField("s_initialized", flags).SetValue(null, false);
+            ((IList)typeof(DependencyService).GetField("DependencyTypes", flags).GetValue(null)).Clear();
+            ((IDictionary)typeof(DependencyService).GetField("DependencyImplementations", flags).GetValue(null)).Clear();
             var app = SharedApplication = new UIApplication();
             app.Delegate = (UIApplicationDelegate)Activator.CreateInstance(type);
             app.Delegate.FinishedLaunching(app, null);

@@ -1,5 +1,5 @@
 // Stands in for Android.Runtime's resource designer hooks (Mono.Android), which the generated Resource class calls,
-// and for Java.Util.Locale, the device's language (from the culture the process runs in, as the phone's setting).
+// and for Java.Util.Locale, the device's language (the language the system is installed with, as the phone's setting).
 using System;
 using System.Globalization;
 
@@ -26,7 +26,7 @@ namespace Java.Util
     {
         public Locale(string language) => Language = language;
 
-        public static Locale Default { get; set; } = new Locale(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+        public static Locale Default { get; set; } = new Locale(CultureInfo.InstalledUICulture.TwoLetterISOLanguageName);
         public string Language { get; }
     }
 }

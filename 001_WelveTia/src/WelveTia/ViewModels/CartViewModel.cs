@@ -255,12 +255,12 @@ namespace WelveTia.ViewModels
                     // only when the quantity is 0 and also equals the maximum.
                     if (item.OrderMaximumQuantity != item.QuantityCart || item.QuantityCart != 0)
                     {
-                        item.ShowQuantityPlus = true;
+                        item.Show_QuantityPlus = true;
                         item.Hidn_QuantityPlus = false;
                     }
                     else
                     {
-                        item.ShowQuantityPlus = false;
+                        item.Show_QuantityPlus = false;
                         item.Hidn_QuantityPlus = true;
                     }
                     LoadCartModel(true);

@@ -437,7 +437,7 @@ namespace WelveTia.Views
                     // After the customer keys are cleared, a new API user is created from the
                     // app's own public and secret keys, so later calls go out unauthenticated
                     // rather than under the old customer.
-                    WebApiServices.createUser(WebApiServices.Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
+                    await WebApiServices.createUser(WebApiServices.Signature(IniProperties.Api_PublicKey, IniProperties.Api_SecretKey));
                     WebApiServices.initAuthInfo();
                     // The current language is re-applied to the fresh API user so signing out does
                     // not change the chosen language.
