@@ -528,6 +528,38 @@ namespace Stubs.Forms
             Settle();
         }
 
+        /// <summary>Drags the lists shown to their end; a list that asks for more near its end (RemainingItemsThreshold 0 or more) is told, as its renderer does.</summary>
+        public void Scroll()
+        {
+            Loop.Enqueue(() => { foreach (var list in Shown<ItemsView>(Page)) if (list.RemainingItemsThreshold >= 0 && list.ItemsSource?.Cast<object>().Any() == true) list.SendRemainingItemsThresholdReached(); });
+            Settle();
+        }
+
+        /// <summary>Swipes left or right on what is shown with that text or name ("left p-1.png").</summary>
+        public void Swipe(string directionAndWhat)
+        {
+            var space = directionAndWhat.IndexOf(' ');
+            if (space < 0 || !Enum.TryParse<SwipeDirection>(directionAndWhat.Substring(0, space), true, out var direction)) throw new ScreenException("say swipe left|right|up|down <text or name>");
+            var item = Find(directionAndWhat.Substring(space + 1), i => true, out var problem) ?? throw new ScreenException(problem);
+            for (var e = item.Element; e != null && !(e is Page); e = e.Parent)
+            {
+                var swipes = (e as View)?.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(g => g.Direction.HasFlag(direction)).ToList();
+                if (swipes == null || swipes.Count == 0) continue;
+                Loop.Enqueue(() => { foreach (var g in swipes) g.SendSwiped((View)e, direction); });
+                Settle();
+                return;
+            }
+            throw new ScreenException("nothing happens: that does not move when swiped");
+        }
+
+        static IEnumerable<T> Shown<T>(Element e) where T : Element
+        {
+            if (e == null || e is VisualElement v && !v.IsVisible) yield break;
+            if (e is T found) yield return found;
+            foreach (var child in ((IElementController)e).LogicalChildren.ToList())
+                foreach (var inner in Shown<T>(child)) yield return inner;
+        }
+
         /// <summary>Presses a button of the newest open alert, action sheet or prompt (a prompt takes any text).</summary>
         public void Answer(string button)
         {
@@ -560,11 +592,13 @@ namespace Stubs.Forms
                 case "type": Type(rest); return true;
                 case "back": Back(); return true;
                 case "answer": Answer(rest); return true;
+                case "scroll": Scroll(); return true;
+                case "swipe": Swipe(rest); return true;
                 case "network":
                     Xamarin.Essentials.Connectivity.Override = rest == "off" ? Xamarin.Essentials.NetworkAccess.None : Xamarin.Essentials.NetworkAccess.Internet;
                     Settle();
                     return true;
-                default: throw new ScreenException("say tap <text or name>, type <name> <text>, back, answer <button>, network on|off or quit");
+                default: throw new ScreenException("say tap <text or name>, type <name> <text>, back, answer <button>, scroll, swipe left|right <text or name>, network on|off or quit");
             }
         }
 

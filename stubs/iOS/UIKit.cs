@@ -20,14 +20,12 @@ namespace UIKit
 
         public UIApplicationDelegate Delegate { get; set; }
         public bool IsRegisteredForRemoteNotifications { get; private set; }
-        public UIUserNotificationSettings CurrentUserNotificationSettings { get; private set; }
 
         public void RegisterForRemoteNotifications() => IsRegisteredForRemoteNotifications = true;
 
         /// <summary>iOS 8/9: asks the person once, as UNUserNotificationCenter.RequestAuthorization does.</summary>
         public void RegisterUserNotificationSettings(UIUserNotificationSettings notificationSettings)
         {
-            CurrentUserNotificationSettings = notificationSettings;
             UNUserNotificationCenter.Current.Ask((notificationSettings.Types & UIUserNotificationType.Alert) != 0);
         }
 

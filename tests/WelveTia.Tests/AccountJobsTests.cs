@@ -45,7 +45,13 @@ namespace WelveTia.Tests
             phone.WaitFor<MyAccountPage>();
             phone.Screen.Tap("EditMyInfo");
             phone.WaitFor<EditMyInfoPage>();
+            phone.Screen.Type("nameEntry", "");
+            phone.Screen.Tap("save");
+            phone.Screen.Type("nameEntry", "Dina");
+            phone.Screen.Type("emailEntry", "bad@");
+            phone.Screen.Tap("save");
             phone.Screen.Type("emailEntry", "dina@example.com");
+            phone.Screen.Type("birthDatePicker", "1990-05-17");
             _out.WriteLine("edit " + sw.Elapsed);
             phone.Screen.Tap("save");
             _out.WriteLine("save " + sw.Elapsed);
