@@ -52,6 +52,28 @@ namespace Stubs.Forms
         public override void OperationCompleted() => Interlocked.Decrement(ref _asyncVoid);
         int _asyncVoid;
         readonly int _idleWorkers;
+        readonly List<Handler> _handlers = new List<Handler>();
+
+        /// <summary>
+        /// The main thread's context while one queued action runs: async void methods it starts (handlers, a page's
+        /// countdown loop) are counted from their start, so one that keeps running (a two-minute countdown) stops
+        /// holding up Settle a few seconds after it began rather than at every Settle.
+        /// </summary>
+        sealed class Handler : SynchronizationContext
+        {
+            readonly UiLoop _loop;
+            TimeSpan _started;
+            int _running;
+            public Handler(UiLoop loop) => _loop = loop;
+            public bool Young => _loop.Now - _started < TimeSpan.FromSeconds(3);
+            public override void Post(SendOrPostCallback d, object state) => _loop.Post(d, state);
+            public override void Send(SendOrPostCallback d, object state) => _loop.Send(d, state);
+            public override SynchronizationContext CreateCopy() => this;
+            public override void OperationStarted() { lock (_loop._handlers) if (_running++ == 0) { _started = _loop.Now; _loop._handlers.Add(this); } }
+            public override void OperationCompleted() { lock (_loop._handlers) if (--_running == 0) _loop._handlers.Remove(this); }
+        }
+
+        bool YoungHandlers() { lock (_handlers) return _handlers.Exists(h => h.Young); }
         public void Enqueue(Action action) => _queue.Add(action);
         public void AddTimer(TimeSpan every, Func<bool> callback) { lock (_timers) _timers.Add((Now + every, every, callback)); }
 
@@ -82,7 +104,7 @@ namespace Stubs.Forms
         void Invoke(Action action)
         {
             var previous = Current;
-            SetSynchronizationContext(this);
+            SetSynchronizationContext(new Handler(this));
             try { action(); }
             catch (Exception e) { Errors.Add(e); Error?.Invoke(e); }
             finally { SetSynchronizationContext(previous); }
@@ -106,8 +128,8 @@ namespace Stubs.Forms
             var quiet = Stopwatch.StartNew();
             while (limit.Elapsed < (timeout ?? TimeSpan.FromSeconds(15)))
             {
-                var background = limit.Elapsed < TimeSpan.FromSeconds(3) && waitingForPerson?.Invoke() != true
-                    && (Volatile.Read(ref _asyncVoid) > 0 || BusyWorkers() > _idleWorkers);
+                var background = waitingForPerson?.Invoke() != true && (YoungHandlers()
+                    || limit.Elapsed < TimeSpan.FromSeconds(3) && (Volatile.Read(ref _asyncVoid) > 0 || BusyWorkers() > _idleWorkers));
                 if (RunOne(5) || HttpInFlight > 0 || background) quiet.Restart();
                 else if (quiet.ElapsedMilliseconds >= 150) return true;
             }

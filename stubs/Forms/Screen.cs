@@ -7,9 +7,11 @@
 //   type <name> <text>      text into an entry, editor or search bar (then the keyboard's done key), or a picker choice
 //   back                    the phone's back button
 //   answer <button>         the button pressed on the open alert, action sheet or prompt (a prompt takes the text)
+//   scroll                  the lists shown dragged to their end (a list that loads more near its end is told)
+//   swipe left|right <text> a swipe on what shows that text or name
 //   network on|off          the phone's connection (device setting)
 //   quit
-// Tests drive the same class in-process (Tap, Type, Back, Answer, Text, Settle).
+// Tests drive the same class in-process (Tap, Type, Back, Answer, Scroll, Swipe, Text, Settle).
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -243,6 +245,8 @@ namespace Stubs.Forms
         void Field(Walk w, InputView input, string name, string text, string placeholder, string off)
         {
             var shown = string.IsNullOrEmpty(text) ? $"({placeholder})" : $"\"{text}\"";
+            // a field with neither name nor placeholder goes by the label shown just before it, as a person reads it
+            if (name == null && placeholder == null && w.Items.LastOrDefault()?.Element is Label label) name = label.Text?.Trim().TrimEnd(':').Trim();
             Add(w, new Item { Element = input, Input = true }, $"{Named(name, placeholder)}: {shown}{off}", name, placeholder);
         }
 

@@ -348,6 +348,21 @@ namespace WelveTia.Views
 
             stkDescription.Children.Add(labShortDescriptionStack);
             stkProductInformation.Children.Add(stkDescription);
+
+            var stkReviews = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 20, Margin = new Thickness(20, 0, 20, 0) };
+            var labReviews = new CustomLabelBold { TextColor = Color.Black, FontSize = 14 };
+            labReviews.Text = (string)Translate("reviews", labReviews, Label.TextProperty);
+            var reviewsTapped = new TapGestureRecognizer();
+            reviewsTapped.Tapped += TapGestureRecognizer_Reviews_Tapped;
+            labReviews.GestureRecognizers.Add(reviewsTapped);
+            stkReviews.Children.Add(labReviews);
+            var labAddReview = new CustomLabel { TextColor = Color.Black, FontSize = 14 };
+            labAddReview.Text = (string)Translate("rating", labAddReview, Label.TextProperty);
+            var addReviewTapped = new TapGestureRecognizer();
+            addReviewTapped.Tapped += TapGestureRecognizer_AddReview_Tapped;
+            labAddReview.GestureRecognizers.Add(addReviewTapped);
+            stkReviews.Children.Add(labAddReview);
+            stkProductInformation.Children.Add(stkReviews);
             stkRatings.Children.Add(stkProductInformation);
 
             var grdStack = new StackLayout { BackgroundColor = Color.White };

@@ -228,6 +228,18 @@ namespace WelveTia.Views
                      new AddReviewPopupPage(tcs, viewModel.ProductDetailsModel.Id.ToString()), true);
             return await tcs.Task;
         }
+        private async void TapGestureRecognizer_Reviews_Tapped(object sender, EventArgs e)
+        {
+            await Shell.Current.Navigation.PushPopupAsync(new ReviewListPopupPage(viewModel.productId), true);
+        }
+        private async void TapGestureRecognizer_AddReview_Tapped(object sender, EventArgs e)
+        {
+            // A review that was added changes the product's rating, so the product is read again.
+            if (await waitForReviewToSubmit())
+            {
+                viewModel.LoadProductDetailsCommand.Execute(true);
+            }
+        }
         async void ItemSelect(object sender, EventArgs e)
         {
             // IsBusy stops rapid taps from pushing several detail pages at once.
