@@ -10,7 +10,7 @@ namespace WelveTia.Views.Controls
     /// </summary>
     public class Footer : ContentView
     {
-        // The cart icon of the newest footer; the view models set its Source when the cart count changes.
+        // The cart icon of the footer on the page shown; the view models set its Source when the cart count changes.
         public static Image cartImg = new Image();
 
         readonly string selectedTab;
@@ -22,6 +22,9 @@ namespace WelveTia.Views.Controls
             this.page = page;
 
             cartImg = new Image { Source = IniProperties.cartIconSource ?? "cartDark.svg", HeightRequest = 25, WidthRequest = 25 };
+            // A page shown again (back from another page) takes the icon back, with the count as it is now.
+            var icon = cartImg;
+            page.Appearing += (s, e) => { cartImg = icon; icon.Source = IniProperties.cartIconSource ?? "cartDark.svg"; };
 
             var grid = new Grid { BackgroundColor = Color.White, ColumnSpacing = 0, Padding = new Thickness(0, 5) };
             AddTab(grid, 0, "Home", new Image { Source = "home.png", HeightRequest = 25, WidthRequest = 25 });
