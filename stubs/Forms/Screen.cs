@@ -10,6 +10,7 @@
 //   scroll                  the lists shown dragged to their end (a list that loads more near its end is told)
 //   swipe left|right <text> a swipe on what shows that text or name
 //   network on|off          the phone's connection (device setting)
+//   go <route>              Shell navigation to a registered route, as a link into the app would
 //   quit
 // Tests drive the same class in-process (Tap, Type, Back, Answer, Scroll, Swipe, Text, Settle).
 using System;
@@ -121,6 +122,11 @@ namespace Stubs.Forms
             if (Shell.GetTitleView(page) is View titleView) Visit(titleView, w);
             Visit(page, w);
             if (shell != null && main.Navigation.ModalStack.Count == 0) Menu(shell, w);
+            if (page is TabbedPage tabbed && tabbed.Children.Count > 1)
+            {
+                w.Lines.Add("page tabs:");
+                foreach (var t in tabbed.Children.ToList()) Add(w, new Item { Element = t, Tap = () => tabbed.CurrentPage = t }, $"  [{t.Title}]{(t == tabbed.CurrentPage ? " (shown)" : "")}", t.Title);
+            }
             foreach (var d in Dialogs.Open) w.Lines.Add("** " + d);
             foreach (var d in UserDialogs.Open.Where(d => d.Kind != UserDialogKind.Toast))
                 w.Lines.Add("** " + d + (d.Kind == UserDialogKind.Alert ? $" [{d.OkText}]" : ""));
@@ -237,6 +243,8 @@ namespace Stubs.Forms
                     VisitItems(items, w);
                     return;
             }
+            // of a tabbed page only the tab shown
+            if (e is TabbedPage tabbed) { if (tabbed.CurrentPage != null) Visit(tabbed.CurrentPage, w); return; }
             foreach (var child in ((IElementController)e).LogicalChildren.ToList()) Visit(child, w);
         }
 
@@ -598,6 +606,7 @@ namespace Stubs.Forms
                 case "answer": Answer(rest); return true;
                 case "scroll": Scroll(); return true;
                 case "swipe": Swipe(rest); return true;
+                case "go": Loop.Enqueue(() => Shell.Current.GoToAsync(rest)); Settle(); return true;
                 case "network":
                     Xamarin.Essentials.Connectivity.Override = rest == "off" ? Xamarin.Essentials.NetworkAccess.None : Xamarin.Essentials.NetworkAccess.Internet;
                     Settle();

@@ -344,13 +344,15 @@ namespace WelveTia.Tests
             var data = server.Seed;
             phone.WaitFor<HomePage>();
 
-            phone.Screen.Loop.Enqueue(() => Shell.Current.GoToAsync(nameof(CategoriesProductsPage)));
-            phone.Screen.Settle();
+            phone.Screen.Step("go " + nameof(CategoriesProductsPage));
 
-            var page = Assert.IsType<CategoriesProductsPage>(Shell.Current.CurrentPage);
+            var page = phone.WaitFor<CategoriesProductsPage>();
             Assert.Equal(data.Categories.Where(c => c.ParentId == 0).OrderBy(c => c.DisplayOrder).Select(c => c.NameAr), page.Children.Select(t => t.Title));
-            var screen = phone.Screen.Text();
-            foreach (var p in data.Products.Where(p => p.CategoryIds.Contains(2) || p.CategoryIds.Contains(3))) Assert.Contains(p.NameAr, screen);
+            // the first tab: its subcategories by name, each with its products
+            Assert.Equal(new[] { "[p-4.png]", "[p-5.png]", "[p-6.png]", "[p-1.png]", "[p-2.png]", "[p-3.png]" }, Rows(phone).Select(r => r.Substring(4).Split(" | ")[0]));
+
+            phone.Screen.Tap(data.Categories.Single(c => c.Id == 5).NameAr);
+            AssertRows(phone, data.Products.Where(p => p.CategoryIds.Contains(5)));
         }
 
         // ---------- the rules these jobs rest on ----------
