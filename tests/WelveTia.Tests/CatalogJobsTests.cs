@@ -392,6 +392,7 @@ namespace WelveTia.Tests
 
             phone.Screen.Scroll();
             AssertRows(phone, products);
+            Assert.Contains($"[{products.Last().Image}] | [wishlist.png]", phone.Screen.Text());
             phone.Screen.Scroll();
             AssertRows(phone, products);
         }

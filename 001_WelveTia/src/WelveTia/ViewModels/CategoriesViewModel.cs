@@ -908,7 +908,9 @@ namespace WelveTia.ViewModels
                         Show_QuantityPlus = result.ShowQuantityPlus,
                         Hidn_QuantityPlus = !result.ShowQuantityPlus,
                         Show_AddToCart = result.ShowAddToCart,
-                        StockQuantity = result.StockQuantity
+                        StockQuantity = result.StockQuantity,
+                        WishListIcon = result.WishListIcon,
+                        AddedToWishList = result.AddedToWishList
                     };
                     if (!string.IsNullOrEmpty(result.ProductPrice.Price))
                     {
