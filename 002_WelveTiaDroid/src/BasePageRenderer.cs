@@ -5,7 +5,6 @@ using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
 using WelveTia.ViewModels;
 
-[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.HomePage), typeof(BasePageRenderer))]
 namespace WelveTia.Droid
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using WelveTia.Droid;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(WelveTia.Views.HomePage), typeof(HomePageRenderer))]
 namespace WelveTia.Droid
 {
     /// <summary>

@@ -24,9 +24,19 @@ namespace Stubs.Android
             Registrar.RegisterRenderers(activity.GetType().Assembly.GetCustomAttributes<ExportRendererAttribute>().ToArray());
             app.DescendantAdded += (s, e) => Show(e.Element);
             app.DescendantRemoved += (s, e) => Hide(e.Element);
-            Walk(app, Show);
-            // A Shell lists its pages apart from its logical children: render the one it shows already.
-            if (app.MainPage is Shell shell && shell.CurrentPage != null) Walk(shell.CurrentPage, Show);
+            // A new MainPage (a new AppShell after logging in or changing the language) replaces the screens: the old
+            // ones let go of their elements and the new one is rendered.
+            app.PropertyChanging += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) WalkMain(app, Hide); };
+            app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) WalkMain(app, Show); };
+            WalkMain(app, Show);
+        }
+
+        static void WalkMain(Application app, System.Action<Element> action)
+        {
+            if (app.MainPage == null) return;
+            Walk(app.MainPage, action);
+            // A Shell lists its pages apart from its logical children: the one it shows as well.
+            if (app.MainPage is Shell shell && shell.CurrentPage != null) Walk(shell.CurrentPage, action);
         }
 
         /// <summary>The renderer that the element was handed to, or null.</summary>
