@@ -333,6 +333,7 @@ namespace Stubs.Forms
             {
                 ve.IsPlatformEnabled = true;
                 ve.FocusChangeRequested += (s, a) => { ((IElementController)ve).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, a.Focus); a.Result = true; };
+                if (ve is WebView web) HeadlessWebView.Attach(web);
                 if (ve is ScrollView sv)
                     ((IScrollViewController)sv).ScrollToRequested += (s, a) =>
                     {

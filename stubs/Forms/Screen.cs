@@ -196,6 +196,8 @@ namespace Stubs.Forms
                 case Picker picker:
                     var choices = picker.Items.Count > 0 ? picker.Items.ToList() : (picker.ItemsSource?.Cast<object>().Select(picker.ItemDisplayBinding == null ? (Func<object, string>)(o => o?.ToString()) : o => DisplayOf(picker, o)).ToList() ?? new List<string>());
                     var chosen = picker.SelectedIndex >= 0 && picker.SelectedIndex < choices.Count ? choices[picker.SelectedIndex] : "(none)";
+                    // like a field, a picker with neither name nor title goes by the label shown just before it
+                    if (name == null && picker.Title == null && w.Items.LastOrDefault()?.Element is Label pickerLabel) name = pickerLabel.Text?.Trim().TrimEnd(':').Trim();
                     Add(w, new Item { Element = picker, Input = true, Tap = () => Choose(picker, choices) },
                         $"{Named(name, picker.Title)}: {chosen} v {{{string.Join(" | ", choices)}}}{off}", name, picker.Title);
                     return;
@@ -232,6 +234,9 @@ namespace Stubs.Forms
                     return;
                 case ListView list:
                     VisitList(list, w);
+                    return;
+                case TableView table:
+                    foreach (var section in table.Root) Rows(w, section.Select(CellView).Where(v => v != null));
                     return;
                 case ItemsView items:
                     VisitItems(items, w);

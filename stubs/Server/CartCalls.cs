@@ -178,7 +178,7 @@ public static class CartCalls
             var warnings = type == 1 ? shop.QuantityWarnings(p, i.Quantity) : new List<string>();
             return new
             {
-                i.Id, ProductId = p.Id, ProductName = p.Name, Picture = new { ImageUrl = CatalogCalls.Image(c, p.Image) },
+                i.Id, ProductId = p.Id, ProductName = CatalogCalls.Name(c, p.Name, p.NameAr), Picture = new { ImageUrl = CatalogCalls.Image(c, p.Image) },
                 UnitPrice = shop.Money(unit), SubTotal = shop.Money(unit * i.Quantity), i.Quantity, AttributeInfo = i.AttributeInfo,
                 Discount = unit < p.Price ? shop.Money((p.Price - unit) * i.Quantity) : null,
                 Warnings = warnings, OutOfStock = p.Stock <= 0,

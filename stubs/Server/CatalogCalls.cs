@@ -77,7 +77,7 @@ public static class CatalogCalls
     static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
     static string Slug(string name) => string.Join("-", (name ?? "").ToLowerInvariant().Split(' ', '&').Where(s => s != ""));
     public static string Image(Call c, string name) => string.IsNullOrEmpty(name) ? null : c.BaseUrl + "images/" + name;
-    static string Name(Call c, string name, string nameAr) => c.Customer.LanguageId == 2 && !string.IsNullOrEmpty(nameAr) ? nameAr : name;
+    internal static string Name(Call c, string name, string nameAr) => c.Customer.LanguageId == 2 && !string.IsNullOrEmpty(nameAr) ? nameAr : name;
 
     static List<object> Categories(Call c, IEnumerable<Category> categories) =>
         categories.OrderBy(x => x.DisplayOrder).Select(x => (object)new

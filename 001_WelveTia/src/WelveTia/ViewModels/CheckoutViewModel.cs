@@ -640,6 +640,7 @@ namespace WelveTia.ViewModels
 				// shown.
 				if (!string.IsNullOrEmpty(OrderTotalModel.OrderTotalDiscount) || !string.IsNullOrEmpty(OrderTotalModel.SubTotalDiscount))
 				{
+					OrderDiscount = !string.IsNullOrEmpty(OrderTotalModel.OrderTotalDiscount) ? OrderTotalModel.OrderTotalDiscount : OrderTotalModel.SubTotalDiscount;
 					if (!string.IsNullOrEmpty(OrderTotalModel.OrderTotalDiscount))
 					{
 						if (WelveTia.Helper.WebApiServices.LanguageId == 2)

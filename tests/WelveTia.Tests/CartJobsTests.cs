@@ -1,0 +1,153 @@
+using Acr.UserDialogs;
+using Stubs.Server;
+using WelveTia.Helper;
+using WelveTia.Tests.Support;
+using WelveTia.Views;
+using Xunit;
+
+namespace WelveTia.Tests
+{
+    /// <summary>
+    /// Cart and wishlist jobs from the launcher start, by taps and typing on the screen, against the shop's server
+    /// stand-in; the seeded customer 01000000001 logs in first.
+    /// </summary>
+    public class CartJobsTests
+    {
+        internal const string Number = "01000000001";
+        readonly int _shown = UserDialogs.Shown.Count;
+
+        /// <summary>Logs the seeded customer in: My profile, phone number, next, the texted code, Login.</summary>
+        internal static void LogIn(Phone phone)
+        {
+            phone.WaitFor<HomePage>();
+            phone.Screen.Tap(strings.get("MyProfile"));
+            phone.WaitFor<LoginPage>();
+            phone.Screen.Type(strings.get("Mobile"), Number);
+            phone.Screen.Tap(strings.get("next"));
+            phone.WaitFor<LoginConfirmPage>();
+            string code;
+            lock (Sms.Outbox) code = Sms.Outbox.Last(m => m.Phone == Number).Text.Split(' ').Last();
+            for (int i = 0; i < 4; i++) phone.Screen.Type("- #" + (i + 1), code[i].ToString());
+            phone.Screen.Tap(strings.get("Login"));
+            phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
+            phone.Screen.Settle();
+        }
+
+        /// <summary>The search page showing the tiles of the products matching the keyword.</summary>
+        internal static void Search(Phone phone, string keyword)
+        {
+            phone.Screen.Tap(strings.get("SearchProduct"));
+            phone.WaitFor<SearchProductPage>();
+            phone.Screen.Type("searchBox", keyword);
+        }
+
+        /// <summary>Back to the home page, then the cart tab of its footer.</summary>
+        internal static void OpenCart(Phone phone)
+        {
+            while (!(phone.Page is HomePage)) phone.Screen.Back();
+            phone.Screen.Tap(strings.get("Cart"));
+            phone.WaitFor<CartPage>();
+            phone.Screen.Settle();
+        }
+
+        /// <summary>The messages of the toasts and alerts shown since the test began.</summary>
+        string Said() => string.Join("\n", UserDialogs.Shown.Skip(_shown).Select(d => d.Message));
+
+        [Fact]
+        public void TileAddsTheMinimumQuantityAndPlusMinusChangeTheCartLine()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+
+            Search(phone, "Tomatoes");
+            phone.Screen.Tap("positive.svg");
+            Assert.Contains("[طماطم 1 كجم] | [15.00] | [LE] | [minus.svg] | [2]", phone.Screen.Text());
+            Assert.Contains(strings.get("producthasbeenaddedtocart"), Said());
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Tap("minus.svg");
+            Assert.Contains("[minus.svg] | [3]", phone.Screen.Text());
+
+            OpenCart(phone);
+            var cart = phone.Screen.Text();
+            Assert.Contains("[طماطم 1 كجم] | [45.00 LE] | [minus.svg] | [3] | [positive.svg]", cart);
+            Assert.Contains(string.Format(strings.get("GetFreeShipping"), 455), cart);
+        }
+
+        [Fact]
+        public void RelatedProductOpensDetailsWhereItAndItsRelatedProductsAreAddedAndChanged()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+
+            Search(phone, "Apples");
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor<ProductDetailsPage>();
+            phone.Screen.Settle();
+            Assert.Contains("- [p-1.png] | [wishlist.png] | [25.00] | [LE] | [positive.svg] | [موز 1 كجم]", phone.Screen.Text());
+
+            phone.Screen.Tap("positive.svg #2");   // the bananas among the similar products
+            phone.Screen.Tap("positive.svg");      // the apples themselves
+            phone.Screen.Tap("positive.svg");
+            var details = phone.Screen.Text();
+            Assert.Contains("تفاح أحمر 1 كجم\n[minus.svg]\n2\n[positive.svg]", details);
+            Assert.Contains("[موز 1 كجم]", details);
+            phone.Screen.Tap("positive.svg #2");
+            phone.Screen.Tap("minus.svg");
+
+            OpenCart(phone);
+            var cart = phone.Screen.Text();
+            Assert.Contains("[تفاح أحمر 1 كجم] | [60.00 LE] | [Delete22.svg] | [1]", cart);
+            Assert.Contains("[موز 1 كجم] | [50.00 LE] | [minus.svg] | [2]", cart);
+            Assert.Contains("110.00 LE", cart);
+        }
+
+        [Fact]
+        public void AttributesAndGiftCardPopupAddsWhatWasChosenAndShowsTheServersRefusals()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+
+            Search(phone, "Yogurt");
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor<ProductDetailsPage>();
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor(() => phone.Page.GetType().Name == "ProductAttributesPopupPage");
+            phone.Screen.Type("Size", "Large [+15.00 LE]");
+            phone.Screen.Type(strings.get("Quantity"), "61");
+            phone.Screen.Tap(strings.get("AddToCart"));
+            Assert.Contains("The maximum quantity that can be added is 60", Said());
+            phone.Screen.Answer("Ok");
+            Assert.Equal("ProductAttributesPopupPage", phone.Page.GetType().Name);
+            phone.Screen.Type(strings.get("Quantity"), "2");
+            phone.Screen.Tap(strings.get("AddToCart"));
+            phone.WaitFor<ProductDetailsPage>();
+
+            Search(phone, "Gift");
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor<ProductDetailsPage>();
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor(() => phone.Page.GetType().Name == "ProductAttributesPopupPage");
+            phone.Screen.Tap(strings.get("AddToCart"));
+            Assert.Contains("Enter valid recipient name", Said());
+            phone.Screen.Answer("Ok");
+            phone.Screen.Type(strings.get("RecipientName"), "Mona");
+            phone.Screen.Type(strings.get("SenderName"), "Demo");
+            phone.Screen.Type(strings.get("Quantity"), "6");
+            phone.Screen.Tap(strings.get("AddToCart"));
+            Assert.Contains("The maximum quantity allowed for purchase is 5", Said());
+            phone.Screen.Answer("Ok");
+            phone.Screen.Type(strings.get("Quantity"), "1");
+            phone.Screen.Tap(strings.get("AddToCart"));
+            phone.WaitFor<ProductDetailsPage>();
+
+            OpenCart(phone);
+            var cart = phone.Screen.Text();
+            Assert.Contains("[زبادي يوناني] | [70.00 LE] | [minus.svg] | [2]", cart);
+            Assert.Contains("[بطاقة هدية 200 جنيه] | [200.00 LE] | [Delete22.svg] | [1]", cart);
+        }
+    }
+}
