@@ -298,7 +298,7 @@ public static class CustomerCalls
             BillingAddress = address, ShippingAddress = address, PickUpInStore = false,
             Items = o.Lines.Select(l => new
             {
-                l.Id, l.ProductId, ProductName = l.Name, UnitPrice = shop.Money(l.UnitPrice), SubTotal = shop.Money(l.UnitPrice * l.Quantity),
+                l.Id, l.ProductId, ProductName = CatalogCalls.Name(c, l.Name, shop.Product(l.ProductId)?.NameAr), UnitPrice = shop.Money(l.UnitPrice), SubTotal = shop.Money(l.UnitPrice * l.Quantity),
                 l.Quantity, AttributeInfo = l.AttributeInfo, FullSizeImageUrl = CatalogCalls.Image(c, shop.Product(l.ProductId)?.Image),
             }).ToList(),
             OrderSubtotal = shop.Money(t.SubTotal), OrderSubTotalDiscount = t.Discount > 0 ? "-" + shop.Money(t.Discount) : null,

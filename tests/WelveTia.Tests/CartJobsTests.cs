@@ -149,5 +149,93 @@ namespace WelveTia.Tests
             Assert.Contains("[زبادي يوناني] | [70.00 LE] | [minus.svg] | [2]", cart);
             Assert.Contains("[بطاقة هدية 200 جنيه] | [200.00 LE] | [Delete22.svg] | [1]", cart);
         }
+        [Fact]
+        public void WishlistAddsAndRemovesFromTileDetailsAndCartAndItsPageListsAndDeletes()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+
+            Search(phone, "Apples");
+            phone.Screen.Tap("wishlist.png");
+            Assert.Contains(strings.get("producthasbeenaddedtowishlist"), Said());
+            Assert.Contains("[p-2.png] | [wishlistClose.png]", phone.Screen.Text());
+            phone.Screen.Tap("p-2.png");
+            phone.WaitFor<ProductDetailsPage>();
+            phone.Screen.Settle();
+            phone.Screen.Tap("wishlistClose.png");
+            Assert.Contains(strings.get("productremovefromwishlist"), Said());
+            phone.Screen.Tap("wishlist.png");
+            Assert.Contains("[wishlistClose.png]", phone.Screen.Text());
+
+            OpenCart(phone);
+            phone.Screen.Tap("wishlist.png");     // the first exclusive offer: the milk
+            phone.Screen.Tap(strings.get("MyProfile"));
+            phone.WaitFor<MyAccountPage>();
+            phone.Screen.Tap(strings.get("Wishlist"));
+            phone.WaitFor(() => phone.Page.GetType().Name == "WishlistPage");
+            phone.Screen.Settle();
+            var wishlist = phone.Screen.Text();
+            Assert.Contains("- تفاح أحمر 1 كجم | 60.00", wishlist);
+            Assert.Contains("- لبن كامل الدسم 1 لتر | 31.50", wishlist);
+            phone.Screen.Tap(strings.get("Delete"));
+            phone.Screen.Tap(strings.get("Delete"));
+            Assert.DoesNotContain("- ", phone.Screen.Text());
+        }
+
+        [Fact]
+        public void CartPageShowsLinesAndTotalsChangesRemovesEmptiesAndOpensAProduct()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+            Search(phone, "Cheese");
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Back();
+            Search(phone, "Eggs");
+            phone.Screen.Tap("positive.svg");
+
+            OpenCart(phone);
+            var cart = phone.Screen.Text();
+            Assert.Contains("[جبنة بيضاء 500 جم] | [49.50 LE] | [Delete22.svg] | [1] | [positive.svg]", cart);
+            Assert.Contains("[بيض 30 قطعة] | [120.00 LE] | [Delete22.svg] | [1] | [positive.svg]", cart);
+            Assert.Contains("169.50 LE", cart);
+            phone.Screen.Tap("positive.svg #2");
+            phone.Screen.Tap("positive.svg #2");
+            cart = phone.Screen.Text();
+            Assert.Contains("[بيض 30 قطعة] | [360.00 LE] | [minus.svg] | [3]", cart);   // the eggs' maximum: no more plus
+            Assert.Contains("409.50 LE", cart);
+            Assert.Contains(string.Format(strings.get("GetFreeShipping"), 90.5m.ToString()), cart);
+            phone.Screen.Tap("Delete22.svg");
+            Assert.DoesNotContain("جبنة بيضاء 500 جم] | [49.50 LE]", phone.Screen.Text());
+            Assert.Contains("360.00 LE", phone.Screen.Text());
+
+            phone.Screen.Tap("بيض 30 قطعة");
+            phone.WaitFor<ProductDetailsPage>();
+            Assert.Equal("بيض 30 قطعة", phone.Page.Title);
+            phone.Screen.Back();
+            phone.WaitFor<CartPage>();
+
+            phone.Screen.Tap(strings.get("Delete"));
+            phone.Screen.Answer(strings.get("Yes"));
+            phone.Screen.Settle();
+            Assert.DoesNotContain("بيض 30 قطعة", phone.Screen.Text());
+            Assert.Contains(string.Format(strings.get("GetFreeShipping"), 500), phone.Screen.Text());
+        }
+
+        [Fact]
+        public void CartExclusiveOffersAddToTheCart()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+
+            OpenCart(phone);
+            phone.Screen.Tap("positive.svg");    // the first offer: the milk
+            phone.Screen.Settle();
+            var cart = phone.Screen.Text();
+            Assert.Contains("[لبن كامل الدسم 1 لتر] | [31.50 LE] | [Delete22.svg] | [1]", cart);
+            Assert.Contains("31.50 LE", cart);
+        }
     }
 }
