@@ -16,22 +16,22 @@ namespace WelveTia.Tests
     /// The renderers of the Android app at work from the launcher start: the user's action makes the page raise its
     /// event, and the renderer the launcher made for the page logs it to Facebook and Firebase (what the analytics
     /// stand-ins received, in order); the Shell's renderer lays out the toolbar in the language's direction; a
-    /// CustomEntry's renderer draws its border and icon.
+    /// CustomEntry's renderer draws its border and icon; a GeoWebView's renderer sets up its web view.
     /// </summary>
     public class AndroidRendererTests
     {
-        const string Phone = "01000000001";
+        const string Customer = "01000000001";
 
         static void LogIn(Phone phone)
         {
             phone.WaitFor<HomePage>();
             phone.Screen.Tap(strings.get("MyProfile"));
             phone.WaitFor<LoginPage>();
-            phone.Screen.Type(strings.get("Mobile"), Phone);
+            phone.Screen.Type(strings.get("Mobile"), Customer);
             phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<LoginConfirmPage>();
             string code;
-            lock (Sms.Outbox) code = Sms.Outbox.Last(m => m.Phone == Phone).Text.Split(' ').Last();
+            lock (Sms.Outbox) code = Sms.Outbox.Last(m => m.Phone == Customer).Text.Split(' ').Last();
             for (int i = 0; i < 4; i++) phone.Screen.Type("- #" + (i + 1), code[i].ToString());
             phone.Screen.Tap(strings.get("Login"));
             phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
@@ -212,6 +212,25 @@ namespace WelveTia.Tests
             Assert.Equal(new[] { 0, 0, control.Context.Resources.GetIdentifier("mobile", "drawable", control.Context.PackageName), 0 }, control.CompoundDrawableIds);
             Assert.NotEqual(0, control.CompoundDrawableIds[2]);
             Assert.Equal((int)(12 * density), control.PaddingLeft);
+        }
+
+        [Fact]
+        public void GeoWebViewGetsScriptsStorageAndLinksInTheViewAndIsDeniedTheLocation()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            var home = phone.WaitFor<HomePage>();
+            // No page of the app shows a GeoWebView yet: one joins the page shown.
+            var web = new GeoWebView();
+            phone.Screen.Loop.Enqueue(() => Layouts(home).First().Children.Add(web));
+            phone.Screen.Settle();
+
+            var view = ((GeoWebViewRenderer)RendererHost.RendererOf(web)).Control;
+            Assert.True(view.Settings.JavaScriptEnabled && view.Settings.DomStorageEnabled && view.Settings.JavaScriptCanOpenWindowsAutomatically);
+            view.FollowLink(server.Url + "checkout/PaymentFaild");
+            Assert.Equal(server.Url + "checkout/PaymentFaild", view.Url);
+            Assert.Equal((false, false), view.RequestLocation(server.Url));
+            Assert.False(view.ReceiveSslError("https://shop.example/"));
         }
 
         static IEnumerable<StackLayout> Layouts(Element element)
