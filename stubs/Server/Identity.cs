@@ -93,12 +93,19 @@ public static class Identity
         return signature == Sign(c.PublicKey, c.PrivateKey) ? c : null;
     }
 
-    /// <summary>Texts a fresh 4-digit code for a purpose and phone; returns a token naming it.</summary>
+    /// <summary>
+    /// Texts a fresh 4-digit code for a purpose and phone; returns a token naming it. A code sent
+    /// again for the same purpose and phone (resending) keeps the token the first one got.
+    /// </summary>
     public static string SendCode(string purpose, string phone, string email = null)
     {
         var code = RandomNumberGenerator.GetInt32(0, 10000).ToString("0000");
         var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(8)).ToLowerInvariant();
-        lock (codes) codes[purpose + ":" + phone] = (code, token, email, DateTime.UtcNow + CodeLifetime);
+        lock (codes)
+        {
+            if (codes.TryGetValue(purpose + ":" + phone, out var pending)) token = pending.Token;
+            codes[purpose + ":" + phone] = (code, token, email, DateTime.UtcNow + CodeLifetime);
+        }
         Sms.Send(phone, $"Your {purpose} code is {code}");
         return token;
     }

@@ -1213,6 +1213,7 @@ namespace WelveTia.Helper
 
         public async static Task<CustomerAddressListModel> getAddreaas()
         {
+            await App.InitApiTask;
             return await container.CustomerMobile.Addresses().GetValueAsync();
         }
 

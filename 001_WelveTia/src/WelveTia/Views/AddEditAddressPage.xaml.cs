@@ -154,8 +154,8 @@ namespace WelveTia.Views
         {
             bool isValid = true;
 
-            var lat = Convert.ToDouble(viewModel.EditCustomerAddressModel.Address.Latitude);
-            var lng = Convert.ToDouble(viewModel.EditCustomerAddressModel.Address.Longitude);
+            var lat = Convert.ToDouble(viewModel.EditCustomerAddressModel.Address.Latitude, System.Globalization.CultureInfo.InvariantCulture);
+            var lng = Convert.ToDouble(viewModel.EditCustomerAddressModel.Address.Longitude, System.Globalization.CultureInfo.InvariantCulture);
 
             Shorthand.Geodesy.GeodeticCoordinate coordinatesA = new Shorthand.Geodesy.GeodeticCoordinate();
             coordinatesA.Latitude = lat;
@@ -189,11 +189,11 @@ namespace WelveTia.Views
             }
 
             // A count above 1 means the list holds real states besides an entry with Id 0.
-            // Selecting Id 0 counts as no state chosen. When the list has one item or none, no
-            // state is required and StateProvinceId is left unchanged.
+            // Selecting Id 0, or none, counts as no state chosen. When the list has one item or
+            // none, no state is required and StateProvinceId is left unchanged.
             if (statePicker.ItemsSource != null && statePicker.ItemsSource.Count > 1)
             { // there are states for the current country
-                if (((StateProvinceModel)statePicker.SelectedItem).Id == 0)
+                if ((((StateProvinceModel)statePicker.SelectedItem)?.Id ?? 0) == 0)
                 {
                     countryPickerValed.IsVisible = true;
                     isValid = false;

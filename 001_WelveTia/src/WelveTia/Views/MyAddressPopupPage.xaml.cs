@@ -66,9 +66,9 @@ namespace WelveTia.Views
             {
 
                 MapPage map = new MapPage(null, 1);
-                await Navigation.PushAsync(map);
-
                 await PopupNavigation.Instance.PopAsync(true);
+
+                await Shell.Current.Navigation.PushAsync(map);
 
             }
             catch(Exception)
