@@ -126,10 +126,10 @@ namespace WelveTia.Tests
             using var server = new ShopServer();
             using var phone = new Phone(server);
             OpenLogin(phone);
-            phone.Screen.Type(strings.get("Mobile"), "01000000077");
+            phone.Screen.Type(strings.get("Mobile"), "01000000076");
             phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<RegistrationConfirmPage>();
-            var code = TextedCode("01000000077");
+            var code = TextedCode("01000000076");
             TypeCode(phone, code == "0000" ? "1111" : "0000");
             phone.Screen.Tap(strings.get("Login"));
             Alerted(phone, strings.get("Thecodeisincorrect"));
@@ -152,8 +152,9 @@ namespace WelveTia.Tests
             OpenAccount(phone);
             Assert.Contains("[Mona Adel]", phone.Screen.Text());
             phone.Screen.Tap(strings.get("EditMyInfo"));
-            phone.WaitFor(() => phone.Screen.Text().Contains("01000000077@mail.com"));
-            Assert.Contains("04\u200f/02\u200f/1991", phone.Screen.Text().ToLowerInvariant());
+            var info = phone.WaitFor<EditMyInfoPage>();
+            phone.WaitFor(() => phone.Screen.Text().Contains("01000000076@mail.com"));
+            Assert.Equal(new DateTime(1991, 4, 2), info.FindByName<DatePicker>("birthDatePicker").Date);
         }
 
         [Fact]
@@ -252,6 +253,12 @@ namespace WelveTia.Tests
             phone.Screen.Type("emailEntry", "demo@example.com");
             phone.Screen.Tap(strings.get("save"));
             Alerted(phone, strings.get("emailused"));
+            // No first name, an e-mail without a domain: nothing is sent.
+            phone.Screen.Type("nameEntry", "");
+            phone.Screen.Type("emailEntry", "salma@");
+            phone.Screen.Tap(strings.get("save"));
+            Assert.IsType<EditMyInfoPage>(phone.Page);
+            Assert.Empty(UserDialogs.Open.Where(d => d.Kind == UserDialogKind.Alert));
 
             phone.Screen.Type("nameEntry", "Salma");
             phone.Screen.Type("emailEntry", "salma@example.com");
