@@ -176,8 +176,8 @@ namespace WelveTia.Tests
 
             phone.Screen.Tap("p-7.png");
             phone.WaitFor<ProductDetailsPage>();
-            phone.Screen.Tap("positive.svg");
-            phone.Screen.Tap("positive.svg");
+            AddOne(phone, 1);
+            AddOne(phone, 2);
             phone.Screen.Back();
 
             phone.WaitFor<HomePage>();
@@ -267,9 +267,8 @@ namespace WelveTia.Tests
             // oranges: 3 in stock, at most 5 an order
             phone.Screen.Tap("p-3.png");
             phone.WaitFor<ProductDetailsPage>();
-            for (int i = 0; i < 3; i++) phone.Screen.Tap("positive.svg");
+            for (int i = 1; i <= 3; i++) AddOne(phone, i);
             screen = phone.Screen.Text();
-            Assert.Contains("[minus.svg]" + Environment.NewLine + "3" + Environment.NewLine, screen);
             Assert.DoesNotContain("[positive.svg]", screen.Substring(0, screen.IndexOf(strings.get("reviews"))));
         }
 
@@ -427,6 +426,18 @@ namespace WelveTia.Tests
 
             Assert.IsType<HomePage>(phone.Page);
             Assert.Single(Shell.Current.Navigation.NavigationStack);
+        }
+
+        /// <summary>
+        /// Taps the details page's plus and waits for the product and the cart's count, read again from the server,
+        /// to show that many (the cart holding only this product).
+        /// </summary>
+        static void AddOne(Phone phone, int inCart)
+        {
+            phone.Screen.Tap("positive.svg");
+            phone.WaitFor(() => phone.Screen.Text() is var screen
+                && screen.Contains(string.Join(Environment.NewLine, "[minus.svg]", inCart, ""))
+                && screen.Contains(string.Join(Environment.NewLine, "(", inCart, ")")));
         }
 
         /// <summary>Logs the seeded customer in through the login pages, with the code the server texted.</summary>
