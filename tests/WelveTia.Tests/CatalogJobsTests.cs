@@ -2,7 +2,6 @@ using FFImageLoading.Forms;
 using Stubs.Server;
 using WelveTia.Helper;
 using WelveTia.Tests.Support;
-using WelveTia.ViewModels;
 using WelveTia.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -445,8 +444,8 @@ namespace WelveTia.Tests
         {
             phone.Screen.Tap(strings.get("MyProfile"));
             phone.WaitFor<LoginPage>();
-            phone.Screen.Type("Mobile", "01000000001");
-            phone.Screen.Tap("Next");
+            phone.Screen.Type(strings.get("Mobile"), "01000000001");
+            phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<LoginConfirmPage>();
             string code;
             lock (Sms.Outbox) code = new string(Sms.Outbox.Last(s => s.Phone == "01000000001").Text.Where(char.IsDigit).ToArray());
