@@ -122,7 +122,7 @@ public static class CustomerCalls
             var o = OwnOrder(c);
             return o != null && c.Shop.CancelOrder(c.Customer, o) ? "Done" : "The order cannot be cancelled";
         };
-        h["GetReturnRequests"] = c => new { Items = new List<object>() };
+        h["GetReturnRequests"] = c => new { Items = c.Customer.ReturnRequests };
         h["GetRewardPoints"] = c => new
         {
             RewardPoints = c.Customer.Points.AsEnumerable().Reverse().Select((p, i) => new

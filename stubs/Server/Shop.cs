@@ -55,7 +55,7 @@ public class Seed
     public Dictionary<string, int> SearchTerms = new();
     public List<SeedCustomer> Customers = new();
 }
-public class SeedCustomer { public string Username, Email, FirstName, LastName, Password; public int Points; public decimal Wallet; public List<JsonObject> Addresses = new(); }
+public class SeedCustomer { public string Username, Email, FirstName, LastName, Password; public int Points; public decimal Wallet; public List<JsonObject> Addresses = new(), ReturnRequests = new(); }
 
 public class CartItem
 {
@@ -72,7 +72,7 @@ public class Customer
     public string Guid, PrivateKey, PublicKey, Username, Email, FirstName, LastName, Password;
     public DateTime? DateOfBirth;
     public bool Registered, UseRewardPoints, UseWallet;
-    public List<JsonObject> Addresses = new();
+    public List<JsonObject> Addresses = new(), ReturnRequests = new();
     public List<CartItem> Items = new();
     public List<int> Coupons = new();
     public List<Ledger> Points = new(), Wallet = new();
@@ -122,6 +122,11 @@ public partial class Shop
             {
                 a["Id"] = NextId();
                 c.Addresses.Add(a);
+            }
+            foreach (var r in s.ReturnRequests)
+            {
+                r["Id"] = NextId();
+                c.ReturnRequests.Add(r);
             }
         }
     }

@@ -237,5 +237,32 @@ namespace WelveTia.Tests
             Assert.Contains("[لبن كامل الدسم 1 لتر] | [31.50 LE] | [Delete22.svg] | [1]", cart);
             Assert.Contains("31.50 LE", cart);
         }
+        [Fact]
+        public void BuyingALineThatOutgrewTheStockWarnsOutOfStock()
+        {
+            using var server = new ShopServer();
+            using var phone = new Phone(server);
+            LogIn(phone);
+            Search(phone, "Oranges");
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Back();
+            phone.Screen.Tap(strings.get("MyProfile"));
+            phone.WaitFor<MyAccountPage>();
+            phone.Screen.Tap(strings.get("Logout"));
+            phone.WaitFor(() => !WebApiServices.loggedIn && phone.Page is HomePage);
+            phone.Screen.Settle();
+            Search(phone, "Oranges");                     // as a guest, all 3 in stock
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Back();
+            LogIn(phone);                                 // the guest's 3 join the customer's 1
+
+            OpenCart(phone);
+            Assert.Contains("[برتقال 2 كجم] | [160.00 LE] | [minus.svg] | [4]", phone.Screen.Text());
+            phone.Screen.Tap(strings.get("Buy"));
+            Assert.Contains(strings.get("OutOfStock"), Said());
+            Assert.IsType<CartPage>(phone.Page);
+        }
     }
 }

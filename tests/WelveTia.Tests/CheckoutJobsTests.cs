@@ -184,7 +184,7 @@ namespace WelveTia.Tests
         }
 
         [Fact]
-        public void OrderPaidFromWalletShowsInTheWalletAndRewardPointsPagesAndReturnRequestsListOpens()
+        public void OrderPaidFromWalletShowsInTheWalletAndRewardPointsPagesAndReturnRequestsAreListed()
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
@@ -220,7 +220,9 @@ namespace WelveTia.Tests
             phone.Screen.Tap(strings.get("ReturnRequests"));
             phone.WaitFor(() => phone.Page.GetType().Name == "ReturnRequestsPage");
             phone.Screen.Settle();
-            Assert.Empty(phone.Errors);
+            var returns = phone.Screen.Text();
+            Assert.Contains(strings.get("Return") + " : #R-1-- Pending", returns);
+            Assert.Contains(strings.get("ReturnedItem") + " : Eggs 30 pcs " + strings.get("x") + " 1", returns);
         }
     }
 }
