@@ -208,6 +208,12 @@ namespace WelveTia.Tests
             Assert.Contains("-54.50 LE", wallet);
             Assert.Contains("Paid for order", wallet);
             phone.Screen.Back();
+            phone.Screen.Step("go WalletPage");     // the shell menu's wallet page (the flyout is disabled), by its route
+            phone.WaitFor(() => phone.Page.GetType().Name == "WalletPage");
+            phone.Screen.Settle();
+            Assert.Contains("45.50 LE", phone.Screen.Text());
+            phone.Screen.Back();
+            phone.WaitFor<MyAccountPage>();
 
             phone.Screen.Tap(strings.get("RewardPoints"));
             phone.WaitFor(() => phone.Page.GetType().Name == "RewardNewPage");
