@@ -18,18 +18,6 @@ namespace WelveTia.Tests
     {
         const string Demo = "01000000001";
 
-        /// <summary>The last code the server texted to the phone.</summary>
-        static string TextedCode(string number)
-        {
-            lock (Sms.Outbox) return Sms.Outbox.Last(m => m.Phone == number).Text.Split(' ').Last();
-        }
-
-        /// <summary>Types a code into the four digit boxes of a confirm page.</summary>
-        static void TypeCode(Phone phone, string code)
-        {
-            for (int i = 0; i < 4; i++) phone.Screen.Type("- #" + (i + 1), code[i].ToString());
-        }
-
         /// <summary>Waits for the alert saying that text, then closes it.</summary>
         static void Alerted(Phone phone, string text)
         {
@@ -44,18 +32,6 @@ namespace WelveTia.Tests
             if (phone.Page is LoginPage) return;
             phone.Screen.Tap(strings.get("MyProfile"));
             phone.WaitFor<LoginPage>();
-        }
-
-        /// <summary>Logs in with the phone number and the code the server texts to it.</summary>
-        static void LogIn(Phone phone, string number = Demo)
-        {
-            OpenLogin(phone);
-            phone.Screen.Type(strings.get("Mobile"), number);
-            phone.Screen.Tap(strings.get("next"));
-            phone.WaitFor<LoginConfirmPage>();
-            TypeCode(phone, TextedCode(number));
-            phone.Screen.Tap(strings.get("Login"));
-            phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
         }
 
         static MyAccountPage OpenAccount(Phone phone)
@@ -80,7 +56,7 @@ namespace WelveTia.Tests
             phone.Screen.Type(strings.get("Mobile"), number);
             phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<RegistrationConfirmPage>();
-            TypeCode(phone, TextedCode(number));
+            phone.TypeCode(Phone.TextedCode(number));
             phone.Screen.Tap(strings.get("Login"));
             phone.WaitFor<RegisterPage>();
             phone.Screen.Type("nameEntry", first);
@@ -100,7 +76,7 @@ namespace WelveTia.Tests
             Assert.False(string.IsNullOrEmpty(guest));
             Assert.False(string.IsNullOrEmpty(Stored("PrivateKey")));
 
-            LogIn(phone);
+            phone.LogIn();
             var customer = Stored("CustomerGuid");
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("Logout"));
@@ -129,13 +105,13 @@ namespace WelveTia.Tests
             phone.Screen.Type(strings.get("Mobile"), "01000000076");
             phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<RegistrationConfirmPage>();
-            var code = TextedCode("01000000076");
-            TypeCode(phone, code == "0000" ? "1111" : "0000");
+            var code = Phone.TextedCode("01000000076");
+            phone.TypeCode(code == "0000" ? "1111" : "0000");
             phone.Screen.Tap(strings.get("Login"));
             Alerted(phone, strings.get("Thecodeisincorrect"));
             Assert.False(WebApiServices.loggedIn);
 
-            TypeCode(phone, code);
+            phone.TypeCode(code);
             phone.Screen.Tap(strings.get("Login"));
             phone.WaitFor<RegisterPage>();
             Assert.True(WebApiServices.loggedIn);
@@ -166,13 +142,13 @@ namespace WelveTia.Tests
             phone.Screen.Type(strings.get("Mobile"), Demo);
             phone.Screen.Tap(strings.get("next"));
             phone.WaitFor<LoginConfirmPage>();
-            var code = TextedCode(Demo);
-            TypeCode(phone, code == "0000" ? "1111" : "0000");
+            var code = Phone.TextedCode(Demo);
+            phone.TypeCode(code == "0000" ? "1111" : "0000");
             phone.Screen.Tap(strings.get("Login"));
             Alerted(phone, "The code is incorrect");
             Assert.False(WebApiServices.loggedIn);
 
-            TypeCode(phone, code);
+            phone.TypeCode(code);
             phone.Screen.Tap(strings.get("Login"));
             phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
             OpenAccount(phone);
@@ -195,7 +171,7 @@ namespace WelveTia.Tests
             phone.Screen.Type("userNameEntry", Demo);
             phone.Screen.Tap(strings.get("RestPassword"));
             phone.WaitFor<ForgotpasswordPage>();
-            phone.Screen.Type("CustomerCodeEntry", TextedCode(Demo));
+            phone.Screen.Type("CustomerCodeEntry", Phone.TextedCode(Demo));
             phone.Screen.Type("newpasswordEntry", "secret2");
             phone.Screen.Type("PasswordConfirmEntry", "secret2");
             phone.Screen.Tap(strings.get("ChangePassword"));
@@ -203,7 +179,7 @@ namespace WelveTia.Tests
             Alerted(phone, strings.get("passwordchangesuccess"));
 
             // The new password is the account's: changing it again takes it as the old one.
-            LogIn(phone);
+            phone.LogIn();
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("ChangePassword"));
             phone.WaitFor<ChangePasswordPage>();
@@ -220,7 +196,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("ChangePassword"));
             phone.WaitFor<ChangePasswordPage>();
@@ -273,7 +249,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             var customer = Stored("CustomerGuid");
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("deleteaccount"));
@@ -296,7 +272,7 @@ namespace WelveTia.Tests
             try
             {
                 using var phone = new Phone(server);
-                LogIn(phone);
+                phone.LogIn();
                 OpenAccount(phone);
                 phone.Screen.Tap(strings.get("MyAddress"));
                 phone.WaitFor(() => phone.Page is MyInformation && phone.Screen.Text().Contains("12 Nile Street"));
@@ -344,7 +320,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             phone.WaitFor(() => phone.Screen.Text().Contains(strings.get("shippingaddress")));
             Assert.Contains("[3]", phone.Screen.Text());
 
@@ -379,7 +355,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             Assert.Equal(FlowDirection.RightToLeft, Application.Current.MainPage.FlowDirection);
             var shell = Application.Current.MainPage;
             OpenAccount(phone);
@@ -413,7 +389,7 @@ namespace WelveTia.Tests
             phone.Screen.Tap(strings.get("SIGNIN"));
             phone.WaitFor<LoginPage>();
 
-            LogIn(phone);
+            phone.LogIn();
             OpenAccount(phone);
             var pages = new[]
             {
@@ -456,7 +432,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("ChangePassword"));
             var page = phone.WaitFor<ChangePasswordPage>();
@@ -489,7 +465,7 @@ namespace WelveTia.Tests
             phone.Screen.Type("userNameEntry", Demo);
             phone.Screen.Tap(strings.get("RestPassword"));
             var page = phone.WaitFor<ForgotpasswordPage>();
-            var code = TextedCode(Demo);
+            var code = Phone.TextedCode(Demo);
 
             phone.Screen.Type("newpasswordEntry", "secret2");
             phone.Screen.Type("PasswordConfirmEntry", "secret2");
@@ -515,7 +491,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             OpenAccount(phone);
             phone.Screen.Tap(strings.get("MyAddress"));
             phone.WaitFor<MyInformation>();

@@ -20,21 +20,9 @@ namespace WelveTia.Tests
     /// </summary>
     public class AndroidRendererTests
     {
-        const string Customer = "01000000001";
-
         static void LogIn(Phone phone)
         {
-            phone.WaitFor<HomePage>();
-            phone.Screen.Tap(strings.get("MyProfile"));
-            phone.WaitFor<LoginPage>();
-            phone.Screen.Type(strings.get("Mobile"), Customer);
-            phone.Screen.Tap(strings.get("next"));
-            phone.WaitFor<LoginConfirmPage>();
-            string code;
-            lock (Sms.Outbox) code = Sms.Outbox.Last(m => m.Phone == Customer).Text.Split(' ').Last();
-            for (int i = 0; i < 4; i++) phone.Screen.Type("- #" + (i + 1), code[i].ToString());
-            phone.Screen.Tap(strings.get("Login"));
-            phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
+            phone.LogIn();
             AnalyticsRecord.Clear();
         }
 

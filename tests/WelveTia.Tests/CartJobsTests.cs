@@ -13,25 +13,7 @@ namespace WelveTia.Tests
     /// </summary>
     public class CartJobsTests
     {
-        internal const string Number = "01000000001";
         readonly int _shown = UserDialogs.Shown.Count;
-
-        /// <summary>Logs the seeded customer in: My profile, phone number, next, the texted code, Login.</summary>
-        internal static void LogIn(Phone phone)
-        {
-            phone.WaitFor<HomePage>();
-            phone.Screen.Tap(strings.get("MyProfile"));
-            phone.WaitFor<LoginPage>();
-            phone.Screen.Type(strings.get("Mobile"), Number);
-            phone.Screen.Tap(strings.get("next"));
-            phone.WaitFor<LoginConfirmPage>();
-            string code;
-            lock (Sms.Outbox) code = Sms.Outbox.Last(m => m.Phone == Number).Text.Split(' ').Last();
-            for (int i = 0; i < 4; i++) phone.Screen.Type("- #" + (i + 1), code[i].ToString());
-            phone.Screen.Tap(strings.get("Login"));
-            phone.WaitFor(() => WebApiServices.loggedIn && phone.Page is HomePage);
-            phone.Screen.Settle();
-        }
 
         /// <summary>The search page showing the tiles of the products matching the keyword.</summary>
         internal static void Search(Phone phone, string keyword)
@@ -58,7 +40,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
 
             Search(phone, "Tomatoes");
             phone.Screen.Tap("positive.svg");
@@ -80,7 +62,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
 
             Search(phone, "Apples");
             phone.Screen.Tap("positive.svg");
@@ -109,7 +91,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
 
             Search(phone, "Yogurt");
             phone.Screen.Tap("positive.svg");
@@ -154,7 +136,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
 
             Search(phone, "Apples");
             phone.Screen.Tap("wishlist.png");
@@ -188,7 +170,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             Search(phone, "Cheese");
             phone.Screen.Tap("positive.svg");
             phone.Screen.Back();
@@ -228,7 +210,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
 
             OpenCart(phone);
             phone.Screen.Tap("positive.svg");    // the first offer: the milk
@@ -242,7 +224,7 @@ namespace WelveTia.Tests
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
-            LogIn(phone);
+            phone.LogIn();
             Search(phone, "Oranges");
             phone.Screen.Tap("positive.svg");
             phone.Screen.Back();
@@ -256,7 +238,7 @@ namespace WelveTia.Tests
             phone.Screen.Tap("positive.svg");
             phone.Screen.Tap("positive.svg");
             phone.Screen.Back();
-            LogIn(phone);                                 // the guest's 3 join the customer's 1
+            phone.LogIn();                                 // the guest's 3 join the customer's 1
 
             OpenCart(phone);
             Assert.Contains("[برتقال 2 كجم] | [160.00 LE] | [minus.svg] | [4]", phone.Screen.Text());

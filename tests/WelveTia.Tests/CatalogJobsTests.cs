@@ -293,7 +293,7 @@ namespace WelveTia.Tests
             using var server = new ShopServer();
             using var phone = new Phone(server);
             phone.WaitFor<HomePage>();
-            LogIn(phone);
+            phone.LogIn();
 
             phone.Screen.Tap("p-3.png");
             phone.WaitFor<ProductDetailsPage>();
@@ -439,19 +439,5 @@ namespace WelveTia.Tests
                 && screen.Contains(string.Join(Environment.NewLine, "(", inCart, ")")));
         }
 
-        /// <summary>Logs the seeded customer in through the login pages, with the code the server texted.</summary>
-        static void LogIn(Phone phone)
-        {
-            phone.Screen.Tap(strings.get("MyProfile"));
-            phone.WaitFor<LoginPage>();
-            phone.Screen.Type(strings.get("Mobile"), "01000000001");
-            phone.Screen.Tap(strings.get("next"));
-            phone.WaitFor<LoginConfirmPage>();
-            string code;
-            lock (Sms.Outbox) code = new string(Sms.Outbox.Last(s => s.Phone == "01000000001").Text.Where(char.IsDigit).ToArray());
-            for (int i = 0; i < code.Length; i++) phone.Screen.Type(i == 0 ? "-" : $"- #{i + 1}", code[i].ToString());
-            phone.Screen.Tap(strings.get("Login"));
-            phone.WaitFor<HomePage>();
-        }
     }
 }

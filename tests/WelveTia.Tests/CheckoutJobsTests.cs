@@ -22,7 +22,7 @@ namespace WelveTia.Tests
 
         static void ToCheckout(Phone phone)
         {
-            LogIn(phone);
+            phone.LogIn();
             Search(phone, "Cheese");
             phone.Screen.Tap("positive.svg");
             OpenCart(phone);

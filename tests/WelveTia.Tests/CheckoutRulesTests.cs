@@ -9,6 +9,7 @@ using Microsoft.OData.Client;
 using Newtonsoft.Json;
 using ShoppingCart;
 using Stubs.Server;
+using WelveTia.Tests.Support;
 using Xunit;
 
 namespace WelveTia.Tests
@@ -17,56 +18,15 @@ namespace WelveTia.Tests
     /// The cart, checkout and order rules the app's jobs rest on, through the app's OData container against the
     /// shop's server stand-in started in-process on 127.0.0.1, as the seeded customer 01000000001.
     /// </summary>
-    public class CheckoutRulesTests : IDisposable
+    public class CheckoutRulesTests : ServerClient
     {
-        readonly string url;
-        readonly IDisposable server;
-        string guid, publicKey, privateKey;
-
-        public CheckoutRulesTests()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
-            server = ServerHost.Start(url.TrimEnd('/'));
-        }
-
-        public void Dispose() => server.Dispose();
-
-        static string Sign(string publicKey, string privateKey) =>
-            Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(privateKey), Encoding.UTF8.GetBytes(publicKey)));
-
-        /// <summary>The container with the headers the app's onBuildingRequest adds, from the current keys.</summary>
-        Container Connect()
-        {
-            var container = new Container(new Uri(url + "mobile")) { MergeOption = MergeOption.NoTracking };
-            container.BuildingRequest += (s, e) =>
-            {
-                e.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(guid + ":" + Sign(publicKey, privateKey))));
-                e.Headers.Add("PublicKey", publicKey);
-                e.Headers.Add("Cookie", "albelio.customer=" + guid);
-            };
-            return container;
-        }
-
         /// <summary>A guest's keys as the app gets them, then the seeded customer's from logging in.</summary>
         async Task<Container> LogIn()
         {
-            using var http = new HttpClient { BaseAddress = new Uri(url) };
-            var keys = JsonConvert.DeserializeObject<Dictionary<string, string>>(
-                await http.GetStringAsync("/plugins/mobile/createuser?signature=" + Sign("YOUR_API_PUBLIC_KEY", "YOUR_API_SECRET_KEY")));
-            (guid, publicKey, privateKey) = (keys["CustomerGuid"], keys["PublicKey"], keys["PrivateKey"]);
+            await NewGuest();
             var user = await Connect().CustomerMobile.LoginMobile("01000000001", Convert.ToBase64String(Encoding.UTF8.GetBytes("secret1"))).GetValueAsync();
             (guid, publicKey, privateKey) = (user.CustomerGuid, user.PublicKey, user.PrivateKey);
             return Connect();
-        }
-
-        static AddProductToCartModel Line(string productId, int quantity)
-        {
-            var model = new AddProductToCartModel { ProductId = productId, ShoppingCartTypeId = 1 };
-            model.Form.Add(new DictionaryForm { Key = "addtocart_" + productId + ".EnteredQuantity", Value = quantity.ToString() });
-            return model;
         }
 
         [Fact]

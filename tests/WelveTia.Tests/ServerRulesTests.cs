@@ -10,6 +10,7 @@ using Microsoft.OData.Client;
 using Newtonsoft.Json;
 using ShoppingCart;
 using Stubs.Server;
+using WelveTia.Tests.Support;
 using Xunit;
 
 namespace WelveTia.Tests
@@ -18,55 +19,8 @@ namespace WelveTia.Tests
     /// The rules the app's jobs rest on, through the app's OData container against the shop's
     /// server stand-in started in-process on 127.0.0.1.
     /// </summary>
-    public class ServerRulesTests : IDisposable
+    public class ServerRulesTests : ServerClient
     {
-        readonly string url;
-        readonly IDisposable server;
-        string guid, publicKey, privateKey;
-
-        public ServerRulesTests()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
-            server = ServerHost.Start(url.TrimEnd('/'));
-        }
-
-        public void Dispose() => server.Dispose();
-
-        static string Sign(string publicKey, string privateKey) =>
-            Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(privateKey), Encoding.UTF8.GetBytes(publicKey)));
-
-        /// <summary>A guest's keys from createuser, signed with the app's keys, as the app gets them.</summary>
-        async Task NewGuest()
-        {
-            using var http = new HttpClient { BaseAddress = new Uri(url) };
-            var keys = JsonConvert.DeserializeObject<Dictionary<string, string>>(
-                await http.GetStringAsync("/plugins/mobile/createuser?signature=" + Sign("YOUR_API_PUBLIC_KEY", "YOUR_API_SECRET_KEY")));
-            (guid, publicKey, privateKey) = (keys["CustomerGuid"], keys["PublicKey"], keys["PrivateKey"]);
-        }
-
-        /// <summary>The container with the headers the app's onBuildingRequest adds, from the current keys.</summary>
-        Container Connect()
-        {
-            var container = new Container(new Uri(url + "mobile")) { MergeOption = MergeOption.NoTracking };
-            container.BuildingRequest += (s, e) =>
-            {
-                e.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(guid + ":" + Sign(publicKey, privateKey))));
-                e.Headers.Add("PublicKey", publicKey);
-                e.Headers.Add("Cookie", "albelio.customer=" + guid);
-            };
-            return container;
-        }
-
-        static AddProductToCartModel Line(string productId, int quantity)
-        {
-            var model = new AddProductToCartModel { ProductId = productId, ShoppingCartTypeId = 1 };
-            model.Form.Add(new DictionaryForm { Key = "addtocart_" + productId + ".EnteredQuantity", Value = quantity.ToString() });
-            return model;
-        }
-
         [Fact]
         public async Task ARequestSignedWithAnotherKeyIsRefused()
         {

@@ -1,4 +1,7 @@
 using Stubs.Android;
+using Stubs.Server;
+using WelveTia.Helper;
+using WelveTia.Views;
 using Stubs.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -36,6 +39,36 @@ namespace WelveTia.Tests.Support
 
         /// <summary>Works the app until the condition holds.</summary>
         public void WaitFor(Func<bool> condition) => Screen.Loop.WaitFor(condition);
+
+        /// <summary>The last code the server texted to the number.</summary>
+        public static string TextedCode(string number)
+        {
+            lock (Sms.Outbox) return Sms.Outbox.Last(m => m.Phone == number).Text.Split(' ').Last();
+        }
+
+        /// <summary>Types a code into the four digit boxes of a confirm page.</summary>
+        public void TypeCode(string code)
+        {
+            for (int i = 0; i < 4; i++) Screen.Type("- #" + (i + 1), code[i].ToString());
+        }
+
+        /// <summary>Logs in from Home or the login page: My profile, the number, next, the code the server texts, Login.</summary>
+        public void LogIn(string number = "01000000001")
+        {
+            WaitFor(() => Page is HomePage || Page is LoginPage);
+            if (Page is HomePage)
+            {
+                Screen.Tap(strings.get("MyProfile"));
+                WaitFor<LoginPage>();
+            }
+            Screen.Type(strings.get("Mobile"), number);
+            Screen.Tap(strings.get("next"));
+            WaitFor<LoginConfirmPage>();
+            TypeCode(TextedCode(number));
+            Screen.Tap(strings.get("Login"));
+            WaitFor(() => WebApiServices.loggedIn && Page is HomePage);
+            Screen.Settle();
+        }
 
         /// <summary>Exceptions that escaped the app (on a phone, it would have closed).</summary>
         public IReadOnlyList<Exception> Errors => Screen.Loop.Errors;
