@@ -38,7 +38,7 @@ namespace WelveTia.Tests
             Assert.Matches(@"\d\d hr : \d\d min : \d\d sec", screen);
             foreach (var c in data.Categories.Where(c => c.ParentId == 0)) Assert.Contains($"[{c.Image}] | [{c.NameAr}]", screen);
             Assert.Contains($"[{data.Discounts.Single(d => d.CouponCode == null).Name}]", screen);
-            Assert.Contains(string.Format(strings.get("GetFreeShipping"), $"{data.FreeShippingOverX} {strings.get("LE")}"), screen);
+            Assert.Contains(string.Format(strings.get("FreeShippingOver"), $"{data.FreeShippingOverX} {strings.get("LE")}"), screen);
             Assert.Contains("[cartDark.svg]", screen);
             Assert.Empty(phone.Errors);
         }
