@@ -203,7 +203,7 @@ namespace Stubs.Forms
                     var choices = picker.Items.Count > 0 ? picker.Items.ToList() : (picker.ItemsSource?.Cast<object>().Select(picker.ItemDisplayBinding == null ? (Func<object, string>)(o => o?.ToString()) : o => DisplayOf(picker, o)).ToList() ?? new List<string>());
                     var chosen = picker.SelectedIndex >= 0 && picker.SelectedIndex < choices.Count ? choices[picker.SelectedIndex] : "(none)";
                     // like a field, a picker with neither name nor title goes by the label shown just before it
-                    if (name == null && picker.Title == null && w.Items.LastOrDefault()?.Element is Label pickerLabel) name = pickerLabel.Text?.Trim().TrimEnd(':').Trim();
+                    if (name == null && picker.Title == null) name = LabelBefore(w);
                     Add(w, new Item { Element = picker, Input = true, Tap = () => Choose(picker, choices) },
                         $"{Named(name, picker.Title)}: {chosen} v {{{string.Join(" | ", choices)}}}{off}", name, picker.Title);
                     return;
@@ -259,9 +259,12 @@ namespace Stubs.Forms
         {
             var shown = string.IsNullOrEmpty(text) ? $"({placeholder})" : $"\"{text}\"";
             // a field with neither name nor placeholder goes by the label shown just before it, as a person reads it
-            if (name == null && placeholder == null && w.Items.LastOrDefault()?.Element is Label label) name = label.Text?.Trim().TrimEnd(':').Trim();
+            if (name == null && placeholder == null) name = LabelBefore(w);
             Add(w, new Item { Element = input, Input = true }, $"{Named(name, placeholder)}: {shown}{off}", name, placeholder);
         }
+
+        /// <summary>The text of the label shown just before, without its colon, or null.</summary>
+        static string LabelBefore(Walk w) => (w.Items.LastOrDefault()?.Element as Label)?.Text?.Trim().TrimEnd(':').Trim();
 
         static string DisplayOf(Picker picker, object item)
         {

@@ -101,10 +101,11 @@ public static class Identity
     {
         var code = RandomNumberGenerator.GetInt32(0, 10000).ToString("0000");
         var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(8)).ToLowerInvariant();
+        var key = purpose + ":" + phone;
         lock (codes)
         {
-            if (codes.TryGetValue(purpose + ":" + phone, out var pending)) token = pending.Token;
-            codes[purpose + ":" + phone] = (code, token, email, DateTime.UtcNow + CodeLifetime);
+            if (codes.TryGetValue(key, out var pending)) token = pending.Token;
+            codes[key] = (code, token, email, DateTime.UtcNow + CodeLifetime);
         }
         Sms.Send(phone, $"Your {purpose} code is {code}");
         return token;
