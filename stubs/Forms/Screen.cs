@@ -34,7 +34,7 @@ namespace Stubs.Forms
         static readonly FieldInfo NamesField = typeof(NameScope).GetField("_names", BindingFlags.NonPublic | BindingFlags.Instance);
         readonly ConditionalWeakTable<ItemsView, List<(object item, View view)>> _rows = new ConditionalWeakTable<ItemsView, List<(object, View)>>();
         readonly List<string> _notes = new List<string>();
-        int _urisShown;
+        int _urisShown; // of this start's addresses: Forms.Init gives each start new platform services
 
         public Screen() : this(HeadlessForms.Loop) { }
         public Screen(UiLoop loop)
@@ -42,7 +42,6 @@ namespace Stubs.Forms
             Loop = loop;
             loop.Error += e => Note("the app failed: " + e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message);
             UserDialogs.DialogShown += d => { if (d.Kind == UserDialogKind.Toast) Note("toast: " + d.Message); };
-            lock (HeadlessForms.Services.OpenedUris) _urisShown = HeadlessForms.Services.OpenedUris.Count;
         }
 
         public UiLoop Loop { get; }

@@ -252,8 +252,9 @@ public static class CustomerCalls
             { ["Value"] = x.Id.ToString(), ["Text"] = x.Name, ["Selected"] = x.Id == countryId }).ToArray());
         address["AvailableStates"] = new JsonArray((c.Shop.Data.Countries.FirstOrDefault(x => x.Id == countryId)?.States ?? new List<State>())
             .Select(s => (JsonNode)new JsonObject { ["Value"] = s.Id.ToString(), ["Text"] = s.Name, ["Selected"] = s.Id == Json.Int(address, "StateProvinceId") }).ToArray());
-        foreach (var f in new[] { "FirstNameEnabled", "LastNameEnabled", "EmailEnabled", "CountryEnabled", "StateProvinceEnabled", "CityEnabled", "CityRequired", "StreetAddressEnabled", "StreetAddressRequired", "PhoneEnabled", "PhoneRequired" })
+        foreach (var f in new[] { "FirstNameEnabled", "LastNameEnabled", "EmailEnabled", "CountryEnabled", "StateProvinceEnabled", "CityEnabled", "CityRequired", "StreetAddressEnabled", "PhoneEnabled", "PhoneRequired" })
             address[f] = true;
+        address["StreetAddressRequired"] = false;
         return new { Address = address };
     }
 
@@ -270,7 +271,6 @@ public static class CustomerCalls
         if (country == null) errors.Add("Country is required");
         else if (country.States.Count > 0 && !country.States.Any(s => s.Id == Json.Int(a, "StateProvinceId"))) errors.Add("State / province is required");
         if (string.IsNullOrWhiteSpace(Json.Str(a, "City"))) errors.Add("City is required");
-        if (string.IsNullOrWhiteSpace(Json.Str(a, "Address1"))) errors.Add("Street address is required");
         if (string.IsNullOrWhiteSpace(Json.Str(a, "PhoneNumber"))) errors.Add("Phone is required");
         if (errors.Count > 0) throw new ShopError(string.Join(", ", errors));
         a["Id"] = old == null ? 0 : Json.Int(old, "Id");

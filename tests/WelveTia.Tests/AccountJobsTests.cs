@@ -487,7 +487,7 @@ namespace WelveTia.Tests
         }
 
         [Fact]
-        public void AnAddressWithoutItsRequiredFieldsIsNotSent()
+        public void AnAddressIsCheckedThenSavedWithOrWithoutTheMapsText()
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
@@ -507,21 +507,22 @@ namespace WelveTia.Tests
             Assert.Equal(3, phone.Screen.Text().Split(strings.get("fillallinfo")).Length - 1);
             Assert.IsType<AddEditAddressPage>(phone.Page);
 
-            // Opened without the map's address text while the street is required, the form sends nothing.
+            // Opened from My information, without the map's address text: the city is still checked, then it saves.
             BackTo<MyAccountPage>(phone);
             phone.Screen.Tap(strings.get("MyInformations"));
             phone.WaitFor<AddressesPage>();
             phone.Screen.Tap(strings.get("AddNewAddress"));
             phone.WaitFor(() => phone.Screen.Text().Contains("statePicker: Cairo"));
             phone.Screen.Type("address1Entry", "5 Tahrir Sq");
-            phone.Screen.Type("address3Entry", "Cairo");
             phone.Screen.Type("address2Entry", "7");
             phone.Screen.Tap(strings.get("AddAddress"));
-            Assert.IsType<AddEditAddressPage>(phone.Page);
-            BackTo<MyAccountPage>(phone);
-            phone.Screen.Tap(strings.get("MyAddress"));
-            phone.WaitFor(() => phone.Page is MyInformation && phone.Screen.Text().Contains("12 Nile Street"));
-            Assert.DoesNotContain("5 Tahrir Sq", phone.Screen.Text());
+            Assert.Equal(1, phone.Screen.Text().Split(strings.get("fillallinfo")).Length - 1);
+            phone.Screen.Type("address3Entry", "Cairo");
+            phone.Screen.Tap(strings.get("AddAddress"));
+            phone.WaitFor<HomePage>();
+            OpenAccount(phone);
+            phone.Screen.Tap(strings.get("MyInformations"));
+            phone.WaitFor(() => phone.Page is AddressesPage && phone.Screen.Text().Contains("5 Tahrir Sq"));
         }
     }
 }

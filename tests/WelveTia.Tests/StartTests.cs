@@ -24,6 +24,7 @@ namespace WelveTia.Tests
             foreach (var image in data.Sliders.Concat(data.Certifications).Select(s => s.Image)
                          .Concat(data.Manufacturers.Select(m => m.Image)).Concat(bestSellers.Select(p => p.Image)))
                 Assert.Contains($"[{image}]", screen);
+            Assert.Contains("-- opened https://play.google.com/store/apps/details?id=com.example.storeapp", screen); // installed 1.0, not 4.9
             Assert.Empty(phone.Errors);
         }
 

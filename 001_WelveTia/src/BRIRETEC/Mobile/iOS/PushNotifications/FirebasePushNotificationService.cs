@@ -59,9 +59,7 @@ namespace BRIRETEC.Mobile.iOS.PushNotifications
 					Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
 					{
 						var refreshedToken = Messaging.SharedInstance.FcmToken;
-						// The token is passed as a format argument with no placeholder, so only
-						// "TOKEN: " is printed.
-						Console.WriteLine("TOKEN: ", refreshedToken);
+						Console.WriteLine("TOKEN: {0}", refreshedToken);
 					});
 				}
 				else
