@@ -363,6 +363,7 @@ namespace WelveTia.Tests
             phone.Screen.Answer(strings.get("English"));
             phone.WaitFor(() => Application.Current.MainPage != shell && phone.Page is HomePage);
             phone.WaitFor(() => phone.Screen.Text().Contains("Bananas 1 kg"));
+            Assert.Contains("[Top products]", phone.Screen.Text());     // the app's own texts too
             Assert.Equal(FlowDirection.LeftToRight, Application.Current.MainPage.FlowDirection);
             Assert.Equal("1", Stored("LanguageId"));
 
@@ -372,6 +373,7 @@ namespace WelveTia.Tests
             phone.Screen.Answer(strings.get("Arabic"));
             phone.WaitFor(() => Application.Current.MainPage != shell && phone.Page is HomePage);
             phone.WaitFor(() => phone.Screen.Text().Contains("موز 1 كجم"));
+            Assert.Contains("[أفضل المنتجات]", phone.Screen.Text());
             Assert.Equal(FlowDirection.RightToLeft, Application.Current.MainPage.FlowDirection);
             Assert.Equal("2", Stored("LanguageId"));
         }

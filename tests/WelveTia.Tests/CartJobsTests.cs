@@ -44,7 +44,7 @@ namespace WelveTia.Tests
 
             Search(phone, "Tomatoes");
             phone.Screen.Tap("positive.svg");
-            Assert.Contains("[طماطم 1 كجم] | [15.00] | [LE] | [minus.svg] | [2]", phone.Screen.Text());
+            Assert.Contains($"[طماطم 1 كجم] | [15.00] | [{strings.get("LE")}] | [minus.svg] | [2]", phone.Screen.Text());
             Assert.Contains(strings.get("producthasbeenaddedtocart"), Said());
             phone.Screen.Tap("positive.svg");
             phone.Screen.Tap("positive.svg");
@@ -68,7 +68,7 @@ namespace WelveTia.Tests
             phone.Screen.Tap("positive.svg");
             phone.WaitFor<ProductDetailsPage>();
             phone.Screen.Settle();
-            Assert.Contains("- [p-1.png] | [wishlist.png] | [25.00] | [LE] | [positive.svg] | [موز 1 كجم]", phone.Screen.Text());
+            Assert.Contains($"- [p-1.png] | [wishlist.png] | [25.00] | [{strings.get("LE")}] | [positive.svg] | [موز 1 كجم]", phone.Screen.Text());
 
             phone.Screen.Tap("positive.svg #2");   // the bananas among the similar products
             phone.Screen.Tap("positive.svg");      // the apples themselves
@@ -108,7 +108,9 @@ namespace WelveTia.Tests
             phone.Screen.Tap(strings.get("AddToCart"));
             phone.WaitFor<ProductDetailsPage>();
 
-            Search(phone, "Gift");
+            phone.Screen.Tap("backSearch");          // back to the search page
+            phone.WaitFor<SearchProductPage>();
+            phone.Screen.Type("searchBox", "Gift");
             phone.Screen.Tap("positive.svg");
             phone.WaitFor<ProductDetailsPage>();
             phone.Screen.Tap("positive.svg");

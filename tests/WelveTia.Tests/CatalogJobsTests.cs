@@ -35,7 +35,7 @@ namespace WelveTia.Tests
             var screen = phone.Screen.Text();
             foreach (var p in data.Products.Where(p => p.FlashSale || p.TopProduct || p.ShowOnHomepage || p.NewArrival))
                 Assert.Contains(p.NameAr, screen);
-            Assert.Matches(@"\d\d hr : \d\d min : \d\d sec", screen);
+            Assert.Matches($@"\d\d {strings.get("hr")} : \d\d {strings.get("min")} : \d\d {strings.get("sec")}", screen);
             foreach (var c in data.Categories.Where(c => c.ParentId == 0)) Assert.Contains($"[{c.Image}] | [{c.NameAr}]", screen);
             Assert.Contains($"[{data.Discounts.Single(d => d.CouponCode == null).Name}]", screen);
             Assert.Contains(string.Format(strings.get("FreeShippingOver"), $"{data.FreeShippingOverX} {strings.get("LE")}"), screen);

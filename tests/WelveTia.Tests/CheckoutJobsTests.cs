@@ -54,7 +54,7 @@ namespace WelveTia.Tests
             var page = phone.Screen.Text();
             Assert.Contains("12 Nile Street", page);
             Assert.Contains("[Cash on delivery]\n[Credit card]", page);
-            Assert.Contains("Wallet\n100.00 LE", page);
+            Assert.Contains(strings.get("Wallet") + "\n100.00 LE", page);
             Assert.Contains("20.00 LE", page);                 // 200 points at 0.1
             Assert.Contains("ج.م 49.50", page);
 
@@ -180,7 +180,7 @@ namespace WelveTia.Tests
             phone.Screen.Tap(strings.get("details"));
             phone.WaitFor(() => phone.Page.GetType().Name == "OrderPage");
             phone.Screen.Settle();
-            Assert.Contains("Payment status: Paid", phone.Screen.Text());
+            Assert.Contains(strings.get("paymentstatus") + ": Paid", phone.Screen.Text());
         }
 
         [Fact]
