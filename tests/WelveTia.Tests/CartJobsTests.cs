@@ -15,10 +15,11 @@ namespace WelveTia.Tests
     {
         readonly int _shown = UserDialogs.Shown.Count;
 
-        /// <summary>The search page showing the tiles of the products matching the keyword.</summary>
-        internal static void Search(Phone phone, string keyword)
+        /// <summary>The search page, reached by tapping `way` (else the footer's search tab), showing the tiles of the
+        /// products matching the keyword.</summary>
+        internal static void Search(Phone phone, string keyword, string way = null)
         {
-            phone.Screen.Tap(strings.get("SearchProduct"));
+            phone.Screen.Tap(way ?? strings.get("SearchProduct"));
             phone.WaitFor<SearchProductPage>();
             phone.Screen.Type("searchBox", keyword);
         }
@@ -108,9 +109,7 @@ namespace WelveTia.Tests
             phone.Screen.Tap(strings.get("AddToCart"));
             phone.WaitFor<ProductDetailsPage>();
 
-            phone.Screen.Tap("backSearch");          // back to the search page
-            phone.WaitFor<SearchProductPage>();
-            phone.Screen.Type("searchBox", "Gift");
+            Search(phone, "Gift", "backSearch");     // back to the search page
             phone.Screen.Tap("positive.svg");
             phone.WaitFor<ProductDetailsPage>();
             phone.Screen.Tap("positive.svg");
