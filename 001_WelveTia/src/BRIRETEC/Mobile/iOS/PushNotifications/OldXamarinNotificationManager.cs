@@ -58,8 +58,8 @@ namespace BRIRETEC.Mobile.iOS.PushNotifications
 		public void DidReceiveNotificationResponse(UNUserNotificationCenter center, UNNotificationResponse response, Action completionHandler)
 		{
 			// Reads the "google.c.a.e" entry as a number; a missing key or a non-string value
-			// throws before any message is sent.
-			var original = ((response.Notification.Request.Content.UserInfo["google.c.a.e"] as NSString)).DoubleValue;
+			// yields 0.
+			var original = (response.Notification.Request.Content.UserInfo["google.c.a.e"] as NSString)?.DoubleValue ?? 0;
 
 			// This message goes out on the calling thread, while the content message below goes
 			// out on the main thread.
