@@ -175,6 +175,10 @@ namespace WelveTia.Helper
 
                 // On success the server's private key, public key and guid replace the stored
                 // ones, in that order. initAuthInfo must run after this to pick them up.
+                if (response == null)
+                {
+                    return;
+                }
                 await SecureStorage.SetAsync("PrivateKey", response.PrivateKey);
                 await SecureStorage.SetAsync("PublicKey", response.PublicKey);
                 await SecureStorage.SetAsync("CustomerGuid", response.CustomerGuid);
@@ -234,7 +238,7 @@ namespace WelveTia.Helper
             // "Basic " with nothing after it.
             e.Headers.Add("Authorization", "Basic " + authInfo);
 
-            e.Headers.Add("PublicKey", SecureStorage.GetAsync("PublicKey").Result.ToString());
+            e.Headers.Add("PublicKey", SecureStorage.GetAsync("PublicKey").Result?.ToString() ?? "");
             var guid = SecureStorage.GetAsync("CustomerGuid").Result;
             // With no stored guid the null joins as an empty string, so the cookie is sent as
             // "albelio.customer=" with no value.
