@@ -266,6 +266,8 @@ namespace WelveTia.ViewModels
                         Acr.UserDialogs.UserDialogs.Instance.ShowLoading();
                         Task.Run(async () =>
                         {
+                            try
+                            {
                             // Stored values are overwritten with empty strings or "false" rather
                             // than removed. Code that reads these keys must treat empty as absent.
                             await SecureStorage.SetAsync("PrivateKey", "");
@@ -298,6 +300,11 @@ namespace WelveTia.ViewModels
                                 Acr.UserDialogs.UserDialogs.Instance.HideLoading();
                                 Application.Current.MainPage = new AppShell();
                             });
+                            }
+                            catch (Exception)
+                            {
+                                Device.BeginInvokeOnMainThread(() => Acr.UserDialogs.UserDialogs.Instance.HideLoading());
+                            }
                         });
 
 
@@ -382,6 +389,7 @@ namespace WelveTia.ViewModels
                 finally
                 {
                     Acr.UserDialogs.UserDialogs.Instance.HideLoading();
+                    IsBusy = false;
                 }
             });
         }
