@@ -478,7 +478,7 @@ namespace WelveTia.ViewModels
                 }
                 catch (Exception ex)
                 {
-
+                    IsBusy = false;
                 }
             });
         }
@@ -533,7 +533,7 @@ namespace WelveTia.ViewModels
                 }
                 catch (Exception ex)
                 {
-
+                    IsBusy = false;
                 }
             });
 
@@ -573,7 +573,7 @@ namespace WelveTia.ViewModels
                 }
                 catch (Exception ex)
                 {
-
+                    IsBusy = false;
                 }
             });
 
@@ -617,7 +617,7 @@ namespace WelveTia.ViewModels
                         var add = WebApiServices.addToCart(1, productDetailsModel, count, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
                         if (add.Item2 == -1)
                         {
-                            Shell.Current.DisplayAlert(("") , Helper.strings.get("pleasecorrectfollowingmistakes") + ":\n" + add.Item1.Replace(',', '\n'), "", Helper.strings.get("ok"));
+                            Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert(("") , Helper.strings.get("pleasecorrectfollowingmistakes") + ":\n" + add.Item1.Replace(',', '\n'), "", Helper.strings.get("ok")));
                         }
                         else
                         {
@@ -662,7 +662,7 @@ namespace WelveTia.ViewModels
                 {
                     // The list is cleared before the fetch, so the screen shows an empty cart
                     // until the new items arrive; if the fetch throws, it stays empty.
-                    CartItem.Clear();
+                    Device.BeginInvokeOnMainThread(() => CartItem.Clear());
                     CartModel = new ShoppingCartModel();
                     OrderTotal = new OrderTotalsModel();
                     OrderTotalVal = "0";
@@ -725,7 +725,7 @@ namespace WelveTia.ViewModels
                         {
                             itemCart.AllowItemEditing = true;
                         }
-                        CartItem.Add(itemCart);
+                        Device.BeginInvokeOnMainThread(() => CartItem.Add(itemCart));
                     }
                     if (CartModel.Items.Count == 0)
                     {
