@@ -325,7 +325,13 @@ namespace WelveTia.ViewModels
 		/// </summary>
 		async Task LoadCheckOut(string total)
 		{
+			try
+			{
 		 PaymentCheckOutUrl = await WelveTia.Helper.WebApiServices.PaymentUrl(Convert.ToDecimal(total));
+			}
+			catch (Exception ex)
+			{
+			}
 		}
 	async Task ExecuteShippingMethod(string address)
 		{
@@ -810,8 +816,8 @@ namespace WelveTia.ViewModels
 		{
 			try
 			{
-				// The early returns below on missing selections and on server errors skip
-				// HideLoading, so the loading dialog stays open on those paths.
+				// The loading dialog is hidden in the finally block, so the early returns below
+				// on missing selections and on server errors also close it.
 				UserDialogs.Instance.ShowLoading();
 				CheckoutMobModel checkoutMob = new CheckoutMobModel();
 
@@ -840,8 +846,7 @@ namespace WelveTia.ViewModels
 
 				checkoutMob.ShippingMethod = ShippingMethodSelected;
 				// addressId must already hold a numeric id, set by LoadAddresses or by the query
-				// property; otherwise Convert throws and the catch swallows it with the loader
-				// still shown.
+				// property; otherwise Convert throws and the catch swallows it.
 				checkoutMob.ShippingAddressId = Convert.ToInt32(addressId);
 				var result = await WelveTia.Helper.WebApiServices.ConfirmOrderMobile(checkoutMob);
 				if (!string.IsNullOrEmpty(result.Errors))
@@ -866,6 +871,10 @@ namespace WelveTia.ViewModels
 			{
 
 
+			}
+			finally
+			{
+				UserDialogs.Instance.HideLoading();
 			}
 		}
 		async Task ExecuteConfirmCheckout()
@@ -944,6 +953,10 @@ namespace WelveTia.ViewModels
 			{
 
 
+			}
+			finally
+			{
+				UserDialogs.Instance.HideLoading();
 			}
 		}
 
