@@ -67,12 +67,11 @@ namespace WelveTia.ViewModels
             LoadCustomerAddressesCommand = new Command(() => LoadAddresses());
             wishlistItems = new ObservableCollection<WishlistItemModel>();
 
-            // IsRefreshing is set to true only after the load completes, and it is never reset
-            // here.
+            // IsRefreshing is cleared after the load completes.
             LoadItemsCommand = new Command(async () =>
             {
                 await ExecuteAllItemsHomePageCommand();
-                IsRefreshing = true;
+                IsRefreshing = false;
             });
             HomeManufacturerItems = new ObservableCollection<ManufacturerMobileModel>();
             OpenAllCategoriesCommand = new Command(async () => OpenAllCategories());
@@ -829,7 +828,10 @@ namespace WelveTia.ViewModels
 
                         if (context.Item2 == -1)
                         {
-                            Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":" + '\n' + context.Item1.Replace(',', '\n'), "", strings.get("ok"));
+                            Device.BeginInvokeOnMainThread(async () =>
+                            {
+                                await Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":" + '\n' + context.Item1.Replace(',', '\n'), "", strings.get("ok"));
+                            });
                         }
                         else
                         {
@@ -1638,8 +1640,12 @@ namespace WelveTia.ViewModels
                     showCart = false;
                 }
                 // This assignment comes last so the footer image reads the icon name chosen above.
-                // It runs on the Task.Run thread, not on the main thread.
-                Footer.cartImg.Source = IniProperties.cartIconSource;
+                // It is posted to the main thread.
+                var cartIcon = IniProperties.cartIconSource;
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    Footer.cartImg.Source = cartIcon;
+                });
             });
         }
     }
