@@ -114,6 +114,7 @@ namespace WelveTia.ViewModels
             // task.
             Task.Run(() =>
             {
+                var quantityBefore = item.QuantityCart;
                 if (item.QuantityCart > 0)
                 {
                     // Decrementing is guarded so a quantity already at zero is never sent below
@@ -153,16 +154,17 @@ namespace WelveTia.ViewModels
                     }
                     // Both the product and the cart totals are reloaded after every change,
                     // whether or not the server accepted it.
-                    LoadProductDetailsCommand.Execute(true);
+                    Device.BeginInvokeOnMainThread(() => LoadProductDetailsCommand.Execute(true));
                     ExecuteOrderTotals();
                 }
                 catch (Exception ex)
                 {
-
+                    item.QuantityCart = quantityBefore;
+                    Toast.ShowError(strings.get("") + ":\n" + ex.Message);
                 }
                 finally
                 {
-                    // HideLoading runs on every path, including when the exception is swallowed.
+                    // HideLoading runs on every path, including when an exception is caught.
                     UserDialogs.Instance.HideLoading();
                 }
             });
@@ -171,6 +173,7 @@ namespace WelveTia.ViewModels
         {
             Task.Run(() =>
             {
+                var quantityBefore = item.QuantityCart;
                 // The increment runs only when the quantity is not negative. A negative value is
                 // sent to the server unchanged.
                 if (item.QuantityCart >= 0)
@@ -198,12 +201,13 @@ namespace WelveTia.ViewModels
                         item.QuantityCart--;
                         Toast.ShowError(strings.get("") + ":\n" + restCartItem.Replace(',', '\n'));
                     }
-                    LoadProductDetailsCommand.Execute(true);
+                    Device.BeginInvokeOnMainThread(() => LoadProductDetailsCommand.Execute(true));
                     ExecuteOrderTotals();
                 }
                 catch (Exception ex)
                 {
-
+                    item.QuantityCart = quantityBefore;
+                    Toast.ShowError(strings.get("") + ":\n" + ex.Message);
                 }
                 finally
                 {
@@ -249,7 +253,7 @@ namespace WelveTia.ViewModels
                         });
                     }
                     UserDialogs.Instance.HideLoading();
-                    LoadProductDetailsCommand.Execute(true);
+                    Device.BeginInvokeOnMainThread(() => LoadProductDetailsCommand.Execute(true));
                     ExecuteOrderTotals();
                 }
                 catch (Exception ex)
@@ -391,7 +395,7 @@ namespace WelveTia.ViewModels
             }
             catch (Exception ex)
             {
-
+                Toast.ShowError(strings.get("") + ":\n" + ex.Message);
             }
             finally
             {
