@@ -273,8 +273,9 @@ namespace WelveTia.ViewModels
                     IniProperties.cartIconSource = "cart9plus.svg";
                 }
 
-                // The footer image is set from the worker thread.
-                Footer.cartImg.Source = IniProperties.cartIconSource;
+                // The footer image is set on the main thread.
+                string iconSource = IniProperties.cartIconSource;
+                Device.BeginInvokeOnMainThread(() => Footer.cartImg.Source = iconSource);
             });
         }
 
