@@ -206,13 +206,12 @@ namespace WelveTia.ViewModels
                 }
                 MessageLastName = false;
 
-                // This replaces the whole CurrentCustomerInfo with the server copy, so names
-                // entered on the form are replaced too, and the name checks above ran against the
-                // old values.
+                // Only the email is taken from the server copy; names entered on the form are
+                // kept.
                 if (string.IsNullOrEmpty(CurrentCustomerInfo.Email))
                 {
-                    CurrentCustomerInfo = await WebApiServices.getCustomerInfo1();
-                    CurrentCustomerInfo.Email = CurrentCustomerInfo.Email;
+                    var serverCustomerInfo = await WebApiServices.getCustomerInfo1();
+                    CurrentCustomerInfo.Email = serverCustomerInfo.Email;
                 }
 
                 // An empty email is accepted. Only a non-empty one must pass IsValidEmail.
