@@ -188,15 +188,14 @@ namespace WelveTia.ViewModels
                 try
                 {
                     WebApiServices.deleteItemFromShoppingCart(item.Id.ToString());
-                    // IsBusy is cleared only on success. If the delete throws, it stays true and
-                    // later Delete, wallet and reward calls return early.
+                    // IsBusy is cleared on success and on failure.
                     IsBusy = false;
-                    // The reload is not awaited and starts from a background thread.
-                    LoadWishListModel();
+                    // The reload is not awaited and runs on the UI thread.
+                    Device.BeginInvokeOnMainThread(async () => await LoadWishListModel());
                 }
                 catch (Exception)
                 {
-
+                    IsBusy = false;
                 }
 
 
