@@ -417,8 +417,13 @@ namespace WelveTia.Views
             viewModel.IsBusy = true;
             Task.Run(() =>
             {
+                try
+                {
                 WebApiServices.deleteAddress(viewModel.CurrentAddress.Id.ToString());
-                MyInformation.viewModel.LoadCustomerAddressesCommand.Execute(null);
+                if (MyInformation.viewModel != null)
+                {
+                    MyInformation.viewModel.LoadCustomerAddressesCommand.Execute(null);
+                }
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
@@ -448,6 +453,15 @@ namespace WelveTia.Views
 
                     viewModel.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        viewModel.IsBusy = false;
+                        Toast.ShowError(ex.Message);
+                    });
+                }
             });
         }
 
