@@ -82,17 +82,20 @@ namespace WelveTia.Views
             {
                 CachedImage addToWishlistIcon = (CachedImage)sender;
                 string idHoleder = addToWishlistIcon.ClassId;
+                string iconFile = (addToWishlistIcon.Source as FileImageSource)?.File;
                 viewModel.IsBusy = true;
                 Task.Run(() =>
                 {
+                    try
+                    {
                     ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
                     // The wishlist state is read back from the icon's file name, so the tap only
                     // acts while the source is still one of the two exact file names set here.
-                    if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                    if (iconFile == "wishlist.png")
                     {
                         // The icon is flipped before the server call and flipped back if the call
                         // fails, so the user sees the change at once.
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         // Mode 2 sends the product to the wishlist with quantity "1", no
                         // attributes and empty extra fields; a second result item of -1 means the
                         // server rejected it.
@@ -100,7 +103,7 @@ namespace WelveTia.Views
                             "", "", "", "", "").Item2 == -1)
                         {
                             
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             // A rejection here is treated as the product needing options, so the
                             // details are fetched again to build the attributes popup.
                             Task<ProductDetailsMobileModel> ProductDetailsModel = WebApiServices.getProductById(idHoleder);
@@ -124,12 +127,12 @@ namespace WelveTia.Views
                         }
                         // IsBusy is cleared only at the end of each branch, so it stays set if
                         // neither file name matches.
-                        viewModel.IsBusy = false;
+                        Device.BeginInvokeOnMainThread(() => viewModel.IsBusy = false);
                     }
 
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                    else if (iconFile == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // Removal uses the wishlist entry id from the freshly fetched product, not
                         // the product id.
                         string success = WebApiServices.deleteItemFromShoppingCart(Product.WishListId.ToString());
@@ -143,7 +146,7 @@ namespace WelveTia.Views
 
                         if (!status)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
@@ -156,7 +159,16 @@ namespace WelveTia.Views
                                 Toast.ShowInfo(strings.get("productremovefromwishlist"));
                             });
                         }
-                        viewModel.IsBusy = false;
+                        Device.BeginInvokeOnMainThread(() => viewModel.IsBusy = false);
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        Device.BeginInvokeOnMainThread(() =>
+                        {
+                            viewModel.IsBusy = false;
+                            Shell.Current.DisplayAlert("", ex.Message, strings.get("ok"));
+                        });
                     }
                 });
             }
@@ -168,13 +180,12 @@ namespace WelveTia.Views
             string idHoleder = Add_To_Cart_Btn.ClassId;
              viewModel.IsBusy = true;
             
-            // The product lookup runs before the try block, so an error from it is not caught here
-            // and IsBusy stays set.
+            // The product lookup runs inside the try block, so an error from it also clears IsBusy.
             Task.Run(() => { 
-                //get product by id
-                ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
             try
             {
+                //get product by id
+                ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
                     // Mode 1 adds a single unit to the cart with no attributes.
                     string qty = "1";
                     ProductDetailsMobileModel product_model = new ProductDetailsMobileModel();
