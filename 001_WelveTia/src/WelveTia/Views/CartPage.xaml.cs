@@ -234,24 +234,33 @@ namespace WelveTia.Views
                 var addToWishlistIcon = (CachedImage)sender;
                 string idHoleder = addToWishlistIcon.ClassId;
                 viewModel.IsBusy = true;
-                // Runs the blocking web calls off the UI thread; the icon Source is still set from
-                // this background thread, while toasts and popups are marshalled back with
-                // BeginInvokeOnMainThread.
+                // Runs the blocking web calls off the UI thread; the icon Source, toasts and popups
+                // are marshalled back with BeginInvokeOnMainThread.
                 System.Threading.Tasks.Task.Run(() =>
                 {
-                    var Product = WebApiServices.getProductById(idHoleder).Result;
+                    var ProductTask = WebApiServices.getProductById(idHoleder);
+                    try
+                    {
+                        ProductTask.Wait();
+                    }
+                    catch (Exception)
+                    {
+                        viewModel.IsBusy = false;
+                        return;
+                    }
+                    var Product = ProductTask.Result;
                     if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
                     {
                         // Shows the icon as added before the server answers, then restores it if
                         // the add fails.
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                         // The first argument 2 selects the wishlist, whereas the cart handler
                         // passes 1; an Item2 of -1 means the add failed, so the attributes popup
                         // is opened to let the user choose what the product needs.
                         if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                             Device.BeginInvokeOnMainThread(async () =>
                                 await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel)));
@@ -270,7 +279,7 @@ namespace WelveTia.Views
                     }
                     else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // Removal is keyed by the product's WishListId; a null or empty result
                         // string counts as success, any other text as failure.
                         var Result = WebApiServices.deleteItemFromShoppingCart(Product.WishListId.ToString());
@@ -281,7 +290,7 @@ namespace WelveTia.Views
                         }
                         if (!IsSuccess)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
@@ -316,14 +325,24 @@ namespace WelveTia.Views
                 viewModel.IsBusy = true;
                 System.Threading.Tasks.Task.Run(() =>
                 {
-                    var Product = WebApiServices.getProductById(idHoleder).Result;
+                    var ProductTask = WebApiServices.getProductById(idHoleder);
+                    try
+                    {
+                        ProductTask.Wait();
+                    }
+                    catch (Exception)
+                    {
+                        viewModel.IsBusy = false;
+                        return;
+                    }
+                    var Product = ProductTask.Result;
                     if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                         if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                             Device.BeginInvokeOnMainThread(async () =>
                                 await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel)));
@@ -340,7 +359,7 @@ namespace WelveTia.Views
                     }
                     else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var Result = WebApiServices.deleteItemFromShoppingCart(Product.WishListId.ToString());
                         var IsSuccess = true;
                         if (!string.IsNullOrEmpty(Result))
@@ -349,7 +368,7 @@ namespace WelveTia.Views
                         }
                         if (!IsSuccess)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
@@ -378,11 +397,10 @@ namespace WelveTia.Views
             viewModel.IsBusy = true;
             System.Threading.Tasks.Task.Run(() =>
             {
-                // Read outside the try, so a failure to fetch the product ends the task without
-                // clearing IsBusy.
-                var Product = WebApiServices.getProductById(idHoleder).Result;
+                // Read inside the try, so a failure to fetch the product is handled by the catch.
                 try
                 {
+                    var Product = WebApiServices.getProductById(idHoleder).Result;
 
                     string quantity = "1";
                     var ShoppingCartItems = new ProductDetailsMobileModel();
@@ -395,7 +413,8 @@ namespace WelveTia.Views
                     {
                         // Each comma in the server's error text becomes a line break, giving one
                         // error per line.
-                        Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + AddedResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+                        Device.BeginInvokeOnMainThread(async () =>
+                            await Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + AddedResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
                     }
                     else
                     {
@@ -417,17 +436,17 @@ namespace WelveTia.Views
                 }
                 catch (Exception ex)
                 {
-                    // The catch only hides the loading dialog; viewModel.IsBusy stays set if an
-                    // exception happened before it was cleared.
+                    // The catch hides the loading dialog and clears viewModel.IsBusy.
                     Acr.UserDialogs.UserDialogs.Instance.HideLoading();
+                    viewModel.IsBusy = false;
                 }
             });
         }
 
         /// <summary>
-        /// Toggles the wishlist for a cart item taken from the sender's BindingContext; the same
-        /// sender is cast to StackLayout, CachedImage and ListView, so at most one of these casts
-        /// can hold for a given sender.
+        /// Toggles the wishlist for a cart item taken from the sender's BindingContext; the
+        /// sender is used as the CachedImage icon, and its selection is cleared only when it is
+        /// a ListView.
         /// </summary>
         private async void TapGestureRecognizer_Tapped_Wishlist(object sender, EventArgs e)
         {
@@ -438,21 +457,21 @@ namespace WelveTia.Views
             else
             {
 
-                var item = ((StackLayout)sender).BindingContext as ShoppingCartItemModel;
+                var item = ((BindableObject)sender).BindingContext as ShoppingCartItemModel;
                 var addToWishlistIcon = (CachedImage)sender;
-                ((ListView)sender).SelectedItem = null;
+                if (sender is ListView listView) listView.SelectedItem = null;
 
                 System.Threading.Tasks.Task.Run(() =>
                 {
                     if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                         // Uses the item's ProductId directly, unlike the other wishlist handlers,
                         // which look the product up by id first.
                         if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(item.ProductId), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                             Device.BeginInvokeOnMainThread(async () =>
                             {
@@ -469,10 +488,9 @@ namespace WelveTia.Views
                     }
                     else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
-                        // Removes using the ProductId, whereas the other handlers remove by the
-                        // product's WishListId.
-                        var Result = WebApiServices.deleteItemFromShoppingCart(item.ProductId.ToString());
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
+                        // Removes by the product's WishListId, as the other handlers do.
+                        var Result = WebApiServices.deleteItemFromShoppingCart(WebApiServices.getProductById(item.ProductId.ToString()).Result.WishListId.ToString());
                         var IsSuccess = true;
                         if (!string.IsNullOrEmpty(Result))
                         {
@@ -480,7 +498,7 @@ namespace WelveTia.Views
                         }
                         if (!IsSuccess)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
