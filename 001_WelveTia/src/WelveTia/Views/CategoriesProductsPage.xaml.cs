@@ -63,6 +63,8 @@ namespace WelveTia.Views
 
                 Task.Run(async () =>
                 {
+                    try
+                    {
                         // This is hidden on the UI thread once the last tab is added.
                         UserDialogs.Instance.ShowLoading();
                         // The category cache is read only after the start-up API task has
@@ -187,10 +189,18 @@ namespace WelveTia.Views
                         }
                         
                         // Setting CurrentPage raises OnCurrentPageChanged again, and that change
-                        // fills the chosen tab.
+                        // fills the chosen tab. When the chosen tab is already current, no change
+                        // is raised, so LoadProducts is called directly.
                         if (!string.IsNullOrEmpty(viewModel.selectCategoryId))
                         {
-                            this.CurrentPage = this.Children[selecteindex];
+                            if (this.CurrentPage == this.Children[selecteindex])
+                            {
+                                LoadProducts();
+                            }
+                            else
+                            {
+                                this.CurrentPage = this.Children[selecteindex];
+                            }
                         }
                         else
                         {
@@ -198,6 +208,13 @@ namespace WelveTia.Views
                         }
                         UserDialogs.Instance.HideLoading();
                     });
+                    }
+                    catch (Exception)
+                    {
+                        // Allows the next OnAppearing to try building the tabs again.
+                        IsLoaded = false;
+                        Device.BeginInvokeOnMainThread(() => { UserDialogs.Instance.HideLoading(); });
+                    }
                 });
             }
             // base.OnAppearing runs right away while the tab building continues in the background.
@@ -391,6 +408,7 @@ namespace WelveTia.Views
                                 {
                                     Tab_SubCategory(s, e, CategoryText, scrollProduct);
                                 };
+                                ((StackLayout)stck_CategoryTab).GestureRecognizers.Clear();
                                 ((StackLayout)stck_CategoryTab).GestureRecognizers.Add(TapGestureRecognizer1);
 
                                 //product layout
