@@ -53,24 +53,30 @@ namespace WelveTia.Views
             }
 
             viewModel.IsBusy = true;
+            var oldPassword = OldPasswordEntry.Text;
+            var password = PasswordEntry.Text;
+            var passwordConfirm = PasswordConfirmEntry.Text;
             Task.Run(() =>
             {
                 try
                 {
-                    // Runs on a thread-pool thread, so the Entry text reads and the Toast and
-                    // navigation calls below all happen off the UI thread.
-                    var data = WebApiServices.changePassword(OldPasswordEntry.Text, PasswordEntry.Text, PasswordConfirmEntry.Text);
+                    // Runs on a thread-pool thread; the Entry text is read beforehand and the Toast and
+                    // navigation calls below are sent back to the UI thread.
+                    var data = WebApiServices.changePassword(oldPassword, password, passwordConfirm);
                     // A non-empty reply is treated as the server's error message, and a null or
                     // empty reply as success.
-                    if (!string.IsNullOrEmpty(data))
+                    Device.BeginInvokeOnMainThread(() =>
                     {
-                        Toast.ShowError(strings.get(" ") + ":\n" + data);
-                    }
-                    else
-                    {
-                        Toast.ShowSuccess(strings.get("passwordchangesuccess"));
-                        Shell.Current.Navigation.PopAsync();
-                    }
+                        if (!string.IsNullOrEmpty(data))
+                        {
+                            Toast.ShowError(strings.get(" ") + ":\n" + data);
+                        }
+                        else
+                        {
+                            Toast.ShowSuccess(strings.get("passwordchangesuccess"));
+                            Shell.Current.Navigation.PopAsync();
+                        }
+                    });
                 }
                 catch (Exception)
                 {
