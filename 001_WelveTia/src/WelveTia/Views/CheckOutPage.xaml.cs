@@ -137,6 +137,8 @@ namespace WelveTia.Views
             }
             catch (Exception)
             {
+                UserDialogs.Instance.HideLoading();
+                Toast.ShowError(strings.get("Anerroroccurredduringpayment"));
             }
         }
     }
