@@ -26,10 +26,10 @@ namespace WelveTia.Views {
 			var idHoleder = SenderIcon.ClassId;
 			viewModel.IsBusy = true;
 			Task.Run(() => {
-				// This call sits outside the try block, so an exception from fetching the product
-				// is not handled by the catch below.
-				var Product = WebApiServices.getProductById(idHoleder).Result;
 				try {
+					// Fetching the product sits inside the try block, so an exception from it
+					// is handled by the catch below.
+					var Product = WebApiServices.getProductById(idHoleder).Result;
 					var quantity = "1";
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
@@ -41,7 +41,7 @@ namespace WelveTia.Views {
 					// comma-separated messages, and each one is shown on its own line, so "A,B"
 					// becomes "A\nB".
 					if (TaskResult.Item2 == -1) {
-						Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
 						OnDoingAddToCart?.Invoke(Mapper.MapToEventLoggClassDto(Product), args1 => {
 						});
@@ -57,7 +57,7 @@ namespace WelveTia.Views {
 					// Totals are refreshed whether the add succeeded or was rejected.
 					viewModel.ExecuteOrderTotals();
 				} catch (Exception) {
-
+					viewModel.IsBusy = false;
 					Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 				}
 
@@ -71,15 +71,15 @@ namespace WelveTia.Views {
 			var idHoleder = SenderIcon.ClassId;
 			viewModel.IsBusy = true;
 			Task.Run(() => {
-				var Product = WebApiServices.getProductById(idHoleder).Result;
 				try {
+					var Product = WebApiServices.getProductById(idHoleder).Result;
 					var quantity = "1";
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
 					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
-						Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
 						OnDoingAddToCart?.Invoke(Mapper.MapToEventLoggClassDto(Product), args1 => {
 						});
@@ -92,7 +92,7 @@ namespace WelveTia.Views {
 					viewModel.IsBusy = false;
 					viewModel.ExecuteOrderTotals();
 				} catch (Exception) {
-
+					viewModel.IsBusy = false;
 					Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 				}
 
@@ -106,15 +106,15 @@ namespace WelveTia.Views {
 			var idHoleder = SenderIcon.ClassId;
 			viewModel.IsBusy = true;
 			Task.Run(() => {
-				var Product = WebApiServices.getProductById(idHoleder).Result;
 				try {
+					var Product = WebApiServices.getProductById(idHoleder).Result;
 					var quantity = "1";
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
 					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
-						Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
 						OnDoingAddToCart?.Invoke(Mapper.MapToEventLoggClassDto(Product), args1 => {
 						});
@@ -127,7 +127,7 @@ namespace WelveTia.Views {
 					viewModel.IsBusy = false;
 					viewModel.ExecuteOrderTotals();
 				} catch (Exception) {
-
+					viewModel.IsBusy = false;
 					Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 				}
 
@@ -141,15 +141,15 @@ namespace WelveTia.Views {
 			var idHoleder = SenderIcon.ClassId;
 			viewModel.IsBusy = true;
 			Task.Run(() => {
-				var Product = WebApiServices.getProductById(idHoleder).Result;
 				try {
+					var Product = WebApiServices.getProductById(idHoleder).Result;
 					var quantity = "1";
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
 					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
-						Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
 						OnDoingAddToCart?.Invoke(Mapper.MapToEventLoggClassDto(Product), args1 => {
 						});
@@ -162,7 +162,7 @@ namespace WelveTia.Views {
 					viewModel.IsBusy = false;
 					viewModel.ExecuteOrderTotals();
 				} catch (Exception) {
-
+					viewModel.IsBusy = false;
 					Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 				}
 
@@ -176,15 +176,15 @@ namespace WelveTia.Views {
 			var idHoleder = SenderIcon.ClassId;
 			viewModel.IsBusy = true;
 			Task.Run(() => {
-				var Product = WebApiServices.getProductById(idHoleder).Result;
 				try {
+					var Product = WebApiServices.getProductById(idHoleder).Result;
 					var quantity = "1";
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
 					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
-						Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok"));
+						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
 						OnDoingAddToCart?.Invoke(Mapper.MapToEventLoggClassDto(Product), args1 => {
 						});
@@ -197,7 +197,7 @@ namespace WelveTia.Views {
 					viewModel.IsBusy = false;
 					viewModel.ExecuteOrderTotals();
 				} catch (Exception) {
-
+					viewModel.IsBusy = false;
 					Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 				}
 
