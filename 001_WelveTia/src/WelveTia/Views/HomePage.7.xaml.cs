@@ -21,9 +21,10 @@ namespace WelveTia.Views
         private void fillupList()
         {
             // The slider gets a plain anonymous object holding the page size as it is at
-            // construction time. The object raises no change notifications, so later size changes
-            // never reach bindings that use it.
+            // construction time. The object raises no change notifications, so a new one is
+            // assigned whenever the page size changes.
             sliderImages.BindingContext = new { Width = HomePageRef.Width, Height = HomePageRef.Height };
+            SizeChanged += (s, e) => sliderImages.BindingContext = new { Width = Width, Height = Height };
             StackLayout slideStackLayout = new StackLayout();
             slideStackLayout.StyleId = "";
             // First Level Slide 
