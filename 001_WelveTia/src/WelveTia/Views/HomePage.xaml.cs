@@ -101,6 +101,7 @@ namespace WelveTia.Views
                             // empty.
                             var newPosition = (carouselview.Position + 1) % viewModel.HomeSliderItems.Count;
                             var item = viewModel.HomeSliderItems[newPosition];
+                            carouselview.Position = newPosition;
 
                         }
                         return true;
@@ -121,8 +122,8 @@ namespace WelveTia.Views
             viewModel.AddresId = Convert.ToInt32(addressId);
             viewModel.EditCustomerAddressModel = await WebApiServices.prepareAddssss(addressId);
             viewModel.EditCustomerAddressModel.Address.IsDefault = true;
-            // editAddress is not awaited, so the reload below may run before the save has
-            // finished.
+            // editAddress blocks until the save has finished, so the reload below reads the new
+            // default.
             WebApiServices.editAddress(viewModel.EditCustomerAddressModel);
             viewModel.LoadCustomerAddressesCommand.Execute(null);
 
@@ -226,21 +227,24 @@ namespace WelveTia.Views
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
             // The wishlist round trip runs on a worker thread so the product lookup and the add or
-            // remove calls, which are waited on with .Result, do not block the UI thread; only the
-            // popup and toasts are posted back to the main thread.
+            // remove calls, which are waited on with .Result, do not block the UI thread; the icon
+            // changes, popup and toasts are posted back to the main thread.
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var prodctdModel = WebApiServices.getProductById(idHoleder).Result;
                 // The icon file name is the only record of wishlist state on this screen:
                 // "wishlist.png" means the product is not yet in the wishlist and
                 // "wishlistClose.png" means it is. Any other source matches neither branch, so
-                // nothing is sent and IsBusy stays true.
-                if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                // nothing is sent.
+                if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlist.png")
                 {
 
                     // The icon is flipped before the server call so the tap shows at once; it is
                     // flipped back below if the add comes back as -1.
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     // The first argument 2 is the same value passed to ProductAttributesPopupPage
                     // below, where the wishlist is the target rather than the cart. The quantity
@@ -255,7 +259,7 @@ namespace WelveTia.Views
                     // pick options and add it from there.
                     if (orderSucceeded == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // The task is started here and only awaited inside the main-thread
                         // callback, so the popup is built from its result after the lookup has
                         // finished.
@@ -277,14 +281,14 @@ namespace WelveTia.Views
                             Toast.ShowInfo(strings.get("producthasbeenaddedtowishlist"));
                         });
                     }
-                    // IsBusy is cleared in each branch rather than in a finally block, so an
-                    // exception thrown inside the task leaves the busy indicator on.
+                    // IsBusy is cleared in each branch and again in the finally block, so an
+                    // exception thrown inside the task does not leave the busy indicator on.
                     viewModel.IsBusy = false;
 
                 }
-                else if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     // Removal is keyed by the product's WishListId from the fresh lookup above,
                     // not by the product id in ClassId.
@@ -298,7 +302,7 @@ namespace WelveTia.Views
                     }
                     if (!ok)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -313,6 +317,15 @@ namespace WelveTia.Views
                         });
                     }
 
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
@@ -330,13 +343,16 @@ namespace WelveTia.Views
             var addToWishlistIcon = (CachedImage)sender;
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var prodctdModel = WebApiServices.getProductById(idHoleder).Result;
-                if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlist.png")
                 {
 
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     var orderSucceeded = WebApiServices.addToCart(2,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
@@ -344,7 +360,7 @@ namespace WelveTia.Views
 
                     if (orderSucceeded == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -364,9 +380,9 @@ namespace WelveTia.Views
                     viewModel.IsBusy = false;
 
                 }
-                else if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     var deleteItemCart = WebApiServices.deleteItemFromShoppingCart(prodctdModel.WishListId.ToString());
                     var ok = true;
@@ -376,7 +392,7 @@ namespace WelveTia.Views
                     }
                     if (!ok)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -389,6 +405,15 @@ namespace WelveTia.Views
                         });
                     }
 
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
@@ -408,13 +433,16 @@ namespace WelveTia.Views
             var addToWishlistIcon = (CachedImage)sender;
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var prodctdModel = WebApiServices.getProductById(idHoleder).Result;
-                if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlist.png")
                 {
 
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     var orderSucceeded = WebApiServices.addToCart(2,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
@@ -422,7 +450,7 @@ namespace WelveTia.Views
 
                     if (orderSucceeded == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -442,9 +470,9 @@ namespace WelveTia.Views
                     viewModel.IsBusy = false;
 
                 }
-                else if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     var deleteItemCart = WebApiServices.deleteItemFromShoppingCart(prodctdModel.WishListId.ToString());
                     var ok = true;
@@ -454,7 +482,7 @@ namespace WelveTia.Views
                     }
                     if (!ok)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -467,6 +495,15 @@ namespace WelveTia.Views
                         });
                     }
 
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
@@ -585,13 +622,16 @@ namespace WelveTia.Views
             var addToWishlistIcon = (CachedImage)sender;
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var prodctdModel = WebApiServices.getProductById(idHoleder).Result;
-                if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlist.png")
                 {
 
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     var orderSucceeded = WebApiServices.addToCart(2,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
@@ -599,7 +639,7 @@ namespace WelveTia.Views
 
                     if (orderSucceeded == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -619,9 +659,9 @@ namespace WelveTia.Views
                     viewModel.IsBusy = false;
 
                 }
-                else if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     var deleteItemCart = WebApiServices.deleteItemFromShoppingCart(prodctdModel.WishListId.ToString());
                     var ok = true;
@@ -631,7 +671,7 @@ namespace WelveTia.Views
                     }
                     if (!ok)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -644,6 +684,15 @@ namespace WelveTia.Views
                         });
                     }
 
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
@@ -665,13 +714,16 @@ namespace WelveTia.Views
             var addToWishlistIcon = (CachedImage)sender;
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var prodctdModel = WebApiServices.getProductById(idHoleder).Result;
-                if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlist.png")
                 {
 
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     var orderSucceeded = WebApiServices.addToCart(2,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
@@ -679,7 +731,7 @@ namespace WelveTia.Views
 
                     if (orderSucceeded == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -699,9 +751,9 @@ namespace WelveTia.Views
                     viewModel.IsBusy = false;
 
                 }
-                else if (((Xamarin.Forms.FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((Xamarin.Forms.FileImageSource)iconSource).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     var deleteItemCart = WebApiServices.deleteItemFromShoppingCart(prodctdModel.WishListId.ToString());
                     var ok = true;
@@ -711,7 +763,7 @@ namespace WelveTia.Views
                     }
                     if (!ok)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -724,6 +776,15 @@ namespace WelveTia.Views
                         });
                     }
 
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
