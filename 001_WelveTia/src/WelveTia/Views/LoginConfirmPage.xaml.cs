@@ -261,6 +261,7 @@ namespace WelveTia.Views
         /// </summary>
         private void Button_Clicked(object sender, EventArgs e)
         {
+            viewModel.Code = string.Empty;
             foreach (var entry in digitEntries)
             {
                 viewModel.Code += entry.Text;
