@@ -426,6 +426,8 @@ namespace WelveTia.Views
                 // there.
                 Task.Run(async () =>
                 {
+                    try
+                    {
                     await SecureStorage.SetAsync("PrivateKey", "");
                     await SecureStorage.SetAsync("PublicKey", "");
                     await SecureStorage.SetAsync("CustomerGuid", "");
@@ -446,11 +448,19 @@ namespace WelveTia.Views
                     // creates can start their timers again.
                     IniProperties.TimerOfferIsRun = false;
                     IniProperties.TimerIsRun = false;
+                    }
+                    catch (Exception ex)
+                    {
+
+                    }
+                    finally
+                    {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         UserDialogs.Instance.HideLoading();
                         Application.Current.MainPage = new AppShell();
                     });
+                    }
 
                 });
             }
