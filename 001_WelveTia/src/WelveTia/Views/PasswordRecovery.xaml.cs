@@ -31,15 +31,16 @@ namespace WelveTia.Views
 			}
 
 			viewModel.IsBusy = true;
+			var userName = userNameEntry.Text;
 			Task.Run(() =>
 			{
 				try
 				{
+					var id = WebApiServices.passwordRecovery(userName);
 					Device.BeginInvokeOnMainThread(()=> 
 					{
 						// A zero id asks the user to check the number, and a positive id opens the
 						// reset page with that id and number. A negative id shows nothing.
-						var id = WebApiServices.passwordRecovery(userNameEntry.Text);
 						if(id == 0)
                         {
 							Toast.ShowError(strings.get("Pleaseverifythenumber"));
