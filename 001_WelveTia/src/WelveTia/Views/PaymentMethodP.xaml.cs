@@ -301,9 +301,9 @@ namespace WelveTia.Views
                 }
               
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Toast.ShowError(ex.Message);
             }
             finally
             {
