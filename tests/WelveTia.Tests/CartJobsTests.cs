@@ -70,6 +70,10 @@ namespace WelveTia.Tests
             phone.WaitFor<ProductDetailsPage>();
             phone.Screen.Settle();
             Assert.Contains($"- [p-1.png] | [wishlist.png] | [25.00] | [{strings.get("LE")}] | [positive.svg] | [موز 1 كجم]", phone.Screen.Text());
+            phone.Screen.Tap("p-1.png");           // the bananas' own page, then back: the buttons act for the apples again
+            phone.WaitFor(() => phone.Page is ProductDetailsPage page && page.Title == "موز 1 كجم");
+            phone.Screen.Back();
+            phone.WaitFor(() => phone.Page is ProductDetailsPage page && page.Title == "تفاح أحمر 1 كجم");
 
             phone.Screen.Tap("positive.svg #2");   // the bananas among the similar products
             phone.Screen.Tap("positive.svg");      // the apples themselves

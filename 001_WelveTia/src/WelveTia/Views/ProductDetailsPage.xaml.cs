@@ -27,7 +27,7 @@ namespace WelveTia.Views
 
         ProductDetailsMobileModel product;
         /// <summary>
-        /// Static, so other pages can reach the view model; each new page replaces it with its own.
+        /// Static, so other pages can reach the view model; each page sets it to its own when created and when shown.
         /// </summary>
         public static ProductDetailsViewModel viewModel;
 
@@ -49,6 +49,7 @@ namespace WelveTia.Views
 
         protected override void OnAppearing()
         {
+            viewModel = (ProductDetailsViewModel)BindingContext;
            
         }
         private async void OpenCartPage_Tapped(object sender, EventArgs e)
@@ -83,7 +84,9 @@ namespace WelveTia.Views
                     {
                         // The icon flips before the server call, so a second tap goes to the other
                         // branch. It is set back below if the add does not complete.
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
+                        try
+                        {
                         // int.Parse throws if productId is not a whole number.
                         int margtchId = int.Parse(idHoleder);
                         Tuple<string, int> cart =
@@ -110,7 +113,7 @@ namespace WelveTia.Views
                         // popup opens for the wishlist cart type.
                         if(cart.Item2 == -1)
                         {
-                                addToWishlistIcon.Source = "wishlist.png";
+                                Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                             // This runs inside Task.Run, so the popup push is marshalled to the
                             // main thread.
@@ -132,11 +135,16 @@ namespace WelveTia.Views
                                 Toast.ShowInfo($"{viewModel.ProductDetailsModel.Name} {strings.get("producthasbeenaddedtowishlist")}");
                             });
                         }                       
+                        }
+                        catch (Exception)
+                        {
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
+                        }
                         UserDialogs.Instance.HideLoading();
                     }
                     else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // An empty or null result means the delete succeeded. Any text is treated
                         // as an error message.
                         string result = WebApiServices.deleteItemFromShoppingCart(viewModel.ProductDetailsModel.WishListId.ToString());
@@ -150,7 +158,7 @@ namespace WelveTia.Views
                         {
                             // Restores the "in wishlist" icon because the server did not remove
                             // the item.
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
