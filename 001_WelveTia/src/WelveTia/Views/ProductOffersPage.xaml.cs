@@ -80,7 +80,7 @@ namespace WelveTia.Views
                 viewModel.IsBusy = true;
                 // The web calls block with .Result, so they run on a worker task to keep the UI
                 // thread free.
-                Task.Run(() =>
+                var wishlistTask = Task.Run(() =>
                 {
                     var ProductDetailsModel = WebApiServices.getProductById(idHoleder).Result;
                     // The current icon file is the only record of wishlist state here:
@@ -89,7 +89,7 @@ namespace WelveTia.Views
                     // IsBusy set.
                     if (((FileImageSource)addToWishlistIcon.Source).File == @"wishlist.png")
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         // The wishlist add sends quantity "1", no attribute controls and empty
                         // strings for the remaining fields; a non-gift-card model is passed
                         // explicitly.
@@ -103,7 +103,7 @@ namespace WelveTia.Views
                         // options the product needs.
                         if (status.Item2 == -1)
                         {
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             var ProductDetailsModelAsync = WebApiServices.getProductById(idHoleder);
                             Device.BeginInvokeOnMainThread(async () =>
                             {
@@ -125,7 +125,7 @@ namespace WelveTia.Views
                     }
                     else if (((FileImageSource)addToWishlistIcon.Source).File == @"wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // An empty or null reply counts as a successful delete; any other text is
                         // treated as a failure and the icon goes back to the on-wishlist state.
                         var itemDeleted = WebApiServices.deleteItemFromShoppingCart(ProductDetailsModel.WishListId.ToString());
@@ -135,7 +135,7 @@ namespace WelveTia.Views
 
                         if (itemIsDeleted == false)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
@@ -150,6 +150,14 @@ namespace WelveTia.Views
                         viewModel.IsBusy = false;
                     }
                 });
+                try
+                {
+                    await wishlistTask;
+                }
+                catch (Exception)
+                {
+                    viewModel.IsBusy = false;
+                }
             }
         }
 
@@ -160,11 +168,11 @@ namespace WelveTia.Views
             viewModel.IsBusy = true;
             Task.Run(() =>
             {
-                // The product is fetched outside the try block, so a failure here is not caught
-                // and IsBusy stays true.
-                var Product = WebApiServices.getProductById(idHoleder).Result;
                 try
                 {
+                    // The product is fetched inside the try block, so a failure here is caught
+                    // and IsBusy is cleared.
+                    var Product = WebApiServices.getProductById(idHoleder).Result;
                     var quantity = "1";
 
                     // Cart type 1 is passed as a literal here, while the wishlist path uses
@@ -176,7 +184,7 @@ namespace WelveTia.Views
                     // becomes a line break in the alert.
                     if (result.Item2 == -1)
                     {
-                        Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + result.Item1.Replace(',', '\n'), "", strings.get("ok"));
+                        Device.BeginInvokeOnMainThread(async () => await Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + result.Item1.Replace(',', '\n'), "", strings.get("ok")));
                     }
                     else
                     {
