@@ -106,6 +106,7 @@ namespace WelveTia.Views
                 CachedImage addToWishlistIcon = (CachedImage)sender;
 
                 string idHoleder = addToWishlistIcon.ClassId;
+                string iconFile = (addToWishlistIcon.Source as FileImageSource)?.File;
 
 
                 viewModel.IsBusy = true;
@@ -117,11 +118,11 @@ namespace WelveTia.Views
                     // The current icon file decides the direction: "wishlist.png" means add,
                     // "wishlistClose.png" means remove. Any other source does nothing, and
                     // viewModel.IsBusy stays true.
-                    if ((addToWishlistIcon.Source as FileImageSource).File == "wishlist.png") 
+                    if (iconFile == "wishlist.png") 
                     {
                         // The icon flips before the server call so the tap shows at once; it is
                         // set back if the call reports failure.
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
 
                         // A result Item2 of -1 means the product could not be added without more
@@ -132,7 +133,7 @@ namespace WelveTia.Views
 
                         if (res.Item2 == -1)
                         {
-                            addToWishlistIcon.Source = "wishlist.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
 
                             // The product is fetched again here, separately from Product above,
@@ -162,9 +163,9 @@ namespace WelveTia.Views
 
                         viewModel.IsBusy = false;
                     }
-                    else if ((addToWishlistIcon.Source as FileImageSource).File == "wishlistClose.png")
+                    else if (iconFile == "wishlistClose.png")
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                         // Removal needs Product.WishListId, read from the product fetched at the
                         // start of this task, not the product Id.
@@ -179,7 +180,7 @@ namespace WelveTia.Views
 
                         if (r == false)
                         {
-                            addToWishlistIcon.Source = "wishlistClose.png";
+                            Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         }
                         else
                         {
@@ -196,7 +197,7 @@ namespace WelveTia.Views
 
                         viewModel.IsBusy = false;
                     }
-                });
+                }).ContinueWith(t => viewModel.IsBusy = false, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -227,7 +228,7 @@ namespace WelveTia.Views
                     {
                         // Server errors come back comma-separated in Item1 and are shown one per
                         // line.
-                        Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n"+ res.Item1.Replace(',', '\n'), "", strings.get("ok"));
+                        Device.BeginInvokeOnMainThread(async () => await Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n"+ res.Item1.Replace(',', '\n'), "", strings.get("ok")));
                     }
                     else
                     {
@@ -243,14 +244,16 @@ namespace WelveTia.Views
                         });
 
                     }
-                    // On an exception this line is skipped, so viewModel.IsBusy stays true and
-                    // only the loading dialog is hidden.
+                    // On an exception this line is skipped; the catch below clears
+                    // viewModel.IsBusy and hides the loading dialog.
                     viewModel.IsBusy = false;
 
                 }
                 catch (Exception ex)
                 {
                     UserDialogs.Instance.HideLoading();
+                    viewModel.IsBusy = false;
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
                 }
 
             });
