@@ -246,6 +246,7 @@ namespace WelveTia.Views
         void Button_Clicked(object sender, EventArgs e)
         {
 
+            viewModel.RegisterModel.NewConfirmCode = string.Empty;
             foreach (var entry in digitEntries)
             {
 
