@@ -20,11 +20,12 @@ namespace WelveTia.Views
             // visible while the request runs.
             Task.Run(() =>
             {
+                try
+                {
                 StackLayout content = new StackLayout();
                 var scroll = new ScrollView();
                 scroll.Content = content;
-                // Nothing here catches a failure of this call, so an exception would end the
-                // background task and leave the spinner showing.
+                // A failure of this call is caught below and its message replaces the spinner.
                 var model = WebApiServices.getReturnRequests();
                 StackLayout stk = new StackLayout()
                 {
@@ -47,6 +48,14 @@ namespace WelveTia.Views
                 {
                     Content = scroll;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        Content = new Label() { Text = ex.Message, TextColor = Color.Black, Margin = 10 };
+                    });
+                }
             });
 
         }
