@@ -28,12 +28,13 @@ namespace WelveTia.Views
             // marshalled back.
             Task.Run(() =>
             {
+                try
+                {
 
 
 
                 StackLayout stack = new StackLayout() { Padding = 15, BackgroundColor = Color.White };
-                // If this call throws, the task ends silently and the popup keeps showing the
-                // spinner.
+                // If this call throws, the popup replaces the spinner with a back button.
                 var reviews = WebApiServices.getReviews(productId);
 
                 StackLayout stk = new StackLayout() { Orientation = StackOrientation.Horizontal, Spacing = 2 };
@@ -73,6 +74,18 @@ namespace WelveTia.Views
                 {
                     Content = scroll;
                 });
+                }
+                catch (Exception)
+                {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        Button backButton = new BorderButton() { Text = strings.get("backtoproduct"), WidthRequest = 200, HeightRequest = 50, CornerRadius = 5, VerticalOptions = LayoutOptions.CenterAndExpand, HorizontalOptions = LayoutOptions.Center };
+                        backButton.Clicked += CancelButton_Clicked;
+                        backButton.TextColor = Color.White;
+                        backButton.BackgroundColor = Color.FromHex("#3C8131");
+                        Content = new StackLayout() { Padding = 15, BackgroundColor = Color.White, VerticalOptions = LayoutOptions.FillAndExpand, Children = { backButton } };
+                    });
+                }
 
 
 
