@@ -150,18 +150,21 @@ namespace WelveTia.Views
             string idHoleder = addToWishlistIcon.ClassId;
 
             viewModel.IsBusy = true;
+            var originalSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 var Product = Helper.WebApiServices.getProductById(idHoleder).Result;
                 // The icon file name doubles as the wishlist state: "wishlist.png" means not yet
                 // in the wishlist, "wishlistClose.png" means already in it. Any other source falls
-                // through both branches, leaving viewModel.IsBusy set.
+                // through both branches.
                 if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
                 {
                     // The icon is flipped before the server call so the tap shows at once; it is
                     // flipped back below if the add needs configuration or the removal returns an
                     // error text.
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
                     // List type 2 sends the item to the wishlist; the add-to-cart handler passes 1
                     // for the cart. Quantity is "1", with no attributes.
@@ -172,7 +175,7 @@ namespace WelveTia.Views
                     if (added.Item2 == -1)
                     {
                         //if configuration is required redirect to product details page
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                         Task<ProductDetailsMobileModel> ProductDetailsModel = Helper.WebApiServices.getProductById(idHoleder);
 
@@ -196,7 +199,7 @@ namespace WelveTia.Views
                 }
                 else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
                     // Removal goes by the WishListId from the fetched product, not by the product
                     // id held in ClassId.
@@ -211,7 +214,7 @@ namespace WelveTia.Views
 
                     if (!value)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -226,6 +229,12 @@ namespace WelveTia.Views
 
                     viewModel.IsBusy = false;
                 }
+                }
+                catch (Exception)
+                {
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = originalSource);
+                    viewModel.IsBusy = false;
+                }
             });
         }
 
@@ -237,12 +246,12 @@ namespace WelveTia.Views
             viewModel.IsBusy = true;
             Task.Run(() =>
             {
-                // The product is fetched outside the try, so a failing fetch is not caught here
-                // and viewModel.IsBusy stays true.
-                ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
-
                 try
                 {
+                    // The product is fetched inside the try, so a failing fetch is caught here
+                    // and viewModel.IsBusy is cleared.
+                    ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
+
                     string quantity = "1";
                     var added = Helper.WebApiServices.addToCart(1, new ProductDetailsMobileModel { Id = Convert.ToInt32(Product.Id), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel { }}, quantity, new List<Tuple<List<Tuple<View,string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>());
 
@@ -250,9 +259,11 @@ namespace WelveTia.Views
                     if (added.Item2 == -1)
                     {
                         // Item1 holds the server's comma-separated errors; each goes on its own
-                        // line. The alert has no main-thread marshalling here, unlike the toasts
+                        // line. The alert is marshalled to the main thread, like the toasts
                         // below.
-                        _ = Shell.Current.DisplayAlert("", Helper.strings.get("pleasecorrectfollowingmistakes") + ":\n" + added.Item1.Replace(',','\n'), "", Helper.strings.get("ok"));
+                        Device.BeginInvokeOnMainThread(async () => {
+                            await Shell.Current.DisplayAlert("", Helper.strings.get("pleasecorrectfollowingmistakes") + ":\n" + added.Item1.Replace(',','\n'), "", Helper.strings.get("ok"));
+                        });
                     }
                     else
                     {
