@@ -39,7 +39,14 @@ namespace WelveTia.iOS
             var geolocator = Plugin.Geolocator.CrossGeolocator.Current;
             // Blocks launch until a position arrives; a slow or denied lookup delays the first
             // screen.
-            var location = geolocator.GetPositionAsync().GetAwaiter().GetResult();
+            Plugin.Geolocator.Abstractions.Position location = null;
+            try
+            {
+                location = geolocator.GetPositionAsync().GetAwaiter().GetResult();
+            }
+            catch
+            {
+            }
 
             // Both a missing fix and disabled location take the fallback path.
             if (location == null || !geolocator.IsGeolocationEnabled)
