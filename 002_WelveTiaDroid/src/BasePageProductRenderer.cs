@@ -50,19 +50,19 @@ namespace WelveTia.Droid
 
                 if (e.OldElement != null)
                 {
-                    // A detached page that is not a HomePage makes this cast throw, and the catch
+                    // A detached page that is not a ProductDetailsPage makes this cast throw, and the catch
                     // ignores it.
-                    var element = (HomePage) e.OldElement;
-                    var viewModel = element.BindingContext as HomeViewModel;
+                    var element = (ProductDetailsPage) e.OldElement;
+                    var viewModel = element.BindingContext as ProductDetailsViewModel;
                     //Fire event when page is appeared
-                    element.OnDoingViewProduct += Element_ViewProductEvent;
-                    viewModel.OnDoingViewProduct += Element_ViewProductEvent;
+                    element.OnDoingViewProduct -= Element_ViewProductEvent;
+                    viewModel.OnDoingViewProduct -= Element_ViewProductEvent;
                     //Fire event when AddToCart Event
                     element.OnDoingAddToCart -= Element_AddToCartEvent;
-                    viewModel.OnDoingAddToCart += Element_AddToCartEvent;
+                    viewModel.OnDoingAddToCart -= Element_AddToCartEvent;
                     //Fire event when AddToWish Event
-                    element.OnDoingAddToWish += Element_AddToWishEvent;
-                    viewModel.OnDoingAddToWish += Element_AddToWishEvent;
+                    element.OnDoingAddToWish -= Element_AddToWishEvent;
+                    viewModel.OnDoingAddToWish -= Element_AddToWishEvent;
                 }
             }
             catch (Exception ex)
