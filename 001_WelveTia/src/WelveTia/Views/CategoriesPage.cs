@@ -193,18 +193,21 @@ namespace WelveTia.Views
             // ClassId carries the product id as text; it must parse as an int for the add path.
             var idHoleder = addToWishlistIcon.ClassId;
             viewModel.IsBusy = true;
+            var iconSource = addToWishlistIcon.Source;
             Task.Run(() =>
             {
+                try
+                {
                 // Blocks on the product lookup inside Task.Run so the page thread is not held
                 // while the request runs.
                 var ProductDetailsModel = WebApiServices.getProductById(idHoleder).Result;
                 // The icon's file name doubles as the wishlist state: "wishlist.png" means not in
                 // the wishlist, "wishlistClose.png" means already in it.
-                if ((((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png"))
+                if ((((FileImageSource)iconSource).File == "wishlist.png"))
                 {
                     // The icon flips before the request returns and flips back if the request
                     // fails, so the tap shows at once.
-                    addToWishlistIcon.Source = "wishlistClose.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     var ShoppingCartItem = new ProductDetailsMobileModel()
                     {
                         Id = int.Parse(idHoleder),
@@ -220,7 +223,7 @@ namespace WelveTia.Views
                     // popup opens with the same cart type 2 instead of adding directly.
                     if (addResponse.Item2 == -1)
                     {
-                        addToWishlistIcon.Source = "wishlist.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var ProductDetailsModel1 = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -237,9 +240,9 @@ namespace WelveTia.Views
                     }
                     viewModel.IsBusy = false;
                 }
-                else if ((((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png"))
+                else if ((((FileImageSource)iconSource).File == "wishlistClose.png"))
                 {
-                    addToWishlistIcon.Source = "wishlist.png";
+                    Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                     // Removal uses the WishListId from the fresh product lookup, not the product
                     // id held in ClassId.
                     var addResponse = WebApiServices.deleteItemFromShoppingCart(ProductDetailsModel.WishListId.ToString());
@@ -252,7 +255,7 @@ namespace WelveTia.Views
                     }
                     if (!responsecode)
                     {
-                        addToWishlistIcon.Source = "wishlistClose.png";
+                        Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                     }
                     else
                     {
@@ -262,6 +265,15 @@ namespace WelveTia.Views
                             Toast.ShowInfo(strings.get("productremovefromwishlist"));
                         });
                     }
+                    viewModel.IsBusy = false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Device.BeginInvokeOnMainThread(() => Toast.ShowError(ex.Message));
+                }
+                finally
+                {
                     viewModel.IsBusy = false;
                 }
             });
