@@ -451,7 +451,8 @@ namespace WelveTia.ViewModels
                 {
                     showCart = false;
                 }
-                Footer.cartImg.Source = IniProperties.cartIconSource;
+                string iconSource = IniProperties.cartIconSource;
+                Device.BeginInvokeOnMainThread(() => Footer.cartImg.Source = iconSource);
             });
         }
         /// <summary>
