@@ -11,6 +11,7 @@ using WelveTia.Helper;
 using Acr.UserDialogs;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
+using RefitInternalGenerated;
 using System.Globalization;
 
 namespace WelveTia

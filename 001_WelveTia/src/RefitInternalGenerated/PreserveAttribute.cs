@@ -1,4 +1,4 @@
-namespace JaldeNia
+namespace RefitInternalGenerated
 {
     /// <summary>
     /// Marker attribute matched by name by the platform linker so that marked types and members
