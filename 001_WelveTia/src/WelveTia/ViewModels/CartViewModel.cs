@@ -13,6 +13,7 @@ using Xamarin.Forms;
 using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.Views;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -359,7 +360,7 @@ namespace WelveTia.ViewModels
                         // Adds the order minimum quantity with no attributes. A result with Item2
                         // of -1 means Item1 holds the error text; otherwise Item1 is parsed as the
                         // new cart item id.
-                        var add = WebApiServices.addToCart(1, productDetailsModel, count, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
+                        var add = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, productDetailsModel, count, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
                         if (add.Item2 == -1)
                         {
                             Helper.Toast.ShowError(Helper.strings.get("") + ":\n" + add.Item1.Replace(',', '\n'));
@@ -614,7 +615,7 @@ namespace WelveTia.ViewModels
                         ProductDetailsMobileModel productDetailsModel = new ProductDetailsMobileModel();
                         productDetailsModel.Id = Convert.ToInt32(item.Id);
                         productDetailsModel.GiftCard = new GiftCardModel();
-                        var add = WebApiServices.addToCart(1, productDetailsModel, count, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
+                        var add = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, productDetailsModel, count, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
                         if (add.Item2 == -1)
                         {
                             Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert(("") , Helper.strings.get("pleasecorrectfollowingmistakes") + ":\n" + add.Item1.Replace(',', '\n'), "", Helper.strings.get("ok")));

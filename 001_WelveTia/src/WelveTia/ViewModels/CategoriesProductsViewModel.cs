@@ -14,6 +14,7 @@ using Albelio.Web.Models.Catalog;
 using Albelio.Web.Models.ShoppingCart;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -279,7 +280,7 @@ namespace WelveTia.ViewModels
                         ProductDetailsMobileModel product = new ProductDetailsMobileModel();
                         product.Id = Convert.ToInt32(item.Id);
                         product.GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel();
-                        Tuple<string, int> Result = WebApiServices.addToCart(1, product, quantity);
+                        Tuple<string, int> Result = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, product, quantity);
 
                         // An Item2 of -1 signals failure, and Item1 then holds comma-separated
                         // messages, shown one per line.

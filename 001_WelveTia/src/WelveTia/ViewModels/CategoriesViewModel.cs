@@ -16,6 +16,7 @@ using Newtonsoft.Json;
 using FFImageLoading.Forms;
 using Albelio.Web.Models.ShoppingCart;
 using Xamarin.Forms.Internals;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -264,7 +265,7 @@ namespace WelveTia.ViewModels
                             // The result's Item2 is -1 on failure, and then Item1 holds a
                             // comma-separated error text; on success Item1 holds the new cart item
                             // Id.
-                            Tuple<string, int> _response = WebApiServices.addToCart(1, product, quantity, new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>(), "", "", "", "", "");
+                            Tuple<string, int> _response = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, product, quantity, new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>(), "", "", "", "", "");
                             if (_response.Item2 == -1)
                             {
                                 Toast.ShowError(strings.get("") + ":\n" + _response.Item1.Replace(',', '\n'));

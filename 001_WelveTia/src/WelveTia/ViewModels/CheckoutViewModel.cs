@@ -837,11 +837,11 @@ namespace WelveTia.ViewModels
 				// iOS, 2 for iOS.
 				if (Device.RuntimePlatform != "iOS")
 				{
-					checkoutMob.WhereFromOrder = 1;
+					checkoutMob.WhereFromOrder = (int)Views.WhereFromOrder.Android;
 				}
 				else
 				{
-					checkoutMob.WhereFromOrder = 2;
+					checkoutMob.WhereFromOrder = (int)Views.WhereFromOrder.Apple;
 				}
 
 				checkoutMob.ShippingMethod = ShippingMethodSelected;
@@ -922,11 +922,11 @@ namespace WelveTia.ViewModels
 					checkoutMob.Paymentmethod = PaymentMethodSelected;
 					if (Device.RuntimePlatform != "iOS")
 					{
-						checkoutMob.WhereFromOrder = 1;
+						checkoutMob.WhereFromOrder = (int)Views.WhereFromOrder.Android;
 					}
 					else
 					{
-						checkoutMob.WhereFromOrder = 2;
+						checkoutMob.WhereFromOrder = (int)Views.WhereFromOrder.Apple;
 					}
 
 					checkoutMob.ShippingMethod = ShippingMethodSelected;

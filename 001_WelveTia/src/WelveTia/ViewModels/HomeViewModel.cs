@@ -17,6 +17,7 @@ using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.Views;
 using WelveTia.Views.Controls;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -391,7 +392,7 @@ namespace WelveTia.ViewModels
                         model.Id = Convert.ToInt32(item.Id);
                         model.GiftCard = new GiftCardModel();
 
-                        var context = WebApiServices.addToCart(1, model, productQ);
+                        var context = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, model, productQ);
 
                         // An Item2 of -1 means the add failed, and Item1 then holds the error
                         // text. Otherwise Item1 holds the new cart item id, which is parsed below.
@@ -772,7 +773,7 @@ namespace WelveTia.ViewModels
                         model.Id = Convert.ToInt32(item.Id);
                         model.GiftCard = new GiftCardModel();
 
-                        var context = WebApiServices.addToCart(2, model, productQ);
+                        var context = WebApiServices.addToCart((int)ShoppingCartType.Wishlist, model, productQ);
                         if (context.Item2 == -1)
                         {
                             Device.BeginInvokeOnMainThread(async () =>
@@ -824,7 +825,7 @@ namespace WelveTia.ViewModels
                         model.Id = Convert.ToInt32(item.Id);
                         model.GiftCard = new GiftCardModel();
 
-                        var context = WebApiServices.addToCart(1, model, productQ);
+                        var context = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, model, productQ);
 
                         if (context.Item2 == -1)
                         {

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using WelveTia.Helper;
 using WelveTia.Models;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -229,7 +230,7 @@ namespace WelveTia.ViewModels
                     productDetails.GiftCard = new GiftCardModel();
                     // Only the product id and an empty gift card are filled in. The attribute list
                     // and the string arguments are all empty.
-                    var restCartItemFromAddToCart = WebApiServices.addToCart(1, productDetails, newQuantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+                    var restCartItemFromAddToCart = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, productDetails, newQuantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
                     // An Item2 of -1 marks failure, and Item1 then holds the error text. On
                     // success, Item1 holds the new cart item id, which Convert.ToInt32 parses
                     // below.

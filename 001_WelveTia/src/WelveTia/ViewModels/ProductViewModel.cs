@@ -12,6 +12,7 @@ using WelveTia.Helper;
 using WelveTia.Models;
 using WelveTia.Views;
 using WelveTia.Views.Controls;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -109,7 +110,7 @@ namespace WelveTia.ViewModels
                         // The add-to-cart result uses -1 in Item2 to mean failure; then Item1
                         // holds comma-separated messages, which are shown one per line. On success
                         // Item1 holds the new cart item id.
-                        Tuple<string, int> addToCartReasult = WebApiServices.addToCart(1, product, qty);
+                        Tuple<string, int> addToCartReasult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, product, qty);
                         if ((addToCartReasult.Item2) == -1)
                         {
                             Toast.ShowError(strings.get("") + ":\n" + addToCartReasult.Item1.Replace(',', '\n'));
@@ -893,7 +894,7 @@ namespace WelveTia.ViewModels
                         ProductDetailsMobileModel product = new ProductDetailsMobileModel();
                         product.Id = Convert.ToInt32(item.Id);
                         product.GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel();
-                        Tuple<string, int> addToCartReasult = WebApiServices.addToCart(1, product, qty);
+                        Tuple<string, int> addToCartReasult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, product, qty);
                         if ((addToCartReasult.Item2) == -1)
                         {
                             Toast.ShowError(strings.get("") + ":\n" + addToCartReasult.Item1.Replace(',', '\n'));

@@ -15,6 +15,7 @@ using Grand.Plugin.Misc.Mobile.Models;
 using Albelio.Core.Domain.Catalog;
 using WelveTia.Views;
 using Albelio.Web.Models.Order;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.ViewModels
 {
@@ -98,7 +99,7 @@ namespace WelveTia.ViewModels
                     // selections.
                     ProductDetailsMobileModel productDetailsMobileModel = new ProductDetailsMobileModel() { Id = Convert.ToInt32(item.ProductId), GiftCard = new GiftCardModel() };
                     List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>> ValueProducts = new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>();
-                    Tuple<string, int> retProduct = WebApiServices.addToCart(1, productDetailsMobileModel, quantity, ValueProducts, "", "", "", "", "");
+                    Tuple<string, int> retProduct = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, productDetailsMobileModel, quantity, ValueProducts, "", "", "", "", "");
                     // An Item2 of -1 means failure, with comma-separated errors in Item1 shown one
                     // per line. Otherwise Item1 holds the new cart item id, which is parsed as an
                     // int below.

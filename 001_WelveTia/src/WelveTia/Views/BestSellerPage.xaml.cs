@@ -14,6 +14,7 @@ using Albelio.Web.Models.Catalog;
 using Albelio.Core.Domain.Catalog;
 using WelveTia.Views.Controls;
 using WelveTia.ViewModels;
+using Albelio.Core.Domain.Orders;
 
 
 namespace WelveTia.Views
@@ -99,7 +100,7 @@ namespace WelveTia.Views
                         // Mode 2 sends the product to the wishlist with quantity "1", no
                         // attributes and empty extra fields; a second result item of -1 means the
                         // server rejected it.
-                        if (Helper.WebApiServices.addToCart(2, new Grand.Plugin.Misc.Mobile.Models.ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(),
+                        if (Helper.WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new Grand.Plugin.Misc.Mobile.Models.ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(),
                             "", "", "", "", "").Item2 == -1)
                         {
                             
@@ -111,7 +112,7 @@ namespace WelveTia.Views
                             {
                                 // The popup is pushed on the main thread because this handler runs
                                 // inside Task.Run.
-                                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Shell.Current.Navigation, new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                                await Rg.Plugins.Popup.Extensions.NavigationExtension.PushPopupAsync(Shell.Current.Navigation, new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                             });
                         }
                         else
@@ -191,7 +192,7 @@ namespace WelveTia.Views
                     ProductDetailsMobileModel product_model = new ProductDetailsMobileModel();
                     product_model.Id = Convert.ToInt32(Product.Id);
                     product_model.GiftCard = new GiftCardModel();
-                    var ProductAddResult = Helper.WebApiServices.addToCart(1, product_model, qty, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(),
+                    var ProductAddResult = Helper.WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, product_model, qty, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(),
                         "",
                         "","","","");
                     if (ProductAddResult.Item2 == -1)

@@ -258,12 +258,12 @@ namespace WelveTia.Views
                         // The first argument 2 selects the wishlist, whereas the cart handler
                         // passes 1; an Item2 of -1 means the add failed, so the attributes popup
                         // is opened to let the user choose what the product needs.
-                        if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
+                        if (WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
                             Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                             Device.BeginInvokeOnMainThread(async () =>
-                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel)));
+                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel)));
                         }
                         else
                         {
@@ -340,12 +340,12 @@ namespace WelveTia.Views
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
-                        if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
+                        if (WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
                             Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                             var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                             Device.BeginInvokeOnMainThread(async () =>
-                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel)));
+                                await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel)));
                         }
                         else
                         {
@@ -406,7 +406,7 @@ namespace WelveTia.Views
                     var ShoppingCartItems = new ProductDetailsMobileModel();
                     ShoppingCartItems.Id = Convert.ToInt32(Product.Id);
                     ShoppingCartItems.GiftCard = new GiftCardModel();
-                    var AddedResult = WebApiServices.addToCart(1, ShoppingCartItems, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+                    var AddedResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, ShoppingCartItems, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
                     
 
                     if (AddedResult.Item2 == -1)
@@ -469,7 +469,7 @@ namespace WelveTia.Views
 
                         // Uses the item's ProductId directly, unlike the other wishlist handlers,
                         // which look the product up by id first.
-                        if (WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(item.ProductId), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
+                        if (WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(item.ProductId), GiftCard = new GiftCardModel { IsGiftCard = false } }, "1", new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2 == -1)
                         {
                             Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 

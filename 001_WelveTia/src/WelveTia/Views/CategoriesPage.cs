@@ -11,6 +11,7 @@ using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using WelveTia.ViewModels;
 using WelveTia.Views.Controls;
+using Albelio.Core.Domain.Orders;
 namespace WelveTia.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
@@ -218,7 +219,7 @@ namespace WelveTia.Views
                     };
                     // Cart type 2 with quantity "1" and no attributes targets the wishlist rather
                     // than the cart.
-                    var addResponse = WebApiServices.addToCart(2, ShoppingCartItem, "1", new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>(), "");
+                    var addResponse = WebApiServices.addToCart((int)ShoppingCartType.Wishlist, ShoppingCartItem, "1", new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>(), "");
                     // An Item2 of -1 means the product needs attribute choices, so the attribute
                     // popup opens with the same cart type 2 instead of adding directly.
                     if (addResponse.Item2 == -1)
@@ -227,7 +228,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel1 = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel1));
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel1));
                         });
                     }
                     else

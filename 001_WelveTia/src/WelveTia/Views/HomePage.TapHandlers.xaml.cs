@@ -12,6 +12,7 @@ using Xamarin.Forms.GoogleMaps;
 using Xamarin.Forms.Xaml;
 using WelveTia.Helper;
 using WelveTia.ViewModels;
+using Albelio.Core.Domain.Orders;
 
 
 namespace WelveTia.Views {
@@ -36,7 +37,7 @@ namespace WelveTia.Views {
 					item.GiftCard = new GiftCardModel();
 					// The quantity is always one unit. The empty attribute list, empty strings and
 					// nulls mean no attributes, gift card details or extra options are sent.
-					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+					var TaskResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					// An Item2 of -1 means the cart rejected the item. Item1 then holds
 					// comma-separated messages, and each one is shown on its own line, so "A,B"
 					// becomes "A\nB".
@@ -77,7 +78,7 @@ namespace WelveTia.Views {
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
-					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+					var TaskResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
 						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
@@ -112,7 +113,7 @@ namespace WelveTia.Views {
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
-					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+					var TaskResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
 						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
@@ -147,7 +148,7 @@ namespace WelveTia.Views {
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
-					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+					var TaskResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
 						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {
@@ -182,7 +183,7 @@ namespace WelveTia.Views {
 					ProductDetailsMobileModel item = new ProductDetailsMobileModel();
 					item.Id = Convert.ToInt32(Product.Id);
 					item.GiftCard = new GiftCardModel();
-					var TaskResult = WebApiServices.addToCart(1, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+					var TaskResult = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, item, quantity, new List<Tuple<List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
 					if (TaskResult.Item2 == -1) {
 						Device.BeginInvokeOnMainThread(() => Shell.Current.DisplayAlert("", strings.get("pleasecorrectfollowingmistakes") + ":\n" + TaskResult.Item1.Replace(',', '\n'), "", strings.get("ok")));
 					} else {

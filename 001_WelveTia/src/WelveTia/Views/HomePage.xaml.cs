@@ -11,6 +11,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.Views
 {
@@ -250,7 +251,7 @@ namespace WelveTia.Views
                     // below, where the wishlist is the target rather than the cart. The quantity
                     // is "1", and the attribute list is empty with no gift card, so only products
                     // without required choices can be added from here.
-                    var orderSucceeded = WebApiServices.addToCart(2,
+                    var orderSucceeded = WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
                      new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2;
 
@@ -266,7 +267,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                         });
                     }
                     else
@@ -354,7 +355,7 @@ namespace WelveTia.Views
 
                     Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
-                    var orderSucceeded = WebApiServices.addToCart(2,
+                    var orderSucceeded = WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
                      new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2;
 
@@ -364,7 +365,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                         });
                     }
                     else
@@ -444,7 +445,7 @@ namespace WelveTia.Views
 
                     Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
-                    var orderSucceeded = WebApiServices.addToCart(2,
+                    var orderSucceeded = WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
                      new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2;
 
@@ -454,7 +455,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                         });
                     }
                     else
@@ -633,7 +634,7 @@ namespace WelveTia.Views
 
                     Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
-                    var orderSucceeded = WebApiServices.addToCart(2,
+                    var orderSucceeded = WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
                      new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2;
 
@@ -643,7 +644,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                         });
                     }
                     else
@@ -725,7 +726,7 @@ namespace WelveTia.Views
 
                     Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
-                    var orderSucceeded = WebApiServices.addToCart(2,
+                    var orderSucceeded = WebApiServices.addToCart((int)ShoppingCartType.Wishlist,
                       new ProductDetailsMobileModel() { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel() { IsGiftCard = false } }, "1",
                      new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null).Item2;
 
@@ -735,7 +736,7 @@ namespace WelveTia.Views
                         var ProductDetailsModel = WebApiServices.getProductById(idHoleder);
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel), true);
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel), true);
                         });
                     }
                     else

@@ -264,11 +264,11 @@ namespace WelveTia.Views
                     // Every platform other than iOS is reported as 1, iOS as 2.
                     if(Device.RuntimePlatform != Device.iOS)
                     {
-                        request.WhereFromOrder =1;
+                        request.WhereFromOrder = (int)WhereFromOrder.Android;
                     }
                     else
                     {
-                        request.WhereFromOrder = 2;
+                        request.WhereFromOrder = (int)WhereFromOrder.Apple;
                     }
                    
                     request.ShippingMethod = viewModel.ShippingMethodSelected;

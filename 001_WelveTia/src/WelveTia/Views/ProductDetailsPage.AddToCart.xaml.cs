@@ -13,6 +13,7 @@ using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using Xamarin.Forms.Internals;
 using Rg.Plugins.Popup.Extensions;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.Views
 {
@@ -33,13 +34,13 @@ namespace WelveTia.Views
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(1, viewModel.ProductDetailsModel));
+                        await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.ShoppingCart, viewModel.ProductDetailsModel));
                     });
                 }
                 else
                 {
                     var quantity = viewModel.ProductDetailsModel.AddToCart.EnteredQuantity.ToString();
-                    var response = WebApiServices.addToCart(1, viewModel.ProductDetailsModel, quantity, new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
+                    var response = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, viewModel.ProductDetailsModel, quantity, new List<System.Tuple<List<System.Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "", null, null);
                     // An Item2 of -1 marks failure; Item1 then holds the error text, with commas
                     // turned into line breaks for the toast.
                     if (response.Item2 == -1)

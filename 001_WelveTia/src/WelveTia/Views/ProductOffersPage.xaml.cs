@@ -177,7 +177,7 @@ namespace WelveTia.Views
 
                     // Cart type 1 is passed as a literal here, while the wishlist path uses
                     // ShoppingCartType.Wishlist.
-                    var result = WebApiServices.addToCart(1, new ProductDetailsMobileModel() { Id = Convert.ToInt32(Product.Id), GiftCard = new GiftCardModel() }, quantity, new System.Collections.Generic.List<Tuple<System.Collections.Generic.List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
+                    var result = WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, new ProductDetailsMobileModel() { Id = Convert.ToInt32(Product.Id), GiftCard = new GiftCardModel() }, quantity, new System.Collections.Generic.List<Tuple<System.Collections.Generic.List<Tuple<View, string>>, AttributeControlType, string>>(), "", "", "", "", "");
 
 
                     // Item1 holds a comma-separated list of messages when Item2 is -1; each comma

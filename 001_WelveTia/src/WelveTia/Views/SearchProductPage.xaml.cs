@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using Grand.Plugin.Misc.Mobile.Models;
 using Rg.Plugins.Popup.Extensions;
+using Albelio.Core.Domain.Orders;
 
 namespace WelveTia.Views
 {
@@ -168,7 +169,7 @@ namespace WelveTia.Views
 
                     // List type 2 sends the item to the wishlist; the add-to-cart handler passes 1
                     // for the cart. Quantity is "1", with no attributes.
-                    var added = Helper.WebApiServices.addToCart(2, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel { IsGiftCard = false} }, "1", new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>());
+                    var added = Helper.WebApiServices.addToCart((int)ShoppingCartType.Wishlist, new ProductDetailsMobileModel { Id = int.Parse(idHoleder), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel { IsGiftCard = false} }, "1", new List<Tuple<List<Tuple<View, string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>());
 
                     // An Item2 of -1 means the product needs attributes chosen, so the user picks
                     // them in the popup instead.
@@ -182,7 +183,7 @@ namespace WelveTia.Views
                         // This body runs on a worker thread, so the popup and the toasts are
                         // marshalled to the main thread.
                         Device.BeginInvokeOnMainThread(async () => {
-                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage(2, await ProductDetailsModel));
+                            await Shell.Current.Navigation.PushPopupAsync(new ProductAttributesPopupPage((int)ShoppingCartType.Wishlist, await ProductDetailsModel));
                         });
                     }
                     else
@@ -253,7 +254,7 @@ namespace WelveTia.Views
                     ProductDetailsMobileModel Product = Helper.WebApiServices.getProductById(idHoleder).Result;
 
                     string quantity = "1";
-                    var added = Helper.WebApiServices.addToCart(1, new ProductDetailsMobileModel { Id = Convert.ToInt32(Product.Id), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel { }}, quantity, new List<Tuple<List<Tuple<View,string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>());
+                    var added = Helper.WebApiServices.addToCart((int)ShoppingCartType.ShoppingCart, new ProductDetailsMobileModel { Id = Convert.ToInt32(Product.Id), GiftCard = new Albelio.Web.Models.Catalog.GiftCardModel { }}, quantity, new List<Tuple<List<Tuple<View,string>>, Albelio.Core.Domain.Catalog.AttributeControlType, string>>());
 
 
                     if (added.Item2 == -1)
