@@ -9,7 +9,7 @@ namespace WelveTia.Views
 {
 	public partial class CategoriesPage : ContentPage
 	{
-        private sealed partial class dr
+        private sealed partial class ProductTemplate
         {
             internal CategoriesPage root;
             /// <summary>

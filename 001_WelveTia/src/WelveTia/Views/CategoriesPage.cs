@@ -30,7 +30,7 @@ namespace WelveTia.Views
             // The lists take the item templates the page builds in code.
             Col_Categories.ItemTemplate = CreateCategoryItemTemplate();
             ColSubCategories.ItemTemplate = new DataTemplate(CreateSubCategoryItemView);
-            Col_Products.ItemTemplate = new DataTemplate(new dr { root = this }.LoadDataTemplate);
+            Col_Products.ItemTemplate = new DataTemplate(new ProductTemplate { root = this }.LoadDataTemplate);
             stkFooter.Children.Add(new Footer("Categories", this));
         }
         protected override void OnAppearing()

@@ -9,7 +9,7 @@ namespace WelveTia.Views
 {
     public partial class HomePage : ContentPage
     {
-        private sealed partial class hg
+        private sealed partial class ProductTemplate
         {
             internal HomePage root;
             /// <summary>

@@ -37,8 +37,8 @@ namespace WelveTia.Views
             homeManufacturers.ItemTemplate = ManufacturerItemTemplate;
             homeCertifications.ItemTemplate = CreateCertificationItemTemplate();
             homeTopCategories.ItemTemplate = new DataTemplate(new CategoryTemplate().LoadDataTemplate);
-            homeTopProducts.ItemTemplate = new DataTemplate(new hg { root = this }.LoadDataTemplate);
-            homeNewArrivals.ItemTemplate = new DataTemplate(new hg { root = this }.LoadDataTemplate);
+            homeTopProducts.ItemTemplate = new DataTemplate(new ProductTemplate { root = this }.LoadDataTemplate);
+            homeNewArrivals.ItemTemplate = new DataTemplate(new ProductTemplate { root = this }.LoadDataTemplate);
             // The view model is kept in a static field as well as in BindingContext, so other
             // pages reach the live instance through HomePage.viewModel, for example when CartPage
             // is given it.

@@ -20,7 +20,7 @@ namespace WelveTia.Views
 		/// Builds one payment-method row for a list's item template; each call to LoadDataTemplate
 		/// returns a fresh Grid, so rows never share view instances.
 		/// </summary>
-		private sealed class kt {
+		private sealed class PaymentMethodTemplate {
 			/// <summary>
 			/// Ancestor objects of the template's owner, nearest first. They are appended after
 			/// this row's own elements when the font size converter asks for its parents.
@@ -31,7 +31,7 @@ namespace WelveTia.Views
 			/// handler, so it must be set before LoadDataTemplate runs.
 			/// </summary>
 			internal global::WelveTia.Views.PaymentMethodP root;
-			public kt ()
+			public PaymentMethodTemplate ()
 			{
 			}
 
@@ -121,10 +121,10 @@ namespace WelveTia.Views
 				// first (label, inner stack, outer stack, frame, grid), then every inherited
 				// parent. With three inherited parents the array holds 8 entries and they start at
 				// index 5.
-				var parentValues = new object[(num = ((global::WelveTia.Views.PaymentMethodP.kt)this).parentValues.Length) + 5];
+				var parentValues = new object[(num = this.parentValues.Length) + 5];
 				// If the inherited array is empty, the copy moves nothing and only the row's own
 				// five elements remain.
-				global::System.Array.Copy((global::System.Array)((global::WelveTia.Views.PaymentMethodP.kt)this).parentValues, 0, (global::System.Array)parentValues, 5, num);
+				global::System.Array.Copy((global::System.Array)this.parentValues, 0, (global::System.Array)parentValues, 5, num);
 				parentValues[0] = (object)enterCode;
 				parentValues[1] = (object)stackLayout;
 				parentValues[2] = (object)stackLayout1;
@@ -153,7 +153,7 @@ namespace WelveTia.Views
 				xmlNamespaceResolver.Add("controls1", "clr-namespace:Plugin.InputKit.Shared.Controls;assembly=Plugin.InputKit");
 				// Types without an assembly qualifier are resolved against the assembly that
 				// contains this page.
-				xamlServiceProvider.Add(iXamlTypeResolverServiceType, (object)new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver((global::System.Xml.IXmlNamespaceResolver)xmlNamespaceResolver, typeof (global::WelveTia.Views.PaymentMethodP.kt).GetTypeInfo().Assembly));
+				xamlServiceProvider.Add(iXamlTypeResolverServiceType, (object)new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver((global::System.Xml.IXmlNamespaceResolver)xmlNamespaceResolver, typeof (global::WelveTia.Views.PaymentMethodP.PaymentMethodTemplate).GetTypeInfo().Assembly));
 				// Line and column reported if the font size conversion fails, pointing at the
 				// FontSize attribute in the markup.
 				ixmlLineInfoProvider.Add(typeof (global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), (object)new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider((global::System.Xml.IXmlLineInfo)new global::Xamarin.Forms.Xaml.XmlLineInfo((int)314, (int)179)));

@@ -384,7 +384,7 @@ namespace WelveTia.Views
 
             SimilarItems.ItemsLayout = new GridItemsLayout(ItemsLayoutOrientation.Horizontal) { VerticalItemSpacing = 5, HorizontalItemSpacing = 10,  };
             var SimilarItems_ItemTemplate = new DataTemplate();
-            var similarItemsLoader = new lm
+            var similarItemsLoader = new SimilarProductTemplate
             {
                 parentValues = new object[]
                 {

@@ -509,7 +509,7 @@ namespace WelveTia.Views
             });
         }
 
-        private sealed class lm
+        private sealed class SimilarProductTemplate
         {
             internal object[] parentValues;
             internal ProductDetailsPage root;

@@ -127,7 +127,7 @@ namespace WelveTia.Views
                     VerticalItemSpacing = 5,
                     Span = 2
                 },
-                ItemTemplate = new DataTemplate(new nn { root = this, parentValues = new object[] { this } }.LoadDataTemplate)
+                ItemTemplate = new DataTemplate(new ProductTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate)
             };
             Grid.SetRow(productList, 0);
             productList.SetBinding(VisualElement.HeightRequestProperty, "CollectionProductsHeight");

@@ -10,7 +10,7 @@ namespace WelveTia.Views
 {
     public partial class SearchProductPage : ContentPage
     {
-        private sealed partial class nn
+        private sealed partial class ProductTemplate
         {
             internal SearchProductPage root;
             internal object[] parentValues;
