@@ -9,7 +9,7 @@ using Xunit;
 namespace WelveTia.Tests
 {
     /// <summary>
-    /// The home and catalog jobs (J20–J30, J65, J66, J70–J84), each from the launcher start through the screen,
+    /// The home and catalog jobs, each from the launcher start through the screen,
     /// against the server stand-in; then the rules they rest on (paging, the three-letter search, the age question).
     /// </summary>
     public class CatalogJobsTests

@@ -1251,7 +1251,7 @@ namespace WelveTia.Helper
             return container.CustomerMobile.PrepareAddress(addressId).GetValueAsync().Result;
         }
 
-        public async static Task<CustomerAddressEditModel> prepareAddssss(string addressId)
+        public async static Task<CustomerAddressEditModel> prepareAddressAsync(string addressId)
         {
             return await container.CustomerMobile.PrepareAddress(addressId).GetValueAsync();
         }

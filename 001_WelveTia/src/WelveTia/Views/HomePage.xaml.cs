@@ -121,7 +121,7 @@ namespace WelveTia.Views
         public async void refresh(string addressId)
         {
             viewModel.AddresId = Convert.ToInt32(addressId);
-            viewModel.EditCustomerAddressModel = await WebApiServices.prepareAddssss(addressId);
+            viewModel.EditCustomerAddressModel = await WebApiServices.prepareAddressAsync(addressId);
             viewModel.EditCustomerAddressModel.Address.IsDefault = true;
             // editAddress blocks until the save has finished, so the reload below reads the new
             // default.
