@@ -60,10 +60,7 @@ namespace WelveTia.Views
 
                 // EndAndExpand with the stack set to FillAndExpand pushes the button to the bottom
                 // when the content is short.
-                Button cancelButton = new BorderButton() { Text = strings.get("backtoproduct"), WidthRequest = 200, HeightRequest = 50, CornerRadius = 5, VerticalOptions = LayoutOptions.EndAndExpand, HorizontalOptions = LayoutOptions.Center };
-                cancelButton.Clicked += CancelButton_Clicked;
-                cancelButton.TextColor = Color.White;
-                cancelButton.BackgroundColor = Color.FromHex("#3C8131");
+                Button cancelButton = CreateBackButton(LayoutOptions.EndAndExpand);
                 stack.VerticalOptions = LayoutOptions.FillAndExpand;
                 stack.Children.Add(cancelButton);
 
@@ -79,11 +76,7 @@ namespace WelveTia.Views
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        Button backButton = new BorderButton() { Text = strings.get("backtoproduct"), WidthRequest = 200, HeightRequest = 50, CornerRadius = 5, VerticalOptions = LayoutOptions.CenterAndExpand, HorizontalOptions = LayoutOptions.Center };
-                        backButton.Clicked += CancelButton_Clicked;
-                        backButton.TextColor = Color.White;
-                        backButton.BackgroundColor = Color.FromHex("#3C8131");
-                        Content = new StackLayout() { Padding = 15, BackgroundColor = Color.White, VerticalOptions = LayoutOptions.FillAndExpand, Children = { backButton } };
+                        Content = new StackLayout() { Padding = 15, BackgroundColor = Color.White, VerticalOptions = LayoutOptions.FillAndExpand, Children = { CreateBackButton(LayoutOptions.CenterAndExpand) } };
                     });
                 }
 
@@ -91,6 +84,18 @@ namespace WelveTia.Views
 
             });
 
+        }
+
+        /// <summary>
+        /// The green "back to product" button that closes the popup.
+        /// </summary>
+        private Button CreateBackButton(LayoutOptions verticalOptions)
+        {
+            Button cancelButton = new BorderButton() { Text = strings.get("backtoproduct"), WidthRequest = 200, HeightRequest = 50, CornerRadius = 5, VerticalOptions = verticalOptions, HorizontalOptions = LayoutOptions.Center };
+            cancelButton.Clicked += CancelButton_Clicked;
+            cancelButton.TextColor = Color.White;
+            cancelButton.BackgroundColor = Color.FromHex("#3C8131");
+            return cancelButton;
         }
 
         /// <summary>
