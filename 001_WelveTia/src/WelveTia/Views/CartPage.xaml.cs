@@ -234,8 +234,10 @@ namespace WelveTia.Views
                 var addToWishlistIcon = (CachedImage)sender;
                 string idHoleder = addToWishlistIcon.ClassId;
                 viewModel.IsBusy = true;
-                // Runs the blocking web calls off the UI thread; the icon Source, toasts and popups
-                // are marshalled back with BeginInvokeOnMainThread.
+                // The icon is read here, on the UI thread; the blocking web calls run off it, and
+                // the icon changes, toasts and popups are marshalled back with
+                // BeginInvokeOnMainThread.
+                var iconSource = addToWishlistIcon.Source;
                 System.Threading.Tasks.Task.Run(() =>
                 {
                     var ProductTask = WebApiServices.getProductById(idHoleder);
@@ -249,7 +251,7 @@ namespace WelveTia.Views
                         return;
                     }
                     var Product = ProductTask.Result;
-                    if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                    if (((FileImageSource)iconSource).File == "wishlist.png")
                     {
                         // Shows the icon as added before the server answers, then restores it if
                         // the add fails.
@@ -277,7 +279,7 @@ namespace WelveTia.Views
                         // file name leaves the view model busy.
                         viewModel.IsBusy = false;
                     }
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                    else if (((FileImageSource)iconSource).File == "wishlistClose.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // Removal is keyed by the product's WishListId; a null or empty result
@@ -323,6 +325,7 @@ namespace WelveTia.Views
                 var addToWishlistIcon = (CachedImage)sender;
                 string idHoleder = addToWishlistIcon.ClassId;
                 viewModel.IsBusy = true;
+                var iconSource = addToWishlistIcon.Source;
                 System.Threading.Tasks.Task.Run(() =>
                 {
                     var ProductTask = WebApiServices.getProductById(idHoleder);
@@ -336,7 +339,7 @@ namespace WelveTia.Views
                         return;
                     }
                     var Product = ProductTask.Result;
-                    if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                    if (((FileImageSource)iconSource).File == "wishlist.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
@@ -357,7 +360,7 @@ namespace WelveTia.Views
                         }
                         viewModel.IsBusy = false;
                     }
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                    else if (((FileImageSource)iconSource).File == "wishlistClose.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         var Result = WebApiServices.deleteItemFromShoppingCart(Product.WishListId.ToString());
@@ -460,10 +463,11 @@ namespace WelveTia.Views
                 var item = ((BindableObject)sender).BindingContext as ShoppingCartItemModel;
                 var addToWishlistIcon = (CachedImage)sender;
                 if (sender is ListView listView) listView.SelectedItem = null;
+                var iconSource = addToWishlistIcon.Source;
 
                 System.Threading.Tasks.Task.Run(() =>
                 {
-                    if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                    if (((FileImageSource)iconSource).File == "wishlist.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
 
@@ -486,7 +490,7 @@ namespace WelveTia.Views
                         }
                         UserDialogs.Instance.HideLoading();
                     }
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                    else if (((FileImageSource)iconSource).File == "wishlistClose.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // Removes by the product's WishListId, as the other handlers do.

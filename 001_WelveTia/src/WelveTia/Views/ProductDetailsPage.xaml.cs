@@ -75,12 +75,13 @@ namespace WelveTia.Views
                 var addToWishlistIcon = (CachedImage)sender;
                 string idHoleder = viewModel.productId;
                 UserDialogs.Instance.ShowLoading(null);
+                var iconSource = addToWishlistIcon.Source;
                 Task.Run(() =>
                 {
                     // The icon's file name is the only wishlist state on this screen.
                     // "wishlist.png" means not yet in the wishlist, and "wishlistClose.png" means
                     // already in it.
-                    if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                    if (((FileImageSource)iconSource).File == "wishlist.png")
                     {
                         // The icon flips before the server call, so a second tap goes to the other
                         // branch. It is set back below if the add does not complete.
@@ -142,7 +143,7 @@ namespace WelveTia.Views
                         }
                         UserDialogs.Instance.HideLoading();
                     }
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                    else if (((FileImageSource)iconSource).File == "wishlistClose.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // An empty or null result means the delete succeeded. Any text is treated

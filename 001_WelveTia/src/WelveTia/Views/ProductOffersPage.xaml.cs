@@ -78,6 +78,7 @@ namespace WelveTia.Views
                 var addToWishlistIcon = ((FFImageLoading.Forms.CachedImage)sender);
                 var idHoleder = addToWishlistIcon.ClassId;
                 viewModel.IsBusy = true;
+                var iconSource = addToWishlistIcon.Source;
                 // The web calls block with .Result, so they run on a worker task to keep the UI
                 // thread free.
                 var wishlistTask = Task.Run(() =>
@@ -87,7 +88,7 @@ namespace WelveTia.Views
                     // "wishlist.png" means not on the wishlist, "wishlistClose.png" means on it.
                     // Any other source, or a non-file source, matches neither branch and leaves
                     // IsBusy set.
-                    if (((FileImageSource)addToWishlistIcon.Source).File == @"wishlist.png")
+                    if (((FileImageSource)iconSource).File == @"wishlist.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlistClose.png");
                         // The wishlist add sends quantity "1", no attribute controls and empty
@@ -123,7 +124,7 @@ namespace WelveTia.Views
                         }
                         viewModel.IsBusy = false;
                     }
-                    else if (((FileImageSource)addToWishlistIcon.Source).File == @"wishlistClose.png")
+                    else if (((FileImageSource)iconSource).File == @"wishlistClose.png")
                     {
                         Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
                         // An empty or null reply counts as a successful delete; any other text is

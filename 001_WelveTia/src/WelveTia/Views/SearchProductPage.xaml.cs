@@ -160,7 +160,7 @@ namespace WelveTia.Views
                 // The icon file name doubles as the wishlist state: "wishlist.png" means not yet
                 // in the wishlist, "wishlistClose.png" means already in it. Any other source falls
                 // through both branches.
-                if (((FileImageSource)addToWishlistIcon.Source).File == "wishlist.png")
+                if (((FileImageSource)originalSource).File == "wishlist.png")
                 {
                     // The icon is flipped before the server call so the tap shows at once; it is
                     // flipped back below if the add needs configuration or the removal returns an
@@ -198,7 +198,7 @@ namespace WelveTia.Views
 
                     viewModel.IsBusy = false;
                 }
-                else if (((FileImageSource)addToWishlistIcon.Source).File == "wishlistClose.png")
+                else if (((FileImageSource)originalSource).File == "wishlistClose.png")
                 {
                     Device.BeginInvokeOnMainThread(() => addToWishlistIcon.Source = "wishlist.png");
 
