@@ -29,8 +29,8 @@ namespace WelveTia.Droid
             Control.Settings.JavaScriptCanOpenWindowsAutomatically = true;
             Control.Settings.DomStorageEnabled = true;
             Control.Settings.JavaScriptEnabled = true;
-            // Geolocation is turned on here, but GeoWebChromeClient below denies every page's
-            // request.
+            // Geolocation is turned on here, and GeoWebChromeClient below grants the pages'
+            // requests.
             Control.Settings.SetGeolocationEnabled(true);
             Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
 
@@ -41,8 +41,8 @@ namespace WelveTia.Droid
     {
         public override void OnGeolocationPermissionsShowPrompt(string origin, GeolocationPermissions.ICallback callback)
         {
-            // Denied without remembering the choice, so the page can request again next time.
-            callback.Invoke(origin, false, false);
+            // Granted without remembering the choice, so the page is asked about again next time.
+            callback.Invoke(origin, true, false);
         }
     }
 }

@@ -203,7 +203,7 @@ namespace WelveTia.Tests
         }
 
         [Fact]
-        public void GeoWebViewGetsScriptsStorageAndLinksInTheViewAndIsDeniedTheLocation()
+        public void GeoWebViewGetsScriptsStorageAndLinksInTheViewAndIsGrantedTheLocation()
         {
             using var server = new ShopServer();
             using var phone = new Phone(server);
@@ -217,7 +217,7 @@ namespace WelveTia.Tests
             Assert.True(view.Settings.JavaScriptEnabled && view.Settings.DomStorageEnabled && view.Settings.JavaScriptCanOpenWindowsAutomatically);
             view.FollowLink(server.Url + "checkout/PaymentFaild");
             Assert.Equal(server.Url + "checkout/PaymentFaild", view.Url);
-            Assert.Equal((false, false), view.RequestLocation(server.Url));
+            Assert.Equal((true, false), view.RequestLocation(server.Url));
             Assert.False(view.ReceiveSslError("https://shop.example/"));
         }
 
