@@ -1,4 +1,5 @@
 using Acr.UserDialogs;
+using Grand.Plugin.Misc.Mobile.Models;
 using Stubs.Server;
 using WelveTia.Helper;
 using WelveTia.Tests.Support;
@@ -51,6 +52,15 @@ namespace WelveTia.Tests
             phone.Screen.Tap("positive.svg");
             phone.Screen.Tap("minus.svg");
             Assert.Contains("[minus.svg] | [3]", phone.Screen.Text());
+            // taps in quick succession, each before the one before it has its answer: six on plus, then six on minus
+            var tomatoes = (CategoryMobileAppModel)SearchProductPage.viewModel.ProductItems.Single();
+            phone.Screen.Loop.Enqueue(() =>
+            {
+                for (int i = 0; i < 6; i++) SearchProductPage.viewModel.PlusCommand.Execute(tomatoes);
+                for (int i = 0; i < 6; i++) SearchProductPage.viewModel.MinusCommand.Execute(tomatoes);
+            });
+            phone.Screen.Settle();
+            Assert.Contains("[minus.svg] | [3]", phone.Screen.Text());
 
             OpenCart(phone);
             var cart = phone.Screen.Text();
@@ -83,6 +93,14 @@ namespace WelveTia.Tests
             Assert.Contains("[موز 1 كجم]", details);
             phone.Screen.Tap("positive.svg #2");
             phone.Screen.Tap("minus.svg");
+            // taps in quick succession on the bananas' stepper, each before the one before it has its answer
+            var bananas = (CategoryMobileAppModel)ProductDetailsPage.viewModel.ReleatedProduct.Single(p => p.Id == "1");
+            phone.Screen.Loop.Enqueue(() =>
+            {
+                for (int i = 0; i < 6; i++) ProductDetailsPage.viewModel.PlusCommand.Execute(bananas);
+                for (int i = 0; i < 6; i++) ProductDetailsPage.viewModel.MinusCommand.Execute(bananas);
+            });
+            phone.Screen.Settle();
 
             OpenCart(phone);
             var cart = phone.Screen.Text();

@@ -205,10 +205,43 @@ namespace WelveTia.Tests
             phone.Screen.Tap(vegetables.NameAr);
             AssertRows(phone, data.Products.Where(p => p.CategoryIds.Contains(vegetables.Id)));
 
+            // two subcategories tapped in quick succession: the second tap comes while the first reload runs
+            var subcategories = CategoriesPage.viewModel.SubCategoriesItem;
+            phone.Screen.Loop.Enqueue(() =>
+            {
+                CategoriesPage.viewModel.SelectedSubCategoryCommand.Execute(subcategories.Single(c => c.Id == "2"));
+                CategoriesPage.viewModel.SelectedSubCategoryCommand.Execute(subcategories.Single(c => c.Id == "3"));
+            });
+            phone.Screen.Settle();
+            AssertRows(phone, data.Products.Where(p => p.CategoryIds.Contains(2)));
+
             // right to left (Arabic): a right swipe goes on to the next category, dairy
-            phone.Screen.Swipe("right p-4.png");
+            phone.Screen.Swipe("right p-1.png");
             Assert.Contains($"[{data.Categories.Single(c => c.Id == 4).NameAr}]", phone.Screen.Text());
             AssertRows(phone, data.Products.Where(p => p.CategoryIds.Contains(4)).Take(10));
+
+            // the milk added, then taps in quick succession on its stepper, each before the one before it has its answer
+            phone.Screen.Tap("positive.svg");
+            phone.Screen.Tap("positive.svg");
+            var milk = CategoriesPage.viewModel.ProductsList.Single(p => p.Id == "7");
+            phone.Screen.Loop.Enqueue(() =>
+            {
+                for (int i = 0; i < 6; i++) CategoriesPage.viewModel.PlusCommand.Execute(milk);
+                for (int i = 0; i < 6; i++) CategoriesPage.viewModel.MinusCommand.Execute(milk);
+            });
+            phone.Screen.Settle();
+            Assert.Contains("[minus.svg] | [2]", phone.Screen.Text());
+            phone.Screen.Tap("p-7.png");    // the details page shows what the server's cart holds
+            phone.WaitFor(() => phone.Screen.Text().Contains(string.Join(Environment.NewLine, "[minus.svg]", 2, "")));
+            phone.Screen.Back();
+            phone.WaitFor<CategoriesPage>();
+
+            // a category of the (hidden) top row chosen by its tap's command
+            var bakery = data.Categories.Single(c => c.Id == 5);
+            phone.Screen.Loop.Enqueue(() => CategoriesPage.viewModel.SelectedCategoryCommand.Execute(CategoriesPage.viewModel.CategoriesItem.Single(c => c.Id == "5")));
+            phone.Screen.Settle();
+            Assert.Contains($"[{bakery.NameAr}]", phone.Screen.Text());
+            AssertRows(phone, data.Products.Where(p => p.CategoryIds.Contains(bakery.Id)));
         }
 
         [Fact]

@@ -140,6 +140,12 @@ namespace WelveTia.ViewModels
         }
         public Command<ShoppingCartItemModel> MinusCommand { get; set; }
         public Command<ShoppingCartItemModel> PlusCommand { get; set; }
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileAppModel> MinussCommand { get; set; }
         public Command<CategoryMobileAppModel> PlussCommand { get; set; }
         public Command<ShoppingCartItemModel> DeleteCommand { get; set; }
@@ -433,7 +439,7 @@ namespace WelveTia.ViewModels
         private async void Minus(ShoppingCartItemModel item)
         {
             IsBusy = true;
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 if (item.Quantity > 0)
                     item.Quantity--;
@@ -487,7 +493,7 @@ namespace WelveTia.ViewModels
         {
             if (IsBusy) return;
             IsBusy = true;
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
 
                 // Only quantities above zero are incremented, so a line at 0 is sent to the server

@@ -158,6 +158,12 @@ namespace WelveTia.ViewModels
 
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
         public Command<CategoryMobileAppModel> PlusCommand { get; set; }
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        private Task quantityChange = Task.CompletedTask;
 
         /// <summary>
         /// Static, so the most recently built view model owns these list views for scrolling; a
@@ -303,7 +309,7 @@ namespace WelveTia.ViewModels
         /// </summary>
         private async void Minus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 // Quantity never drops below zero, and reaching zero swaps the stepper back to the
                 // Add button.
@@ -362,7 +368,7 @@ namespace WelveTia.ViewModels
         /// </summary>
         private async void Plus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 if (item.QuantityCart >= 0)
                 {
@@ -482,10 +488,9 @@ namespace WelveTia.ViewModels
                 }
                 else
                 {
-                    // A non-adult category only updates the Ids here and does not reload the lists
-                    // itself.
                     selectCategoryId = item.Id;
                     subCategoryId = null;
+                    await ExecuteAllItemsCategoriesCommand();
                 }
             }
             catch (Exception x)
@@ -498,13 +503,26 @@ namespace WelveTia.ViewModels
             }
         }
         /// <summary>
-        /// Picking a subcategory reloads only the subcategory row and products; it is not guarded
-        /// by IsBusy, so quick taps can start overlapping reloads.
+        /// Picking a subcategory reloads only the subcategory row and products. IsBusy drops taps
+        /// that arrive while a reload is still running, so two reloads never fill one list.
         /// </summary>
         private async void SelectedSubCategory(CategoryMobileModel item)
         {
-            subCategoryId = item.Id;
-            await ExecuteAllItemsCategoriesCommand(true);
+            if (IsBusy)
+            {
+                return;
+            }
+            IsBusy = true;
+
+            try
+            {
+                subCategoryId = item.Id;
+                await ExecuteAllItemsCategoriesCommand(true);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
         /// <summary>
         /// Reloads the category chips, the subcategories of the selected category, the product

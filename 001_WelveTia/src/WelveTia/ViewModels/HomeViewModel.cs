@@ -306,6 +306,12 @@ namespace WelveTia.ViewModels
         public Command<CategoryMobileModel> AddToWishListCommand { get; set; } 
         public Command<CategoryMobileAppModel> PlusCommand { get; set; }
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileAppModel> AddToCartCommandNew { get; set; }
         #endregion
 
@@ -436,7 +442,7 @@ namespace WelveTia.ViewModels
         /// </summary>
         private void Minus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 // The check keeps the quantity from going below 0. At 0 it is still sent to the
                 // server as 0.
@@ -488,7 +494,7 @@ namespace WelveTia.ViewModels
         /// </summary>
         private void Plus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 if (item.QuantityCart >= 0)
                     item.QuantityCart++;

@@ -90,6 +90,12 @@ namespace WelveTia.ViewModels
 
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
         public Command<CategoryMobileAppModel> PlusCommand { get; set; }
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileAppModel> AddToCartCommand { get; set; }
         public ProductDetailsViewModel()
         {
@@ -110,10 +116,9 @@ namespace WelveTia.ViewModels
 
         private async void Minus(CategoryMobileAppModel item)
         {
-            // Quantity, visibility flags and the server call all run on a thread-pool task. The
-            // command returns before the update finishes, and nothing awaits or observes that
-            // task.
-            Task.Run(() =>
+            // Quantity, visibility flags and the server call all run on a thread-pool task, once
+            // the change before it has ended. The command returns before the update finishes.
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 var quantityBefore = item.QuantityCart;
                 if (item.QuantityCart > 0)
@@ -172,7 +177,7 @@ namespace WelveTia.ViewModels
         }
         private async void Plus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                 var quantityBefore = item.QuantityCart;
                 // The increment runs only when the quantity is not negative. A negative value is

@@ -150,7 +150,7 @@ namespace WelveTia.ViewModels
         /// </summary>
         private async void Minus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
                     // The quantity never goes below 0; at 0 the buy button replaces the stepper.
                     if (item.QuantityCart > 0)
@@ -205,7 +205,7 @@ namespace WelveTia.ViewModels
 
         private async void Plus(CategoryMobileAppModel item)
         {
-            Task.Run(() =>
+            quantityChange = quantityChange.ContinueWith(_ =>
             {
 
                 // The stepper hides the plus button when the quantity reaches either the order
@@ -321,6 +321,12 @@ namespace WelveTia.ViewModels
         public Command ItemOffersTresholdReachedCommand { get; set; }
         public Command ItemBestsellerTresholdReachedCommand { get; set; }
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileModel> SelectedSubCategoryCommand { get; set; }
         public Command SearchBarCommand { get; }
 
