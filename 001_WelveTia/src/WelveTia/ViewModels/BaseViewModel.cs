@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace WelveTia.ViewModels
 {
     /// <summary>
-    /// Base of the view models: property change notification, the busy and refresh flags, and
-    /// the paging state of the product lists.
+    /// Base of the view models: property change notification, the busy and refresh flags, the
+    /// paging state of the product lists and the queue of their steppers' quantity changes.
     /// </summary>
     public class BaseViewModel : INotifyPropertyChanged
     {
@@ -41,6 +42,13 @@ namespace WelveTia.ViewModels
 
         public int PageIndex { get; set; }
         public int PageSize { get; set; } = 10;
+
+        /// <summary>
+        /// The last quantity change of Plus and Minus. Each change starts once the one before it
+        /// has ended, so quick taps start from the quantity the one before left and the server
+        /// gets the quantities in the order they were set.
+        /// </summary>
+        protected Task quantityChange = Task.CompletedTask;
 
         protected bool SetProperty<T>(ref T backingStore, T value,
             [CallerMemberName] string propertyName = "")

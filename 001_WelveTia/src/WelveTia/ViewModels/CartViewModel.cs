@@ -140,12 +140,6 @@ namespace WelveTia.ViewModels
         }
         public Command<ShoppingCartItemModel> MinusCommand { get; set; }
         public Command<ShoppingCartItemModel> PlusCommand { get; set; }
-        /// <summary>
-        /// The last quantity change of Plus and Minus. Each change starts once the one before it
-        /// has ended, so quick taps start from the quantity the one before left and the server
-        /// gets the quantities in the order they were set.
-        /// </summary>
-        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileAppModel> MinussCommand { get; set; }
         public Command<CategoryMobileAppModel> PlussCommand { get; set; }
         public Command<ShoppingCartItemModel> DeleteCommand { get; set; }

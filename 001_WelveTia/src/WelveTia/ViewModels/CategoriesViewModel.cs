@@ -158,12 +158,6 @@ namespace WelveTia.ViewModels
 
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
         public Command<CategoryMobileAppModel> PlusCommand { get; set; }
-        /// <summary>
-        /// The last quantity change of Plus and Minus. Each change starts once the one before it
-        /// has ended, so quick taps start from the quantity the one before left and the server
-        /// gets the quantities in the order they were set.
-        /// </summary>
-        private Task quantityChange = Task.CompletedTask;
 
         /// <summary>
         /// Static, so the most recently built view model owns these list views for scrolling; a

@@ -306,12 +306,6 @@ namespace WelveTia.ViewModels
         public Command<CategoryMobileModel> AddToWishListCommand { get; set; } 
         public Command<CategoryMobileAppModel> PlusCommand { get; set; }
         public Command<CategoryMobileAppModel> MinusCommand { get; set; }
-        /// <summary>
-        /// The last quantity change of Plus and Minus. Each change starts once the one before it
-        /// has ended, so quick taps start from the quantity the one before left and the server
-        /// gets the quantities in the order they were set.
-        /// </summary>
-        private Task quantityChange = Task.CompletedTask;
         public Command<CategoryMobileAppModel> AddToCartCommandNew { get; set; }
         #endregion
 
